@@ -1,0 +1,324 @@
+namespace Ixvotix.SignalLab
+{
+    /// <summary>Performs Conjugater conversion.</summary>
+    [global::System.Drawing.ToolboxBitmap(typeof(global::Ixvotix.SignalLab.Conjugate))]
+    [global::System.ComponentModel.Designer(typeof(global::Ixvotix.Design.SignalLab.LocalComponentDesigner))]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLCopmonentConverter))]
+    [global::System.ComponentModel.Description("Performs Conjugater conversion.")]
+    public class Conjugate : global::Ixvotix.SignalLab.CommonComplexFilter
+    {
+        /// <summary>
+        /// Buffers Flip while no native handle is owned; null otherwise.
+        /// </summary>
+        private global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__;
+        [global::System.Runtime.InteropServices.PreserveSig()]
+        [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+        public override bool Get_Has_Storage ()
+        {
+            // Reports whether Flip currently lives in managed storage instead of the native block.
+            int storageFlag = (((__VCL_TMP_Storage__ != null)) ? (((int)(1))) : (((int)(0))));
+            bool result = ((((int)(storageFlag)) != 0));
+            return result;
+        }
+        
+        /// <summary>
+        /// Captures Flip before the handle may be invalidated; an existing storage is kept as is.
+        /// </summary>
+        public override void VCL_PopulateStorage ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool InvalidateHandle)
+        {
+            if (((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))
+            {
+                global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__ temp = (new global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__());
+                // Without an owned handle the slot stays unassigned, so no value is fabricated for
+                // it.
+                if (((((int)(this.Get_Own_Handle())) != 0)))
+                {
+                    temp.Flip.Set(this.Flip);
+                }
+                __VCL_TMP_Storage__ = temp;
+            }
+            base.VCL_PopulateStorage(InvalidateHandle);
+        }
+        
+        /// <summary>
+        /// Applies a buffered Flip once a handle exists; it is skipped when there is no handle or
+        /// no storage.
+        /// </summary>
+        public override void VCL_PopulateFromStorage ()
+        {
+            if ((((((int)(this.Get_Own_Handle())) != 0) && ((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))))
+            {
+                global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__ temp = __VCL_TMP_Storage__;
+                // The field is cleared first so that the Flip setter writes to the native block.
+                __VCL_TMP_Storage__ = null;
+                if (temp.Flip.IsAssigned())
+                    this.Flip = temp.Flip.Get();
+                global::System.IDisposable disposable = (temp as global::System.IDisposable);
+                if (((disposable != null)))
+                    disposable.Dispose();
+            }
+            base.VCL_PopulateFromStorage();
+        }
+        
+        /// <summary>
+        /// A single slot that tracks both the Flip value and whether it was assigned.
+        /// </summary>
+        private class __T_VCL_TMP_STORAGE__
+        {
+            public global::Vcl.VclTmpStorage<bool> Flip;
+        }
+        /// <summary>Reverse order.</summary>
+        [global::System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.Editor(typeof(global::Ixvotix.Design.SignalLab.LocalPropertyEditor), typeof(global::System.Drawing.Design.UITypeEditor))]
+        [global::System.ComponentModel.DefaultValue(((bool)(false)))]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Visible)]
+        [global::System.ComponentModel.Description("Reverse order.")]
+        public bool Flip
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            get
+            {
+                // Reads come from storage, then the native block, then false, which matches the
+                // DefaultValue.
+                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                    return __VCL_TMP_Storage__.Flip.Get();
+                if (((((int)(this.Get_Own_Handle())) != 0)))
+                    return ((((int)(global::Vcl.Native.Access.VCL_GetIntegerProperty(this.Get_VCL_Handle(), ("Flip")))) != 0));
+                else
+                    return ((bool)(false));
+            }
+            [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            set
+            {
+                // A write before any handle exists creates the storage, so the value survives
+                // until the instance is opened.
+                if ((((((int)(this.Get_Own_Handle())) == 0) && ((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))))
+                {
+                    __VCL_TMP_Storage__ = new global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__();
+                }
+                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                {
+                    __VCL_TMP_Storage__.Flip.Set(value);
+                }
+                else
+                {
+                    // Written to the native block as exactly 1 or 0.
+                    global::Vcl.Native.Access.VCL_SetIntegerProperty(this.Get_VCL_Handle(), ("Flip"), ((int)(((bool)(value)) ? (((int)(1))) : (((int)(0))))));
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Drops buffered Flip without applying it, then lets the base class clean up.
+        /// </summary>
+        public override void VCL_DestroyIntStorge ()
+        {
+            if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+            {
+                global::System.IDisposable disposable = (__VCL_TMP_Storage__ as global::System.IDisposable);
+                if (((disposable != null)))
+                    disposable.Dispose();
+                __VCL_TMP_Storage__ = null;
+            }
+            base.VCL_DestroyIntStorge();
+        }
+        
+        public override void MakeVCLInstance ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FromAddRange)
+        {
+            // No action while an update is in progress.
+            if (((((int)(this.m_InUpdate)) == 0)))
+            {
+                this._VCL_InitializeDefaults(false, false);
+                if (!(FromAddRange))
+                {
+                    // Kept when called from AddRange so that values can be populated later.
+                    VCL_DestroyIntStorge();
+                }
+            }
+        }
+        
+        private void _VCL_Dispose ()
+        {
+            // Guarded by m_IsDisposed, so a repeated Dispose does not touch the storage again.
+            if (!(this.m_IsDisposed) && ((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+            {
+                global::System.IDisposable disposable = (__VCL_TMP_Storage__ as global::System.IDisposable);
+                if (((disposable != null)))
+                    disposable.Dispose();
+            }
+        }
+        
+        protected override void Dispose ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool Disposing)
+        {
+            if (Disposing)
+            {
+                // The base dispose runs even if releasing the storage throws.
+                try
+                {
+                    _VCL_Dispose();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+        
+        protected void _VCL_InitializeDefaults ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool Opened)
+        {
+            // The library must be loaded before OpenVcl creates TSLConjugate.
+            global::Ixvotix.SignalLab.Native.TSLConjugate._LoagVCLLibrary_();
+            if (!(Opened))
+            {
+                // The last argument is false only for a runtime (non-design) instance created
+                // during an update.
+                this.OpenVcl(("TSLConjugate"), FormInitSection, ((!(this.m_FromDesignMode) && ((int)(this.m_InUpdate)) != 0)) ? false : true);
+            }
+            base._VCL_InitializeDefaults(FormInitSection, true);
+        }
+        
+        public Conjugate (global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool __unnamed002) : 
+                base(root, FormInitSection, false)
+        {
+            // A failure disposes the partial component and rethrows the exception.
+            bool fail = true;
+            try
+            {
+                // Suppresses MakeVCLInstance for the duration of construction.
+                this.m_InUpdate++;
+                this._VCL_InitializeDefaults((root != null), true);
+                this.m_InUpdate--;
+                fail = false;
+            }
+            finally
+            {
+                if (fail)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+        
+        public Conjugate (global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection) : 
+                base(root, FormInitSection, false)
+        {
+            bool fail = true;
+            try
+            {
+                this.m_InUpdate++;
+                this._VCL_InitializeDefaults((root != null), false);
+                this.m_InUpdate--;
+                fail = false;
+            }
+            finally
+            {
+                if (fail)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+        
+        public Conjugate ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection) : 
+                base(FormInitSection)
+        {
+            bool fail = true;
+            try
+            {
+                this._VCL_InitializeDefaults(FormInitSection, false);
+                fail = false;
+            }
+            finally
+            {
+                if (fail)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+        
+        public Conjugate (global::System.ComponentModel.IContainer container) : 
+                base(container)
+        {
+            bool fail = true;
+            try
+            {
+                this.m_InUpdate++;
+                this._VCL_InitializeDefaults((container != null), false);
+                this.m_InUpdate--;
+                fail = false;
+            }
+            finally
+            {
+                if (fail)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+        
+        public Conjugate (global::System.ComponentModel.IComponent root) : 
+                base(root)
+        {
+            bool fail = true;
+            try
+            {
+                this.m_InUpdate++;
+                this._VCL_InitializeDefaults((root != null), false);
+                this.m_InUpdate--;
+                fail = false;
+            }
+            finally
+            {
+                if (fail)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+        
+        /// <summary>
+        /// The int argument is ignored, the base receives 100, and no native instance is opened.
+        /// </summary>
+        public Conjugate (int __unnamed000) : 
+                base(((int)(100)))
+        {
+            bool fail = true;
+            try
+            {
+                this._VCL_InitializeDefaults(false, true);
+                fail = false;
+            }
+            finally
+            {
+                if (fail)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+        
+        public Conjugate() : 
+                base(((int)(100)))
+        {
+            bool fail = true;
+            try
+            {
+                this._VCL_InitializeDefaults(false, false);
+                fail = false;
+            }
+            finally
+            {
+                if (fail)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+    }
+}
