@@ -20,7 +20,7 @@ namespace Ixvotix.SignalLab.Native
                 AObject.SetEvent( aEventName, this );
         }
 
-        protected void ClearReff( int aHandle, string aEventName )
+        public void ClearReff( int aHandle, string aEventName )
         {
             TSLObject AObject = Vcl.Native.Access.Find<TSLObject>( aHandle );
             if( AObject != null )
