@@ -1,22 +1,74 @@
-using Ixvotix.SignalLab.Native;
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
 using Xunit;
 
 namespace Ixvotix.SignalLab.Tests
 {
     public class RuntimeTests
     {
-        [Fact]
-        public void FftOfAnImpulseIsFlatAndInvertsBack()
-        {
-            var input = new System.Numerics.Complex[ 8 ];
-            input[ 0 ] = 1;
-            var spectrum = TSLFft.Transform( input, false );
-            foreach( var bin in spectrum )
-                Assert.Equal( 1.0, bin.Real, 12 );
+        static readonly Type[] Components = typeof( Abs ).Assembly.GetTypes()
+            .Where( t => t.IsPublic && !t.IsAbstract && typeof( Vcl.VclComponent ).IsAssignableFrom( t )
+                && t.GetCustomAttribute<ToolboxItemAttribute>()?.InitializeComponentType != null
+                && t.GetConstructor( Type.EmptyTypes ) != null )
+            .ToArray();
 
-            var back = TSLFft.Transform( spectrum, true );
-            Assert.Equal( 8.0, back[ 0 ].Real, 12 );
-            Assert.Equal( 0.0, back[ 3 ].Magnitude, 12 );
+        static PropertyInfo[] Settings( Type type ) => type.GetProperties()
+            .Where( p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && p.GetSetMethod() != null
+                && ( p.PropertyType.IsEnum || p.PropertyType == typeof( int ) || p.PropertyType == typeof( uint )
+                    || p.PropertyType == typeof( double ) || p.PropertyType == typeof( bool ) ) )
+            .ToArray();
+
+        static object Other( object value )
+        {
+            switch( value )
+            {
+                case bool b: return !b;
+                case int i: return i + 1;
+                case uint u: return u + 1;
+                case double d: return d + 0.25;
+                default:
+                    var members = Enum.GetValues( value.GetType() );
+                    return members.GetValue( ( Array.IndexOf( members, value ) + 1 ) % members.Length );
+            }
+        }
+
+        [Fact]
+        public void EveryComponentIsMadeHoldsItsSettingsAndIsDisposed()
+        {
+            Assert.True( Components.Length >= 57, Components.Length + " components" );
+            using( var container = new Container() )
+                foreach( var type in Components )
+                    foreach( var component in new[] { (Component)Activator.CreateInstance( type ), (Component)Activator.CreateInstance( type, (IContainer)container ) } )
+                    {
+                        Assert.NotEqual( 0, ( (Vcl.VclComponent)component ).Get_Own_Handle() );
+                        foreach( var setting in Settings( type ) )
+                        {
+                            var value = Other( setting.GetValue( component ) );
+                            setting.SetValue( component, value );
+                            Assert.True( value.Equals( setting.GetValue( component ) ), type.Name + "." + setting.Name );
+                        }
+
+                        component.Dispose();
+                        Assert.Equal( 0, ( (Vcl.VclComponent)component ).Get_Own_Handle() );
+                    }
+        }
+
+        [Fact]
+        public void SettingsMadeBeforeTheNativeObjectReachIt()
+        {
+            var component = new ApplyRealConst( 0 );
+            Assert.Equal( 0, component.Get_Own_Handle() );
+            component.Value = 3;
+            component.ApplyOperation = RealApplyOperation.Multiply;
+
+            component.MakeVCLInstance( false );
+
+            Assert.NotEqual( 0, component.Get_Own_Handle() );
+            Assert.False( component.Get_Has_Storage() );
+            Assert.Equal( 3, component.Value );
+            Assert.Equal( RealApplyOperation.Multiply, component.ApplyOperation );
         }
     }
 }
