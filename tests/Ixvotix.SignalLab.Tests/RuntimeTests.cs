@@ -10,7 +10,7 @@ namespace Ixvotix.SignalLab.Tests
     {
         static readonly Type[] Components = typeof( Abs ).Assembly.GetTypes()
             .Where( t => t.IsPublic && !t.IsAbstract && typeof( Vcl.VclComponent ).IsAssignableFrom( t )
-                && t.GetCustomAttribute<ToolboxItemAttribute>()?.InitializeComponentType != null
+                && !string.IsNullOrEmpty( t.GetCustomAttribute<ToolboxItemAttribute>()?.ToolboxItemTypeName )
                 && t.GetConstructor( Type.EmptyTypes ) != null )
             .ToArray();
 
