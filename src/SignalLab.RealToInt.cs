@@ -82,7 +82,7 @@ public class RealToInt : Vcl.VclComponent
 		if ( __VCL_TMP_Storage__ == null )
 		{
 			__T_VCL_TMP_STORAGE__ t_VCL_Storage = new __T_VCL_TMP_STORAGE__();
-			if( Get_Own_Handle() != new System.IntPtr(0) )
+			if( Get_Own_Handle() != 0 )
 			{
 				t_VCL_Storage.Round.Set(this.Round);
 			}
@@ -95,7 +95,7 @@ public class RealToInt : Vcl.VclComponent
 	{
 		// The field is cleared before Round is assigned, so the setter sends the value to the
 		// native object.
-		if ( ( Get_Own_Handle() != new System.IntPtr(0) ) && ( __VCL_TMP_Storage__ != null ) )
+		if ( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 		{
 			__T_VCL_TMP_STORAGE__ t_VCL_Storage = __VCL_TMP_Storage__;
 			__VCL_TMP_Storage__ = default(__T_VCL_TMP_STORAGE__);
@@ -122,7 +122,7 @@ public class RealToInt : Vcl.VclComponent
 			// returned when there is neither storage nor a handle, matching DefaultValue.
 			if ( __VCL_TMP_Storage__ != null )
 				result = __VCL_TMP_Storage__.Round.Get();
-			else if( Get_Own_Handle() != new System.IntPtr(0) )
+			else if( Get_Own_Handle() != 0 )
 				result = ( Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Round") != 0 );
 			else
 				result = false;
@@ -133,7 +133,7 @@ public class RealToInt : Vcl.VclComponent
 		{
 			// Storage is created on first set when no handle exists, keeping the value until the
 			// native object is opened.
-			if( ( Get_Own_Handle() == new System.IntPtr(0) ) && ( __VCL_TMP_Storage__ == null ) ) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
+			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) ) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			if ( __VCL_TMP_Storage__ != null )
 			{
 				__VCL_TMP_Storage__.Round.Set(value);

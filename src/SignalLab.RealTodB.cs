@@ -40,7 +40,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 		if ( __VCL_TMP_Storage__ == null )
 		{
 			__T_VCL_TMP_STORAGE__ t_VCL_Storage = new __T_VCL_TMP_STORAGE__();
-			if( Get_Own_Handle() != new System.IntPtr(0) )
+			if( Get_Own_Handle() != 0 )
 			{
 				t_VCL_Storage.Mode.Set(this.Mode);
 			}
@@ -53,7 +53,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 	{
 		// Restores only once a handle exists; the field is cleared before Mode is assigned, so the
 		// setter writes to the native object instead of back into storage.
-		if ( ( Get_Own_Handle() != new System.IntPtr(0) ) && ( __VCL_TMP_Storage__ != null ) )
+		if ( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 		{
 			__T_VCL_TMP_STORAGE__ t_VCL_Storage = __VCL_TMP_Storage__;
 			__VCL_TMP_Storage__ = default(__T_VCL_TMP_STORAGE__);
@@ -67,8 +67,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 	}
 	
 	/// <summary>
-	/// Mode has no getter, so the value held in storage or on the native object is never read back
-	/// through this property.
+	/// Mode is read from storage first, then from the native object, then the DefaultValue.
 	/// </summary>
 	[System.ComponentModel.EditorAttribute(typeof(Ixvotix.Design.SignalLab.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
 	[System.ComponentModel.DescriptionAttribute(@"The way the dB will be calculated.")]
@@ -77,11 +76,20 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 	[System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
 	public LdBMode Mode
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.Mode.Get();
+			else if( Get_Own_Handle() != 0 )
+				return (LdBMode) Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Mode");
+			
+			return LdBMode.Db;
+		}
 		set
 		{
 			// Without a handle, storage is created on first set, so values given before OpenVcl
 			// are not lost.
-			if( ( this.Get_Own_Handle() == new System.IntPtr(0) ) && ( __VCL_TMP_Storage__ == null ) ) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
+			if( ( this.Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) ) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			if ( __VCL_TMP_Storage__ != null )
 			{
 				__VCL_TMP_Storage__.Mode.Set(value);

@@ -7,7 +7,7 @@ namespace Ixvotix.SignalLab
     /// </summary>
     [System.ComponentModel.Description("Converts the values of the buffers to absolute values.")]
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Ixvotix.Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
     [System.ComponentModel.Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) )]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.Abs ) )]
     public class Abs : Ixvotix.SignalLab.CommonRealFilter

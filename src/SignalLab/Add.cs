@@ -12,7 +12,7 @@ namespace Ixvotix.SignalLab
     /// </summary>
     [System.ComponentModel.Description("Combines multiple input signals by performing Add operation over real data.")]
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Ixvotix.Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
     [System.ComponentModel.Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) )]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.Add ) )]
     public class Add : Ixvotix.SignalLab.RealMultiInput

@@ -168,6 +168,18 @@ namespace Ixvotix.SignalLab
 		public ComplexApplyOperation ApplyOperation
         {
 			// The enum is sent to the native object as its integer value.
+			get
+            {
+				 ComplexApplyOperation _temp_var_;
+                if ( __VCL_TMP_Storage__ != null )
+							_temp_var_ = __VCL_TMP_Storage__.ApplyOperation.Get();
+				else
+                if ( Get_Own_Handle() != 0 )
+								_temp_var_ = (ComplexApplyOperation)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ApplyOperation");
+				else
+                    _temp_var_ = ComplexApplyOperation.Multiply;
+				 return _temp_var_;
+            }
 			set
             {
                 if ( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

@@ -126,6 +126,18 @@ namespace Ixvotix.SignalLab
 		public IntApplyOperation ApplyOperation
         {
 			// The enum is sent to the native object as its integer value.
+			get
+            {
+				 IntApplyOperation _temp_var_;
+                if ( __VCL_TMP_Storage__ != null )
+							_temp_var_ = __VCL_TMP_Storage__.ApplyOperation.Get();
+				else
+                if ( Get_Own_Handle() != 0 )
+								_temp_var_ = (IntApplyOperation)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ApplyOperation");
+				else
+                    _temp_var_ = IntApplyOperation.Multiply;
+				 return _temp_var_;
+            }
 			set
             {
                 if ( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

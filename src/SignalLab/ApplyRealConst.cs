@@ -133,6 +133,20 @@ namespace Ixvotix.SignalLab
 		[Description("Type of Apply operation to be performed.")]
 		public Ixvotix.SignalLab.RealApplyOperation	ApplyOperation
 		{
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+				{
+					return	__VCL_TMP_Storage__.ApplyOperation.Get();
+				}
+				
+				if( Get_Own_Handle() != 0 )
+				{
+					return (Ixvotix.SignalLab.RealApplyOperation)( Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ApplyOperation" ) );
+				}
+				
+				return Ixvotix.SignalLab.RealApplyOperation.Add;
+			}
 			set
 			{
 				if( Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null )

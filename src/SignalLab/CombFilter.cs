@@ -172,8 +172,16 @@ namespace Ixvotix.SignalLab
         [global::System.ComponentModel.Description("Specifies the type of feed ( Forward or Back ).")]
         public global::Ixvotix.SignalLab.CombFeed Feed
         {
-            // Feed can only be written; it has no getter, so snapshotting and reading it back
-            // depend on access that is not declared in this class.
+            // Reads prefer buffered values, then the native block, then the DefaultValue.
+            get
+            {
+                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                    return __VCL_TMP_Storage__.Feed.Get();
+                if (((((int)(this.Get_Own_Handle())) != 0)))
+                    return ((global::Ixvotix.SignalLab.CombFeed)(global::Vcl.Native.Access.VCL_GetIntegerProperty(this.Get_VCL_Handle(), ("Feed"))));
+                else
+                    return global::Ixvotix.SignalLab.CombFeed.Forwards;
+            }
             set
             {
                 if ((((((int)(this.Get_Own_Handle())) == 0) && ((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))))

@@ -39,9 +39,9 @@ namespace Ixvotix.SignalLab
 			if ( __VCL_TMP_Storage__ == null)
 			{
 				 __T_VCL_TMP_STORAGE__ vcl_temp_Storage__ = new  __T_VCL_TMP_STORAGE__();
-				if( Get_Own_Handle() != System.IntPtr.Zero )
+				if( Get_Own_Handle() != 0 )
 				{
-					(vcl_temp_Storage__.Mask.Set(Mask));
+					vcl_temp_Storage__.Mask.Set(Mask);
 				}
 				__VCL_TMP_Storage__ = vcl_temp_Storage__;
 			}
@@ -50,7 +50,7 @@ namespace Ixvotix.SignalLab
 
 		public override void VCL_PopulateFromStorage()
 		{
-			if( Get_Own_Handle() != System.IntPtr.Zero && __VCL_TMP_Storage__ != null )
+			if( Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
 				 __T_VCL_TMP_STORAGE__ vcl_temp_Storage__ = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
@@ -93,7 +93,7 @@ namespace Ixvotix.SignalLab
 					return __VCL_TMP_Storage__.Mask.Get();
 				}
 				
-				if( Get_Own_Handle() != System.IntPtr.Zero )
+				if( Get_Own_Handle() != 0 )
 				{
 					Int32 vcl_result__ = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Mask" );
 					return vcl_result__;
@@ -104,7 +104,7 @@ namespace Ixvotix.SignalLab
 			
 			set
 			{
-				if( (Get_Own_Handle() == IntPtr.Zero) && (__VCL_TMP_Storage__ == null) )
+				if( (Get_Own_Handle() == 0) && (__VCL_TMP_Storage__ == null) )
 				{
 					__VCL_TMP_Storage__ = new  __T_VCL_TMP_STORAGE__();
 				}
