@@ -10,7 +10,7 @@ namespace Ixvotix.SignalLab
     /// </p>
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Ixvotix.Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.GenericComplexGen ) )]
     [System.ComponentModel.Description("User defined generator for Complex data.")]
     public class GenericComplexGen : Ixvotix.SignalLab.CommonComplexGen

@@ -10,7 +10,7 @@ namespace Ixvotix.SignalLab
     /// </p>
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Ixvotix.Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.GenericInt ) )]
     [System.ComponentModel.Description("User defined filter for Binary data.")]
     public class GenericInt : Ixvotix.SignalLab.BasicStartGenericInt

@@ -54,7 +54,11 @@ namespace Vcl
         protected void OpenVcl( string AClassName, bool FormInitSection, bool CreateNow )
         {
             if( fHandle == 0 )
-                fHandle = Ixvotix.SignalLab.Native.TSLObject.Create( AClassName ).Handle;
+            {
+                Ixvotix.SignalLab.Native.TSLObject AObject = Ixvotix.SignalLab.Native.TSLObject.Create( AClassName );
+                AObject.Owner = this;
+                fHandle = AObject.Handle;
+            }
         }
 
         public int Get_Own_Handle()

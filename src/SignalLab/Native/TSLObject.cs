@@ -17,6 +17,12 @@ namespace Ixvotix.SignalLab.Native
         int fHandle;
 
         /// <summary>
+        /// The component that opened this object, for dispatchers made without an owner (those of
+        /// the Generic components) to pass as the sender.
+        /// </summary>
+        public object Owner;
+
+        /// <summary>
         /// Taken on first use, so buffers and other objects that never cross to the managed side
         /// stay out of the table.
         /// </summary>

@@ -1,0 +1,122 @@
+using System.Numerics;
+
+namespace Ixvotix.SignalLab.Native
+{
+    /// <summary>
+    /// GenericInt: each integer buffer arriving on InputPin raises OnProcessData with that buffer;
+    /// SendData sends a buffer out of OutputPin.
+    /// </summary>
+    public class TSLGenericInt : TSLObject
+    {
+        public static void _LoagVCLLibrary_()
+        {
+            RegisterClass<TSLGenericInt>( "TSLGenericVCInteger" );
+        }
+
+        public TSLGenericInt()
+        {
+            AddSource( "OutputPin" );
+            AddSink<TSLBuffer<int>>( "InputPin", ABuffer =>
+            {
+                SLGenericInt._ProcessDataEvent_ D = GetEvent<SLGenericInt._ProcessDataEvent_>( "OnProcessData" );
+                if( D != null )
+                {
+                    D.Delegate( Handle, ABuffer.Handle );
+                    ABuffer.Destroy();
+                }
+            } );
+        }
+
+        public static void SendData( int AHandle, IntegerBuffer ABuffer )
+        {
+            Get<TSLGenericInt>( AHandle ).Send( "OutputPin", ABuffer.Native );
+        }
+    }
+
+    /// <summary>
+    /// GenericComplex: each complex buffer arriving on InputPin raises OnProcessData with that
+    /// buffer; SendData sends a buffer out of OutputPin.
+    /// </summary>
+    public class TSLGenericComplex : TSLObject
+    {
+        public static void _LoagVCLLibrary_()
+        {
+            RegisterClass<TSLGenericComplex>( "TSLGenericVCComplex" );
+        }
+
+        public TSLGenericComplex()
+        {
+            AddSource( "OutputPin" );
+            AddSink<TSLBuffer<Complex>>( "InputPin", ABuffer =>
+            {
+                SLGenericComplex._ProcessDataEvent_ D = GetEvent<SLGenericComplex._ProcessDataEvent_>( "OnProcessData" );
+                if( D != null )
+                {
+                    D.Delegate( Handle, ABuffer.Handle );
+                    ABuffer.Destroy();
+                }
+            } );
+        }
+
+        public static void SendData( int AHandle, ComplexBuffer ABuffer )
+        {
+            Get<TSLGenericComplex>( AHandle ).Send( "OutputPin", ABuffer.Native );
+        }
+    }
+
+    /// <summary>
+    /// GenericIntGen: each Pump raises OnGenerate with a new buffer of BufferSize zeros at
+    /// SampleRate, which the handler fills.
+    /// </summary>
+    public class TSLGenericIntGen : TSLGenerator
+    {
+        public static void _LoagVCLLibrary_()
+        {
+            RegisterClass<TSLGenericIntGen>( "TSLGenericVCIntegerGen" );
+        }
+
+        /// <summary>
+        /// Without a Generate handler there is no user code to make data, so nothing is sent.
+        /// The buffer leaves the handle table once the handler returns (its view keeps it).
+        /// </summary>
+        protected override object Generate()
+        {
+            SLGenericIntGen._GenerateEvent_ D = GetEvent<SLGenericIntGen._GenerateEvent_>( "OnGenerate" );
+            if( D == null )
+                return null;
+
+            TSLBuffer<int> ABuffer = new TSLBuffer<int>( new int[ BufferSize ], SampleRate );
+            D.Delegate( Handle, ABuffer.Handle );
+            ABuffer.Destroy();
+            return ABuffer;
+        }
+    }
+
+    /// <summary>
+    /// GenericComplexGen: each Pump raises OnGenerate with a new buffer of BufferSize zeros at
+    /// SampleRate, which the handler fills.
+    /// </summary>
+    public class TSLGenericComplexGen : TSLGenerator
+    {
+        public static void _LoagVCLLibrary_()
+        {
+            RegisterClass<TSLGenericComplexGen>( "TSLGenericVCComplexGen" );
+        }
+
+        /// <summary>
+        /// Without a Generate handler there is no user code to make data, so nothing is sent.
+        /// The buffer leaves the handle table once the handler returns (its view keeps it).
+        /// </summary>
+        protected override object Generate()
+        {
+            SLGenericComplexGen._GenerateEvent_ D = GetEvent<SLGenericComplexGen._GenerateEvent_>( "OnGenerate" );
+            if( D == null )
+                return null;
+
+            TSLBuffer<Complex> ABuffer = new TSLBuffer<Complex>( new Complex[ BufferSize ], SampleRate );
+            D.Delegate( Handle, ABuffer.Handle );
+            ABuffer.Destroy();
+            return ABuffer;
+        }
+    }
+}
