@@ -270,9 +270,12 @@ namespace Vcl
     /// </summary>
     public class VclBinaryData
     {
-        VclProperty fOwner;
+        object fOwner;
 
-        public void SetOwner( VclProperty AOwner )
+        /// <summary>
+        /// The owner is a child property (BinMask) or a component (DelayLine, SimpleFilter).
+        /// </summary>
+        public void SetOwner( object AOwner )
         {
             fOwner = AOwner;
         }
