@@ -6,10 +6,7 @@ using System.Drawing.Design;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Vcl;
-using Ixvotix.Basic;
-using Ixvotix.Design.Basic;
 using Ixvotix.Design.SignalLab;
-using Ixvotix.SignalLab.Basic;
 using Ixvotix.SignalLab.Native;
 using OpenWire.Proxy;
 

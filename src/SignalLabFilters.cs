@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Vcl;
-using Vcl.Interop;
 using Ixvotix.SignalLab.Native;
 using Ixvotix.SignalLab;
 

@@ -4,8 +4,6 @@ using System.Drawing;
 using Vcl;
 using Ixvotix.SignalLab.Native;
 using Vcl.Native;
-using Ixvotix.PascalTypes;
-using Ixvotix.Types;
 
 namespace Ixvotix.SignalLab
 {

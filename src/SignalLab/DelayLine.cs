@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Vcl;
 
 using OpenWire;
-using OpenWire.Design;
 using Ixvotix.SignalLab;
 using Ixvotix.SignalLab.Native;
 

@@ -6,7 +6,6 @@ using System.ComponentModel.Design;
 using Microsoft.Win32;
 using OpenWire.Proxy;
 using Vcl;
-using Vcl.Interop;
 
 
 namespace Ixvotix.SignalLab

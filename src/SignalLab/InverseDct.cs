@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Vcl;
 
 using OpenWire;
-using OpenWire.Design;
 using Ixvotix.SignalLab;
 using Ixvotix.SignalLab.Native;
 
