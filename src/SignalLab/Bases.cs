@@ -9,18 +9,23 @@ namespace Ixvotix.SignalLab
 	public abstract class CommonFilter : Vcl.VclComponent
 	{
 		#region VCL
+
 		public CommonFilter( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonFilter( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonFilter( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonFilter( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonFilter( int Unused ) : base( Unused )
 		{
 		}
@@ -33,8 +38,10 @@ namespace Ixvotix.SignalLab
 	[System.ComponentModel.ToolboxItem( false )]
 	public abstract class CommonRealFilter : Ixvotix.SignalLab.CommonFilter
 	{
-		#region VCL		OpenWire.Proxy.SinkPin __m_VCL_InputPin;
+		#region VCL
+		OpenWire.Proxy.SinkPin __m_VCL_InputPin;
 		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The Input Pin of the filter." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -51,6 +58,7 @@ namespace Ixvotix.SignalLab
 				OpenWire.Proxy.Pin.OWPinRegister( InputPin );
 			}
 		}
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The output pin of the filter." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -97,15 +105,19 @@ namespace Ixvotix.SignalLab
 		public CommonRealFilter( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonRealFilter( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonRealFilter( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonRealFilter( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonRealFilter( int Unused ) : base( Unused )
 		{
 		}
@@ -144,8 +156,10 @@ namespace Ixvotix.SignalLab
 	[System.ComponentModel.ToolboxItem( false )]
 	public abstract class CommonComplexFilter : Ixvotix.SignalLab.CommonFilter
 	{
-		#region VCL		OpenWire.Proxy.SinkPin __m_VCL_InputPin;
+		#region VCL
+		OpenWire.Proxy.SinkPin __m_VCL_InputPin;
 		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The Input Pin of the filter." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -162,6 +176,7 @@ namespace Ixvotix.SignalLab
 				OpenWire.Proxy.Pin.OWPinRegister( InputPin );
 			}
 		}
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The output pin of the filter." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -208,15 +223,19 @@ namespace Ixvotix.SignalLab
 		public CommonComplexFilter( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonComplexFilter( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonComplexFilter( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonComplexFilter( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonComplexFilter( int Unused ) : base( Unused )
 		{
 		}
@@ -255,8 +274,10 @@ namespace Ixvotix.SignalLab
 	[System.ComponentModel.ToolboxItem( false )]
 	public abstract class CommonIntegerFilter : Ixvotix.SignalLab.CommonFilter
 	{
-		#region VCL		OpenWire.Proxy.SinkPin __m_VCL_InputPin;
+		#region VCL
+		OpenWire.Proxy.SinkPin __m_VCL_InputPin;
 		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The Input Pin of the filter." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -273,6 +294,7 @@ namespace Ixvotix.SignalLab
 				OpenWire.Proxy.Pin.OWPinRegister( InputPin );
 			}
 		}
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The output pin of the filter." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -319,15 +341,19 @@ namespace Ixvotix.SignalLab
 		public CommonIntegerFilter( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonIntegerFilter( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonIntegerFilter( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonIntegerFilter( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonIntegerFilter( int Unused ) : base( Unused )
 		{
 		}
@@ -367,18 +393,23 @@ namespace Ixvotix.SignalLab
 	public abstract class CommonTapsFilter : Ixvotix.SignalLab.CommonRealFilter
 	{
 		#region VCL
+
 		public CommonTapsFilter( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonTapsFilter( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonTapsFilter( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonTapsFilter( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonTapsFilter( int Unused ) : base( Unused )
 		{
 		}
@@ -392,18 +423,23 @@ namespace Ixvotix.SignalLab
 	public abstract class CommonIirFilter : Ixvotix.SignalLab.CommonRealFilter
 	{
 		#region VCL
+
 		public CommonIirFilter( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonIirFilter( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonIirFilter( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonIirFilter( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonIirFilter( int Unused ) : base( Unused )
 		{
 		}
@@ -417,18 +453,23 @@ namespace Ixvotix.SignalLab
 	public abstract class MultiInput : Vcl.VclComponent
 	{
 		#region VCL
+
 		public MultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public MultiInput( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public MultiInput( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public MultiInput( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public MultiInput( int Unused ) : base( Unused )
 		{
 		}
@@ -441,7 +482,9 @@ namespace Ixvotix.SignalLab
 	[System.ComponentModel.ToolboxItem( false )]
 	public abstract class RealMultiInput : Ixvotix.SignalLab.MultiInput
 	{
-		#region VCL		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+		#region VCL
+		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The output pin of the component." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -484,15 +527,19 @@ namespace Ixvotix.SignalLab
 		public RealMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public RealMultiInput( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public RealMultiInput( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public RealMultiInput( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public RealMultiInput( int Unused ) : base( Unused )
 		{
 		}
@@ -529,7 +576,9 @@ namespace Ixvotix.SignalLab
 	[System.ComponentModel.ToolboxItem( false )]
 	public abstract class ComplexMultiInput : Ixvotix.SignalLab.MultiInput
 	{
-		#region VCL		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+		#region VCL
+		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The output pin of the component." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -572,15 +621,19 @@ namespace Ixvotix.SignalLab
 		public ComplexMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public ComplexMultiInput( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public ComplexMultiInput( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public ComplexMultiInput( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public ComplexMultiInput( int Unused ) : base( Unused )
 		{
 		}
@@ -618,6 +671,7 @@ namespace Ixvotix.SignalLab
 	public abstract class CommonBaseRealGen : Vcl.VclComponent
 	{
 		#region VCL
+
 		class __T_VCL_TMP_STORAGE__
 		{
 			public Vcl.VclTmpStorage<double> SampleRate;
@@ -743,15 +797,19 @@ namespace Ixvotix.SignalLab
 		public CommonBaseRealGen( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonBaseRealGen( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonBaseRealGen( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonBaseRealGen( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonBaseRealGen( int Unused ) : base( Unused )
 		{
 		}
@@ -764,7 +822,9 @@ namespace Ixvotix.SignalLab
 	[System.ComponentModel.ToolboxItem( false )]
 	public abstract class CommonRealGen : Ixvotix.SignalLab.CommonBaseRealGen
 	{
-		#region VCL		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+		#region VCL
+		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The output pin of the generator." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -807,15 +867,19 @@ namespace Ixvotix.SignalLab
 		public CommonRealGen( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonRealGen( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonRealGen( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonRealGen( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonRealGen( int Unused ) : base( Unused )
 		{
 		}
@@ -852,7 +916,9 @@ namespace Ixvotix.SignalLab
 	[System.ComponentModel.ToolboxItem( false )]
 	public abstract class CommonComplexGen : Ixvotix.SignalLab.CommonBaseRealGen
 	{
-		#region VCL		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+		#region VCL
+		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The output pin of the generator." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -895,18 +961,23 @@ namespace Ixvotix.SignalLab
 		public CommonComplexGen( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonComplexGen( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonComplexGen( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonComplexGen( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonComplexGen( int Unused ) : base( Unused )
 		{
 		}
+
 		public CommonComplexGen() : base( 100 )
 		{
 		}
@@ -943,7 +1014,9 @@ namespace Ixvotix.SignalLab
 	[System.ComponentModel.ToolboxItem( false )]
 	public abstract class CommonIntGen : Ixvotix.SignalLab.CommonBaseRealGen
 	{
-		#region VCL		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+		#region VCL
+		OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
+
 		[System.ComponentModel.Browsable( true )]
 		[System.ComponentModel.Description( "The output pin of the generator." )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -986,18 +1059,23 @@ namespace Ixvotix.SignalLab
 		public CommonIntGen( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, Opened )
 		{
 		}
+
 		public CommonIntGen( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public CommonIntGen( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public CommonIntGen( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public CommonIntGen( int Unused ) : base( Unused )
 		{
 		}
+
 		public CommonIntGen() : base( 100 )
 		{
 		}
@@ -1035,15 +1113,19 @@ namespace Ixvotix.SignalLab
 	public abstract class BasicStartGenericInt : Ixvotix.SignalLab.CommonIntegerFilter
 	{
 		#region VCL
+
 		public BasicStartGenericInt( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public BasicStartGenericInt( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public BasicStartGenericInt( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public BasicStartGenericInt() : base( 100 )
 		{
 		}
@@ -1057,15 +1139,19 @@ namespace Ixvotix.SignalLab
 	public abstract class BasicStartGenericComplex : Ixvotix.SignalLab.CommonComplexFilter
 	{
 		#region VCL
+
 		public BasicStartGenericComplex( bool FormInitSection ) : base( FormInitSection )
 		{
 		}
+
 		public BasicStartGenericComplex( System.ComponentModel.IContainer container ) : base( container )
 		{
 		}
+
 		public BasicStartGenericComplex( System.ComponentModel.IComponent root ) : base( root )
 		{
 		}
+
 		public BasicStartGenericComplex() : base( 100 )
 		{
 		}

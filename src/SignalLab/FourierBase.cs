@@ -28,7 +28,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			__T_VCL_TMP_STORAGE__ VCL_TMP_Item = new __T_VCL_TMP_STORAGE__();
 			// With no handle there is nothing to read, so the store starts empty and only values
 			// set later will be marked as assigned.
-			if( Get_Own_Handle() != (IntPtr)0 )
+			if( Get_Own_Handle() != 0 )
 				{
 				VCL_TMP_Item.WindowType.Set( WindowType );
 				VCL_TMP_Item.Alpha.Set( Alpha );
@@ -48,7 +48,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 	/// </summary>
 	public override void VCL_PopulateFromStorage()
 		{
-		if( Get_Own_Handle() != (IntPtr)0 )
+		if( Get_Own_Handle() != 0 )
 			{
 			if( __VCL_TMP_Storage__ != null )
 				{
@@ -211,7 +211,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 	__T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__;
 
 	/// <summary>
-	/// This property has a setter only, so no value can be read back through it.
+	/// Read back like the other settings: the store, then the native object, then NoWindow.
 	/// </summary>
 	[ System.ComponentModel.Browsable( true )]
 	[ System.ComponentModel.DefaultValue( Ixvotix.SignalLab.ExtendedWindowType.NoWindow )]
@@ -220,11 +220,24 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 	[ System.ComponentModel.Editor( typeof( Ixvotix.Design.SignalLab.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ))]
 	public Ixvotix.SignalLab.ExtendedWindowType WindowType
 		{
+		get
+			{
+			Ixvotix.SignalLab.ExtendedWindowType VCL_TMP_Result;
+			if( __VCL_TMP_Storage__ != null )
+				VCL_TMP_Result = __VCL_TMP_Storage__.WindowType.Get();
+			else
+			if( Get_Own_Handle() != 0 )
+				VCL_TMP_Result = (Ixvotix.SignalLab.ExtendedWindowType)(Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "WindowType" ));
+			else
+				VCL_TMP_Result = Ixvotix.SignalLab.ExtendedWindowType.NoWindow;
+			return VCL_TMP_Result;
+			}
+		
 		set
 			{
 			// The same routing is used by every setter. With no handle and no store, a store is
 			// created, so a value set before the handle exists is never lost.
-			if( ( Get_Own_Handle() == (IntPtr)0 ) && ( __VCL_TMP_Storage__ == null ) )
+			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.WindowType.Set( value );
@@ -250,7 +263,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				VCL_TMP_Result = __VCL_TMP_Storage__.Alpha.Get();
 			else
-			if( Get_Own_Handle() != (IntPtr)0 )
+			if( Get_Own_Handle() != 0 )
 				{
 				double GeneratedResult = (double)(Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Alpha" ));
 				VCL_TMP_Result = GeneratedResult;
@@ -262,7 +275,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		
 		set
 			{
-			if( ( Get_Own_Handle() == (IntPtr)0 ) && ( __VCL_TMP_Storage__ == null ) )
+			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.Alpha.Set( value );
@@ -284,7 +297,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				VCL_TMP_Result = __VCL_TMP_Storage__.Order.Get();
 			else
-			if( Get_Own_Handle() != (IntPtr)0 )
+			if( Get_Own_Handle() != 0 )
 				VCL_TMP_Result = (int)(Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Order" ));
 			else
 				VCL_TMP_Result = (int)10;
@@ -293,7 +306,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		
 		set
 			{
-			if( ( Get_Own_Handle() == (IntPtr)0 ) && ( __VCL_TMP_Storage__ == null ) )
+			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.Order.Set( value );
@@ -315,7 +328,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				VCL_TMP_Result = __VCL_TMP_Storage__.IgnoreDC.Get();
 			else
-			if( Get_Own_Handle() != (IntPtr)0 )
+			if( Get_Own_Handle() != 0 )
 				{
 				// The native side stores booleans as integers, and any nonzero value counts as
 				// true. The setter writes 1 or 0.
@@ -329,7 +342,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		
 		set
 			{
-			if( ( Get_Own_Handle() == (IntPtr)0 ) && ( __VCL_TMP_Storage__ == null ) )
+			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.IgnoreDC.Set( value );
@@ -350,7 +363,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				VCL_TMP_Result = __VCL_TMP_Storage__.SamplingWindowStep.Get();
 			else
-			if( Get_Own_Handle() != (IntPtr)0 )
+			if( Get_Own_Handle() != 0 )
 				VCL_TMP_Result = (uint)(Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "SamplingWindowStep" ));
 			else
 				VCL_TMP_Result = (uint)0;
@@ -359,7 +372,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		
 		set
 			{
-			if( ( Get_Own_Handle() == (IntPtr)0 ) && ( __VCL_TMP_Storage__ == null ) )
+			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.SamplingWindowStep.Set( value );
@@ -381,7 +394,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				VCL_TMP_Result = __VCL_TMP_Storage__.Synchronize.Get();
 			else
-			if( Get_Own_Handle() != (IntPtr)0 )
+			if( Get_Own_Handle() != 0 )
 				{
 				bool GeneratedResult = (bool)(( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Synchronize" ) != 0 ));
 				VCL_TMP_Result = GeneratedResult;
@@ -393,7 +406,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		
 		set
 			{
-			if( ( Get_Own_Handle() == (IntPtr)0 ) && ( __VCL_TMP_Storage__ == null ) )
+			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.Synchronize.Set( value );
