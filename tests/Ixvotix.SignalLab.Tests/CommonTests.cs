@@ -49,5 +49,19 @@ namespace Ixvotix.SignalLab.Tests
 
             Assert.Equal( new[] { 3.0 }, values.ToArray() );
         }
+    
+        [Fact]
+        public void GeneratorSettingsMadeBeforeTheNativeObjectReachIt()
+        {
+            var gen = new RandomGen( 0 );
+            gen.SampleRate = 8000;
+            gen.BufferSize = 16;
+
+            gen.MakeVCLInstance( false );
+
+            Assert.NotEqual( 0, gen.Get_Own_Handle() );
+            Assert.Equal( 8000, gen.SampleRate );
+            Assert.Equal( 16, gen.BufferSize );
+        }
     }
 }
