@@ -49,7 +49,7 @@ namespace Ixvotix.SignalLab.Tests
 
             Assert.Equal( new[] { 3.0 }, values.ToArray() );
         }
-    
+
         [Fact]
         public void GeneratorSettingsMadeBeforeTheNativeObjectReachIt()
         {
