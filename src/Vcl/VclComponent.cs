@@ -200,6 +200,11 @@ namespace Vcl
             return fHandle;
         }
 
+        public int Get_VCL_Handle()
+        {
+            return Get_Own_Handle();
+        }
+
         public virtual bool Get_Has_Storage()
         {
             return false;
@@ -266,9 +271,12 @@ namespace Vcl
     /// </summary>
     public class VclBinaryData
     {
-        VclProperty fOwner;
+        object fOwner;
 
-        public void SetOwner( VclProperty AOwner )
+        /// <summary>
+        /// The component or child property whose data this is.
+        /// </summary>
+        public void SetOwner( object AOwner )
         {
             fOwner = AOwner;
         }
