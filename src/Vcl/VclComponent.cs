@@ -24,6 +24,7 @@ namespace Vcl
         protected bool m_IsDisposed;
         protected VclBinaryData fBinaryData;
         int fHandle;
+        bool fInitialized;
 
         public VclComponent( IComponent root, bool FormInitSection, bool Opened )
         {
@@ -73,12 +74,17 @@ namespace Vcl
 
         /// <summary>
         /// End of every _VCL_InitializeDefaults chain: settings that waited in storage reach the
-        /// native object now that it exists.
+        /// native object now that it exists. After construction (MakeVCLInstance) this happens
+        /// without storage too, so event handlers added before the native object existed are bound
+        /// to it; during construction it does not (the Generic components make their dispatcher
+        /// after this call).
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
         {
-            if( fHandle != 0 && Get_Has_Storage() )
+            if( fHandle != 0 && ( Get_Has_Storage() || fInitialized ) )
                 VCL_PopulateFromStorage();
+
+            fInitialized = true;
         }
 
         public virtual bool Get_Has_Storage()
@@ -204,6 +210,11 @@ namespace Vcl
             return fHandle;
         }
 
+        public int Get_VCL_Handle()
+        {
+            return Get_Own_Handle();
+        }
+
         public virtual bool Get_Has_Storage()
         {
             return false;
@@ -273,7 +284,7 @@ namespace Vcl
         object fOwner;
 
         /// <summary>
-        /// The owner is a child property (BinMask) or a component (DelayLine, SimpleFilter).
+        /// The component or child property whose data this is.
         /// </summary>
         public void SetOwner( object AOwner )
         {

@@ -175,6 +175,22 @@ namespace Ixvotix.SignalLab.Tests
         }
 
         [Fact]
+        public void HandlerAddedBeforeTheNativeObjectExistsFires()
+        {
+            var snapshot = new Snapshot( 0 );
+            int taken = 0;
+            snapshot.SnapshotTaken += ( s, e ) => ++taken;
+            snapshot.MakeVCLInstance( false );
+            var generator = Counter( 4 );
+            generator.OutputPin.Connect( snapshot.InputPin );
+
+            generator.Pump();
+            snapshot.TakeSnapshot();
+
+            Assert.Equal( 1, taken );
+        }
+
+        [Fact]
         public void OneSourceFeedsEveryConnectedSinkUntilDisconnected()
         {
             var generator = Counter( 3 );
