@@ -10,7 +10,6 @@ namespace Ixvotix.SignalLab
 	/// buffers when UseTime is set. Bound to the native TSLDelayValue the DelayLine holds.
 	/// </summary>
 	[ToolboxItem(false)]
-	[TypeConverter(typeof(ExpandableObjectConverter))]
 	[Description("The delay in samples or time.")]
 	public class DelayValue : VclProperty
 	{
