@@ -123,6 +123,14 @@ namespace Ixvotix
 			[DefaultValue( WindowType.WindowKaiser )]
 			public WindowType WindowType
 			{
+				get
+				{
+					if( __VCL_TMP_Storage__ != null )
+						return __VCL_TMP_Storage__.WindowType.Get();
+					if( Get_Own_Handle() != 0 )
+						return (WindowType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "WindowType" );
+					return WindowType.WindowKaiser;
+				}
 				set
 				{
 					if( Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null )

@@ -34,7 +34,7 @@ namespace Ixvotix.SignalLab
 
 		        // With no native handle there is nothing to read, so Frequency stays unassigned in
 		        // the new storage.
-		        if( Get_Own_Handle() != IntPtr.Zero )
+		        if( Get_Own_Handle() != 0 )
 		            ret.Frequency.Set(Frequency);
 		        
 		        __VCL_TMP_Storage__ = ret;
@@ -48,7 +48,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public override void VCL_PopulateFromStorage()
 		{
-		    if( Get_Own_Handle() != IntPtr.Zero )
+		    if( Get_Own_Handle() != 0 )
 		    if(__VCL_TMP_Storage__ != null)
 		    {
 		        __T_VCL_TMP_STORAGE__ storage;
@@ -75,12 +75,12 @@ namespace Ixvotix.SignalLab
 		{
 		    // Storage wins over the native value; with neither storage nor a handle, 0.0 is
 		    // returned.
-		    get { return __VCL_TMP_Storage__ != null ? __VCL_TMP_Storage__.Frequency.Get() : ( Get_Own_Handle() != IntPtr.Zero ?Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Frequency") : 0.0); }
+		    get { return __VCL_TMP_Storage__ != null ? __VCL_TMP_Storage__.Frequency.Get() : ( Get_Own_Handle() != 0 ?Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Frequency") : 0.0); }
 			set
 		    {
 		    // Without a handle, the value is kept in storage until VCL_PopulateFromStorage writes
 		    // it through.
-		    if( Get_Own_Handle() == IntPtr.Zero )
+		    if( Get_Own_Handle() == 0 )
 		    {
 		        if ( __VCL_TMP_Storage__ == null )
 		            __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();

@@ -39,9 +39,9 @@ namespace Ixvotix.SignalLab
 			if ( __VCL_TMP_Storage__ == null)
 			{
 				 __T_VCL_TMP_STORAGE__ vcl_temp_Storage__ = new  __T_VCL_TMP_STORAGE__();
-				if( Get_Own_Handle() != System.IntPtr.Zero )
+				if( Get_Own_Handle() != 0 )
 				{
-					(vcl_temp_Storage__.Frequency.Set(Frequency));
+					vcl_temp_Storage__.Frequency.Set(Frequency);
 				}
 				__VCL_TMP_Storage__ = vcl_temp_Storage__;
 			}
@@ -50,7 +50,7 @@ namespace Ixvotix.SignalLab
 
 		public override void VCL_PopulateFromStorage()
 		{
-			if( Get_Own_Handle() != System.IntPtr.Zero && __VCL_TMP_Storage__ != null )
+			if( Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
 				 __T_VCL_TMP_STORAGE__ vcl_temp_Storage__ = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
@@ -92,7 +92,7 @@ namespace Ixvotix.SignalLab
 					return __VCL_TMP_Storage__.Frequency.Get();
 				}
 				
-				if( Get_Own_Handle() != System.IntPtr.Zero )
+				if( Get_Own_Handle() != 0 )
 				{
 					Double vcl_result__ = Vcl.Native.Access.VCL_GetDoubleProperty(Get_VCL_Handle(), "Frequency" );
 					return vcl_result__;
@@ -103,7 +103,7 @@ namespace Ixvotix.SignalLab
 			
 			set
 			{
-				if( (Get_Own_Handle() == IntPtr.Zero) && (__VCL_TMP_Storage__ == null) )
+				if( (Get_Own_Handle() == 0) && (__VCL_TMP_Storage__ == null) )
 				{
 					__VCL_TMP_Storage__ = new  __T_VCL_TMP_STORAGE__();
 				}

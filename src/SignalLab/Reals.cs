@@ -9,7 +9,6 @@ using System.Drawing.Drawing2D;
 
 
 using Ixvotix;
-using Vcl = Ixvotix.SignalLab.Vcl;
 using Native = Ixvotix.SignalLab.Native;
 
 namespace Ixvotix.SignalLab
