@@ -119,12 +119,13 @@ namespace Vcl
         }
 
         /// <summary>
-        /// Detaches a child property object; null is accepted.
+        /// Detaches a child property object; null is accepted. Fir passes its child cast to
+        /// IVclContainer, which every VclProperty is.
         /// </summary>
-        protected void Remove_VCL_Child( VclProperty AChild )
+        protected void Remove_VCL_Child( IVclContainer AChild )
         {
-            if( AChild != null )
-                AChild.Dispose();
+            if( AChild is IDisposable )
+                ( (IDisposable)AChild ).Dispose();
         }
 
         void FreeNative()
@@ -152,7 +153,7 @@ namespace Vcl
     /// native child that the parent's native object holds under a property name, or to a native
     /// handle given directly.
     /// </summary>
-    public class VclProperty : IDisposable
+    public class VclProperty : IDisposable, IVclContainer
     {
         protected VclBinaryData fBinaryData;
         protected bool m_IsDisposed;
@@ -262,13 +263,13 @@ namespace Vcl
     }
 
     /// <summary>
-    /// Designer-serialized data of a child property; it only knows its owner.
+    /// Designer-serialized data of a child property or a component; it only knows its owner.
     /// </summary>
     public class VclBinaryData
     {
-        VclProperty fOwner;
+        object fOwner;
 
-        public void SetOwner( VclProperty AOwner )
+        public void SetOwner( object AOwner )
         {
             fOwner = AOwner;
         }
