@@ -263,12 +263,15 @@ namespace Vcl
     }
 
     /// <summary>
-    /// Designer-serialized data of a child property or a component; it only knows its owner.
+    /// Designer-serialized data of a child property; it only knows its owner.
     /// </summary>
     public class VclBinaryData
     {
         object fOwner;
 
+        /// <summary>
+        /// The owner is a child property (BinMask) or a component (DelayLine, SimpleFilter).
+        /// </summary>
         public void SetOwner( object AOwner )
         {
             fOwner = AOwner;
