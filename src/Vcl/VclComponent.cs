@@ -201,6 +201,11 @@ namespace Vcl
             return fHandle;
         }
 
+        public int Get_VCL_Handle()
+        {
+            return Get_Own_Handle();
+        }
+
         public virtual bool Get_Has_Storage()
         {
             return false;
@@ -270,7 +275,7 @@ namespace Vcl
         object fOwner;
 
         /// <summary>
-        /// The owner is a child property (BinMask) or a component (DelayLine, SimpleFilter).
+        /// The component or child property whose data this is.
         /// </summary>
         public void SetOwner( object AOwner )
         {
