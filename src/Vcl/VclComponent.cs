@@ -129,12 +129,13 @@ namespace Vcl
         }
 
         /// <summary>
-        /// Detaches a child property object; null is accepted.
+        /// Detaches a child property object; null is accepted. Fir passes its child cast to
+        /// IVclContainer, which every VclProperty is.
         /// </summary>
-        protected void Remove_VCL_Child( VclProperty AChild )
+        protected void Remove_VCL_Child( IVclContainer AChild )
         {
-            if( AChild != null )
-                AChild.Dispose();
+            if( AChild is IDisposable )
+                ( (IDisposable)AChild ).Dispose();
         }
 
         void FreeNative()
@@ -162,7 +163,7 @@ namespace Vcl
     /// native child that the parent's native object holds under a property name, or to a native
     /// handle given directly.
     /// </summary>
-    public class VclProperty : IDisposable
+    public class VclProperty : IDisposable, IVclContainer
     {
         protected VclBinaryData fBinaryData;
         protected bool m_IsDisposed;
