@@ -6,8 +6,8 @@ namespace Ixvotix.SignalLab.Native
     /// <summary>
     /// Base of the multi-input components: once every connected input has delivered a buffer,
     /// Combine makes each output sample of the samples at the same index, over the shortest
-    /// buffer, and the result goes out of OutputPin with the sample rate of the first input that
-    /// delivered. An input that is not connected gives Missing for each sample. The inputs are the
+    /// buffer, and the result goes out of OutputPin with the sample rate of the lowest-numbered
+    /// input that delivered. An input that is not connected gives Missing for each sample. The inputs are the
     /// named sink pins, or with no names the "InputPins" list (two pins at first).
     /// </summary>
     public abstract class TSLJoinFilter<TIn, TOut> : TSLObject
@@ -202,8 +202,8 @@ namespace Ixvotix.SignalLab.Native
     }
 
     /// <summary>
-    /// DivisibleInputPin divided by DividerInputPin; a divider that is not connected counts as 1.
-    /// Division by zero follows floating point: +-Infinity, or NaN for 0 / 0.
+    /// DivisibleInputPin divided by DividerInputPin; a divider that is not connected counts as 1,
+    /// a divisible as 0. Division by zero follows floating point: +-Infinity, or NaN for 0 / 0.
     /// </summary>
     public class TSLDivide : TSLJoinFilter<double, double>
     {
@@ -229,7 +229,7 @@ namespace Ixvotix.SignalLab.Native
 
     /// <summary>
     /// DivisibleInputPin divided by DividerInputPin, complex; a divider that is not connected
-    /// counts as 1. Division by zero gives NaN parts (System.Numerics.Complex).
+    /// counts as 1, a divisible as 0. Division by zero gives NaN parts (System.Numerics.Complex).
     /// </summary>
     public class TSLDivideComplex : TSLJoinFilter<Complex, Complex>
     {
@@ -274,7 +274,7 @@ namespace Ixvotix.SignalLab.Native
     }
 
     /// <summary>
-    /// MagnInputPin and PhaseInputPin (radians) to MagnInputPin (cos + i sin) PhaseInputPin.
+    /// Magnitude m (MagnInputPin) and phase p in radians (PhaseInputPin) to m (cos p + i sin p).
     /// </summary>
     public class TSLPolarToCart : TSLJoinFilter<double, Complex>
     {

@@ -17,7 +17,7 @@ namespace Ixvotix.SignalLab.Native
         }
 
         /// <summary>
-        /// Samples the median is taken over; 3 by default. For an even Mask the median is the mean
+        /// Samples the median is taken over (at least 1); 3 by default. For an even Mask the median is the mean
         /// of the two middle values. A change keeps the newest samples of the history.
         /// </summary>
         public int Mask { get; set; } = 3;
