@@ -24,6 +24,7 @@ namespace Vcl
         protected bool m_IsDisposed;
         protected VclBinaryData fBinaryData;
         int fHandle;
+        bool fInitialized;
 
         public VclComponent( IComponent root, bool FormInitSection, bool Opened )
         {
@@ -54,7 +55,11 @@ namespace Vcl
         protected void OpenVcl( string AClassName, bool FormInitSection, bool CreateNow )
         {
             if( fHandle == 0 )
-                fHandle = Ixvotix.SignalLab.Native.TSLObject.Create( AClassName ).Handle;
+            {
+                Ixvotix.SignalLab.Native.TSLObject AObject = Ixvotix.SignalLab.Native.TSLObject.Create( AClassName );
+                AObject.Owner = this;
+                fHandle = AObject.Handle;
+            }
         }
 
         public int Get_Own_Handle()
@@ -69,12 +74,17 @@ namespace Vcl
 
         /// <summary>
         /// End of every _VCL_InitializeDefaults chain: settings that waited in storage reach the
-        /// native object now that it exists.
+        /// native object now that it exists. After construction (MakeVCLInstance) this happens
+        /// without storage too, so event handlers added before the native object existed are bound
+        /// to it; during construction it does not (the Generic components make their dispatcher
+        /// after this call).
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
         {
-            if( fHandle != 0 && Get_Has_Storage() )
+            if( fHandle != 0 && ( Get_Has_Storage() || fInitialized ) )
                 VCL_PopulateFromStorage();
+
+            fInitialized = true;
         }
 
         public virtual bool Get_Has_Storage()
@@ -119,12 +129,13 @@ namespace Vcl
         }
 
         /// <summary>
-        /// Detaches a child property object; null is accepted.
+        /// Detaches a child property object; null is accepted. Fir passes its child cast to
+        /// IVclContainer, which every VclProperty is.
         /// </summary>
-        protected void Remove_VCL_Child( VclProperty AChild )
+        protected void Remove_VCL_Child( IVclContainer AChild )
         {
-            if( AChild != null )
-                AChild.Dispose();
+            if( AChild is IDisposable )
+                ( (IDisposable)AChild ).Dispose();
         }
 
         void FreeNative()
@@ -152,7 +163,7 @@ namespace Vcl
     /// native child that the parent's native object holds under a property name, or to a native
     /// handle given directly.
     /// </summary>
-    public class VclProperty : IDisposable
+    public class VclProperty : IDisposable, IVclContainer
     {
         protected VclBinaryData fBinaryData;
         protected bool m_IsDisposed;
