@@ -165,7 +165,6 @@ namespace Ixvotix.SignalLab
 		[Browsable(true)]
 		public ComplexApplyOperation ApplyOperation
         {
-			// The enum is sent to the native object as its integer value.
 			get
             {
 				 ComplexApplyOperation _temp_var_;
@@ -178,6 +177,7 @@ namespace Ixvotix.SignalLab
                     _temp_var_ = ComplexApplyOperation.Multiply;
 				 return _temp_var_;
             }
+			// The enum is sent to the native object as its integer value.
 			set
             {
                 if ( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

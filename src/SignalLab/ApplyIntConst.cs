@@ -123,7 +123,6 @@ namespace Ixvotix.SignalLab
 		[Description("Type of Apply operation to be performed.")]
 		public IntApplyOperation ApplyOperation
         {
-			// The enum is sent to the native object as its integer value.
 			get
             {
 				 IntApplyOperation _temp_var_;
@@ -136,6 +135,7 @@ namespace Ixvotix.SignalLab
                     _temp_var_ = IntApplyOperation.Multiply;
 				 return _temp_var_;
             }
+			// The enum is sent to the native object as its integer value.
 			set
             {
                 if ( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
