@@ -139,7 +139,16 @@ namespace Ixvotix
 			[DefaultValue( Ixvotix.SignalLab.FourierNormalization.fwNone )]
 			[Editor( typeof( Ixvotix.Design.SignalLab.LocalPropertyEditor ), typeof( UITypeEditor ) )]
 			[DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
-			public Ixvotix.SignalLab.FourierNormalization Normalization { set
+			public Ixvotix.SignalLab.FourierNormalization Normalization { get
+				{
+					if( __VCL_TMP_Storage__ != null )
+						return __VCL_TMP_Storage__.Normalization.Get();
+
+					if( Get_Own_Handle() != 0 )
+						return (Ixvotix.SignalLab.FourierNormalization)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Normalization" );
+
+					return Ixvotix.SignalLab.FourierNormalization.fwNone;
+				} set
 				{
 					// The same buffering rule as Order: once a buffer exists, it takes every write
 					// until it is replayed or destroyed.

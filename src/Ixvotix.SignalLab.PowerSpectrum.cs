@@ -4,10 +4,10 @@ namespace Ixvotix
 	{
 		[System.ComponentModel.Description("Computes the Power Spectrum or the Magnitude of a Real Buffer.")]
 		[System.Drawing.ToolboxBitmap(typeof(Ixvotix.SignalLab.PowerSpectrum))]
-		[System.ComponentModel.TypeConverterAttribute(typeof(Ixvotix.Vcl.VCLCopmonentConverter))]
+		[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
 		[System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 		[System.ComponentModel.ToolboxItem(true)]
-		public class PowerSpectrum : Ixvotix.Vcl.VclComponent
+		public class PowerSpectrum : Vcl.VclComponent
 		{
 			private OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
 			private OpenWire.Proxy.SinkPin __m_VCL_InputPin;
@@ -121,7 +121,7 @@ namespace Ixvotix
 					
 					// The native side keeps the flag as an integer; any nonzero value reads as
 					// true.
-					return ( Ixvotix.Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ProcessHalf" ) != 0 ? true : false );
+					return ( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ProcessHalf" ) != 0 ? true : false );
 				}
 				[param:System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 				set
@@ -137,7 +137,7 @@ namespace Ixvotix
 					if( __VCL_TMP_Storage__ != null )
 						__VCL_TMP_Storage__.ProcessHalf.Set( value );
 					else
-						Ixvotix.Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "ProcessHalf", value ? 1 : 0 );
+						Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "ProcessHalf", value ? 1 : 0 );
 				}
 			}
 			
@@ -157,7 +157,7 @@ namespace Ixvotix
 					if( Get_Own_Handle() == 0 )
 						return false;
 					
-					return ( Ixvotix.Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Magnitude" ) != 0 ? true : false );
+					return ( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Magnitude" ) != 0 ? true : false );
 				}
 				[param:System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 				set
@@ -170,7 +170,7 @@ namespace Ixvotix
 					if( __VCL_TMP_Storage__ != null )
 						__VCL_TMP_Storage__.Magnitude.Set( value );
 					else
-						Ixvotix.Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Magnitude", value ? 1 : 0 );
+						Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Magnitude", value ? 1 : 0 );
 				}
 			}
 			
@@ -401,8 +401,8 @@ namespace Ixvotix
 		    /// </summary>
 		    private class __T_VCL_TMP_STORAGE__
 		    {
-		        public Ixvotix.Vcl.VclTmpStorage<bool> ProcessHalf;
-		        public Ixvotix.Vcl.VclTmpStorage<bool> Magnitude;
+		        public Vcl.VclTmpStorage<bool> ProcessHalf;
+		        public Vcl.VclTmpStorage<bool> Magnitude;
 		    }
 			
 		}

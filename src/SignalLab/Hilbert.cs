@@ -38,7 +38,7 @@ namespace Ixvotix.SignalLab
 
 		        // Without a handle, BufferSize stays unassigned, so the getter does not fall back
 		        // to 1024 while this storage lives.
-		        if( Get_Own_Handle() != IntPtr.Zero )
+		        if( Get_Own_Handle() != 0 )
 		            ret.BufferSize.Set(BufferSize);
 		        
 		        __VCL_TMP_Storage__ = ret;
@@ -52,7 +52,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public override void VCL_PopulateFromStorage()
 		{
-		    if( Get_Own_Handle() != IntPtr.Zero )
+		    if( Get_Own_Handle() != 0 )
 		    if(__VCL_TMP_Storage__ != null)
 		    {
 		        __T_VCL_TMP_STORAGE__ storage;
@@ -128,12 +128,12 @@ namespace Ixvotix.SignalLab
 		{
 		    // Storage is read first, then the native property; with neither, 1024 is returned, the
 		    // same as DefaultValue, so the designer writes no default size.
-		    get { return __VCL_TMP_Storage__ != null ? __VCL_TMP_Storage__.BufferSize.Get() : ( Get_Own_Handle() != IntPtr.Zero ? Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "BufferSize") : 1024 ); }
+		    get { return __VCL_TMP_Storage__ != null ? __VCL_TMP_Storage__.BufferSize.Get() : ( Get_Own_Handle() != 0 ? Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "BufferSize") : 1024 ); }
 			set
 		    {
 		    // Before the native instance exists, the size is kept in storage and applied later by
 		    // VCL_PopulateFromStorage.
-		    if( Get_Own_Handle() == IntPtr.Zero )
+		    if( Get_Own_Handle() == 0 )
 		    {
 		        if ( __VCL_TMP_Storage__ == null )
 		            __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();

@@ -128,6 +128,16 @@ namespace Ixvotix.SignalLab
 		[global::System.ComponentModel.Browsable(true)]
 		public global::Ixvotix.SignalLab.WindowType WindowType
 		{
+			get
+			{
+				if ( this.__VCL_TMP_Storage__ != null )
+				return this.__VCL_TMP_Storage__.WindowType.Get();
+
+				if ( this.Get_Own_Handle() != 0 )
+				return (global::Ixvotix.SignalLab.WindowType)global::Vcl.Native.Access.VCL_GetIntegerProperty(this.Get_VCL_Handle(), "WindowType");
+
+				return global::Ixvotix.SignalLab.WindowType.Rectangular;
+			}
 			set
 			{
 				// Without a handle, storage is created on the first set so the value is kept until
