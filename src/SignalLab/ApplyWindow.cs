@@ -110,6 +110,20 @@ namespace Ixvotix.SignalLab
 		[Description("Windowing function to be applied on the signal.")]
 		public Ixvotix.SignalLab.ExtendedWindowType	WindowType
 		{
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+				{
+					return	__VCL_TMP_Storage__.WindowType.Get();
+				}
+				
+				if( Get_Own_Handle() != 0 )
+				{
+					return (Ixvotix.SignalLab.ExtendedWindowType)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "WindowType" );
+				}
+				
+				return Ixvotix.SignalLab.ExtendedWindowType.Kaiser;
+			}
 			set
 			{
 				// Storage is created only when there is no handle. Existing storage keeps taking
