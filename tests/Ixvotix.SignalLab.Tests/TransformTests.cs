@@ -330,14 +330,15 @@ namespace Ixvotix.SignalLab.Tests
             gen.OutputPin.Connect( atTone.InputPin );
             gen.OutputPin.Connect( elsewhere.InputPin );
             ComplexNotifyEventArgs result = null;
+            double elsewhereMagnitude = -1;
             atTone.Calculate += ( sender, args ) => result = args;
-            var elsewhereMagnitude = Capture<double>( elsewhere.SpectrumOutputPin, 1 );
+            elsewhere.Calculate += ( sender, args ) => elsewhereMagnitude = args.SpectrumValue;
 
             gen.Pump();
 
             Assert.Equal( 512, result.SpectrumValue, 6 );
             Assert.Equal( -512, result.ImaginaryValue, 6 );
-            Assert.True( result.SpectrumValue > 1000 * elsewhereMagnitude()[ 0 ] );
+            Assert.InRange( elsewhereMagnitude, 0, result.SpectrumValue / 1000 );
         }
 
         [Theory]
