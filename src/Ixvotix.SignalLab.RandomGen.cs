@@ -4,7 +4,7 @@ namespace Ixvotix
 	{
 		[System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 		[System.Drawing.ToolboxBitmap(typeof(Ixvotix.SignalLab.RandomGen))]
-		[System.ComponentModel.TypeConverterAttribute(typeof(Ixvotix.Vcl.VCLCopmonentConverter))]
+		[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
 		[System.ComponentModel.Description("Generates pseudo-random Real(double) data samples.")]
 		[System.ComponentModel.ToolboxItem(true)]
 		public class RandomGen : Ixvotix.SignalLab.CommonRealGen
@@ -75,7 +75,7 @@ namespace Ixvotix
 					if( Get_Own_Handle() == 0 )
 						return default(double);
 					
-					return Ixvotix.Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Low" );
+					return Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Low" );
 				}
 				set
 				{
@@ -89,7 +89,7 @@ namespace Ixvotix
 					if( __VCL_TMP_Storage__ != null )
 						__VCL_TMP_Storage__.Low.Set( value );
 					else
-						Ixvotix.Vcl.Native.Access.VCL_SetDoubleProperty( Get_VCL_Handle(), "Low", value );
+						Vcl.Native.Access.VCL_SetDoubleProperty( Get_VCL_Handle(), "Low", value );
 				}
 			}
 			
@@ -107,7 +107,7 @@ namespace Ixvotix
 					if( Get_Own_Handle() == 0 )
 						return default(double);
 					
-					return Ixvotix.Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "High" );
+					return Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "High" );
 				}
 				set
 				{
@@ -119,7 +119,7 @@ namespace Ixvotix
 					if( __VCL_TMP_Storage__ != null )
 						__VCL_TMP_Storage__.High.Set( value );
 					else
-						Ixvotix.Vcl.Native.Access.VCL_SetDoubleProperty( Get_VCL_Handle(), "High", value );
+						Vcl.Native.Access.VCL_SetDoubleProperty( Get_VCL_Handle(), "High", value );
 				}
 			}
 			
@@ -141,7 +141,7 @@ namespace Ixvotix
 						return 31192u;
 					
 					// Seed crosses to the native side as an unsigned 32-bit value.
-					return Ixvotix.Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "Seed" );
+					return Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "Seed" );
 				}
 				set
 				{
@@ -153,7 +153,7 @@ namespace Ixvotix
 					if( __VCL_TMP_Storage__ != null )
 						__VCL_TMP_Storage__.Seed.Set( value );
 					else
-						Ixvotix.Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "Seed", value );
+						Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "Seed", value );
 				}
 			}
 			
@@ -346,9 +346,9 @@ namespace Ixvotix
 		    /// </summary>
 		    private class __T_VCL_TMP_STORAGE__
 		    {
-		        public Ixvotix.Vcl.VclTmpStorage<double> Low;
-		        public Ixvotix.Vcl.VclTmpStorage<double> High;
-		        public Ixvotix.Vcl.VclTmpStorage<uint> Seed;
+		        public Vcl.VclTmpStorage<double> Low;
+		        public Vcl.VclTmpStorage<double> High;
+		        public Vcl.VclTmpStorage<uint> Seed;
 		    }
 			
 		}

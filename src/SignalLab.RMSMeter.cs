@@ -126,6 +126,18 @@ public class RMSMeter : Vcl.VclComponent
 	[System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
 	public Ixvotix.SignalLab.SynchronizeType SynchronizeType
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+			{
+				return __VCL_TMP_Storage__.SynchronizeType.Get();
+			}
+			if( Get_Own_Handle() != 0 )
+			{
+				return (Ixvotix.SignalLab.SynchronizeType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "SynchronizeType" );
+			}
+			return (Ixvotix.SignalLab.SynchronizeType)(0x1);
+		}
 		set
 		{ 		
 			// Without a native handle the value is cached in the temporary storage, which is

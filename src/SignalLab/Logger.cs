@@ -26,11 +26,11 @@ public class Logger : Vcl.VclComponent
 	private SourcePin __m_VCL_ProgressPin;
 	private SinkPin __m_VCL_EnablePin;
 	private ProgressEvent __m_VCL_OnProgress;
-	private SLLogger._ProgressEvent_ __m_VCL_OnProgressDispatch;
+	private Native.SLLogger._ProgressEvent_ __m_VCL_OnProgressDispatch;
 	private EventHandler __m_VCL_OnFileClose;
-	private SLLogger._EventHandler_ __m_VCL_OnFileCloseDispatch;
+	private Native.SLLogger._EventHandler_ __m_VCL_OnFileCloseDispatch;
 	private ErrorEvent __m_VCL_OnError;
-	private SLLogger._ErrorEvent_ __m_VCL_OnErrorDispatch;
+	private Native.SLLogger._ErrorEvent_ __m_VCL_OnErrorDispatch;
 
 	private class __T_VCL_TMP_STORAGE__
 	{
@@ -391,9 +391,9 @@ public class Logger : Vcl.VclComponent
 			OpenVcl("TSLLogger", FormInitSection, ( m_FromDesignMode || ( m_InUpdate == 0 ) ) );
 		// The dispatchers must exist before any event subscription or VCL_PopulateFromStorage uses
 		// them.
-		__m_VCL_OnProgressDispatch = new SLLogger._ProgressEvent_( this );
-		__m_VCL_OnFileCloseDispatch = new SLLogger._EventHandler_( this );
-		__m_VCL_OnErrorDispatch = new SLLogger._ErrorEvent_( this );
+		__m_VCL_OnProgressDispatch = new Native.SLLogger._ProgressEvent_( this );
+		__m_VCL_OnFileCloseDispatch = new Native.SLLogger._EventHandler_( this );
+		__m_VCL_OnErrorDispatch = new Native.SLLogger._ErrorEvent_( this );
 		__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin" );
 		OpenWire.Proxy.Pin.OWPinRegister( InputPin );
 		__m_VCL_FileNamePin = new OpenWire.Proxy.SinkPin( this, "FileNamePin" );

@@ -15,9 +15,9 @@ namespace Ixvotix.SignalLab
         private OpenWire.Proxy.SinkPin FFileNamePin;
         private OpenWire.Proxy.StatePin FProgressPin;
         private ProgressEvent FOnProgress;
-        private Ixvotix.SignalLab.Native.SLPlayer._ProgressEvent_ FOnProgressDispatch;
+        private Ixvotix.SignalLab.Native.SLLogger._ProgressEvent_ FOnProgressDispatch;
         private ErrorEvent FOnError;
-        private Ixvotix.SignalLab.Native.SLPlayer._ErrorEvent_ FOnErrorDispatch;
+        private Ixvotix.SignalLab.Native.SLLogger._ErrorEvent_ FOnErrorDispatch;
         private __T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__;
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -153,6 +153,14 @@ namespace Ixvotix.SignalLab
         [Editor(typeof(Ixvotix.Design.SignalLab.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public PlayerMode Mode
         {
+            get
+            {
+                if (__VCL_TMP_Storage__ != null)
+                    return __VCL_TMP_Storage__.Mode.Get();
+                if (this.Get_Own_Handle() != 0)
+                    return (PlayerMode)Vcl.Native.Access.VCL_GetIntegerProperty(this.Get_VCL_Handle(), "Mode");
+                return PlayerMode.Stop;
+            }
             set
             {
                 // With no handle and no storage yet, the storage is created first so the value is
@@ -294,8 +302,8 @@ namespace Ixvotix.SignalLab
             if (!Opened)
                 base.OpenVcl("TSLPlayer", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
             // The dispatchers are created before any pin, so handlers added later always find one.
-            FOnProgressDispatch = new Ixvotix.SignalLab.Native.SLPlayer._ProgressEvent_(this);
-            FOnErrorDispatch = new Ixvotix.SignalLab.Native.SLPlayer._ErrorEvent_(this);
+            FOnProgressDispatch = new Ixvotix.SignalLab.Native.SLLogger._ProgressEvent_(this);
+            FOnErrorDispatch = new Ixvotix.SignalLab.Native.SLLogger._ErrorEvent_(this);
             FOutputPin = new OpenWire.Proxy.SourcePin((Vcl.IVclContainer)this, "OutputPin");
             OpenWire.Proxy.Pin.OWPinRegister(OutputPin);
             FFileNamePin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "FileNamePin");
