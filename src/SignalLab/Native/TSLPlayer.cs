@@ -6,8 +6,8 @@ namespace Ixvotix.SignalLab.Native
     /// <summary>
     /// Plays a real file written by TSLLogger (the format is described there): each Pump sends the
     /// next BufferSize samples at the sample rate stored in the file (SampleRate takes that value
-    /// when the file opens). The file opens when first needed (Pump, SamplesCount, CurrentSample)
-    /// and closes when FileName changes or the object is destroyed.
+    /// when the file opens). The file opens when first needed (Pump, SamplesCount, setting
+    /// CurrentSample) and closes when FileName changes or the object is destroyed.
     /// <para>
     /// Errors (no FileName: code 1; the file is missing or cannot be read: code 2; it is not a real
     /// file in the TSLLogger format: code 3) raise OnError, send nothing and never throw; the file
