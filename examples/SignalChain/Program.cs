@@ -9,7 +9,7 @@ class Program
     {
         double frequency = ( args.Length > 0 ) ? double.Parse( args[ 0 ] ) : 440;
 
-        var generator = new SignalGen { SampleRate = 8000, BufferSize = 1024, Frequency = frequency, Amplitude = 1 };
+        var generator = new SignalGen { SignalType = SignalType.Tone, SampleRate = 8000, BufferSize = 1024, Frequency = frequency, Amplitude = 1 };
         var lowPass = new LowPass { Frequency = 2000 };
         var fourier = new Fourier { Order = 10 };
         var meter = new RMSMeter();
