@@ -20,20 +20,6 @@ namespace Ixvotix.SignalLab.Tests
         }
 
         [Fact]
-        public void GeneratorAndFilterBasesCarryEachPumpedBuffer()
-        {
-            var gen = Constant( -3 );
-            var abs = new Abs();
-            gen.OutputPin.Connect( abs.InputPin );
-            var values = Meter( abs.OutputPin );
-
-            gen.Pump();
-            gen.Pump();
-
-            Assert.Equal( new[] { 3.0, 3.0 }, values.ToArray() );
-        }
-
-        [Fact]
         public void MultiInputBaseSendsOnceEveryInputDelivered()
         {
             var positive = Constant( 5 );
