@@ -701,7 +701,7 @@ namespace Ixvotix.SignalLab
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
 
-		void PopulateFromOwnStorage()
+		public override void VCL_PopulateFromStorage()
 		{
 			if( Get_Own_Handle() != 0 )
 			{
@@ -717,22 +717,8 @@ namespace Ixvotix.SignalLab
 						BufferSize = Storage.BufferSize.Get();
 				}
 			}
-		}
 
-		public override void VCL_PopulateFromStorage()
-		{
-			PopulateFromOwnStorage();
 			base.VCL_PopulateFromStorage();
-		}
-
-		/// <summary>
-		/// The settings of this level that waited for the native object reach it here too: the
-		/// derived generators' Get_Has_Storage tell only of their own storage.
-		/// </summary>
-		protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
-		{
-			PopulateFromOwnStorage();
-			base._VCL_InitializeDefaults( FormInitSection, Opened );
 		}
 
 		public override void VCL_DestroyIntStorge()
