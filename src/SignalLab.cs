@@ -43,6 +43,7 @@ namespace Ixvotix
 
 					public void RemoveReff(int aHandle, string aEventName, ProgressEvent aDelegate)
 					{
+						mCallBack = aDelegate;
 						if(aDelegate == null)
 							ClearReff(aHandle, aEventName);
 					}
@@ -81,6 +82,7 @@ namespace Ixvotix
 
 					public void RemoveReff(int aHandle, string aEventName, EventHandler aDelegate)
 					{
+						mCallBack = aDelegate;
 						if(aDelegate == null)
 							ClearReff(aHandle, aEventName);
 					}
@@ -121,6 +123,7 @@ namespace Ixvotix
 
 					public void RemoveReff(int aHandle, string aEventName, ErrorEvent aDelegate)
 					{
+						mCallBack = aDelegate;
 						if(aDelegate == null)
 							ClearReff(aHandle, aEventName);
 					}

@@ -31,6 +31,7 @@ namespace SLSnapshot
 
       public void RemoveReff( int aHandle, string aEventName, Ixvotix.SignalLab.SnapshotEvent aDelegate )
 			{
+				  mCallBack = aDelegate;
 				  // The native link is cleared only once no handler remains.
 				  if( aDelegate == null )
             ClearReff( aHandle, aEventName );

@@ -77,10 +77,11 @@ namespace Ixvotix.SignalLab.Native.SLGoertzOne
 
         /// <summary>
         /// The native hook is cleared only once no handlers remain; while any are left, mCallBack
-        /// keeps pointing at the older chain.
+        /// becomes the chain that is left.
         /// </summary>
         public void RemoveReff(int aHandle, string aEventName, Ixvotix.SignalLab.ComplexNotifyEvent aDelegate)
         {
+            mCallBack = aDelegate;
             if (aDelegate == null)
                 base.ClearReff(aHandle, aEventName);
         }

@@ -546,6 +546,7 @@ namespace Ixvotix.SignalLab.Native.SLRMSMeter
 
 		public void RemoveReff( int aHandle, string aEventName, Ixvotix.SignalLab.RealNotifyEvent aDelegate) 
 		{
+			mCallBack = aDelegate;
 			// The native hook is cleared only once no handlers remain.
 			if( aDelegate == null )
 				ClearReff( aHandle, aEventName );

@@ -80,6 +80,7 @@ namespace Ixvotix.SignalLab.Native.SLNoiseStats
 
 		public void	RemoveReff( int aHandle, string aEventName, BinMaskOpportunityEvent aDelegate )
 		{
+			mCallBack = aDelegate;
 			// The native registration is cleared only when no delegate is left. A non-null
 			// delegate keeps the existing registration.
 			if( aDelegate == null )
@@ -120,6 +121,7 @@ namespace Ixvotix.SignalLab.Native.SLNoiseStats
 
 		public void	RemoveReff( int aHandle, string aEventName, NoiseStatsNotifyEvent aDelegate )
 		{
+			mCallBack = aDelegate;
 			if( aDelegate == null )
 				ClearReff( aHandle, aEventName );
 		}

@@ -191,6 +191,26 @@ namespace Ixvotix.SignalLab.Tests
         }
 
         [Fact]
+        public void ARemovedHandlerIsNoLongerCalled()
+        {
+            var generator = new GenericIntGen { BufferSize = 1 };
+            var calls = new List<string>();
+            IntegerGenerateEvent first = ( s, e ) => calls.Add( "first" );
+            IntegerGenerateEvent second = ( s, e ) => calls.Add( "second" );
+            generator.Generate += first;
+            generator.Generate += second;
+
+            generator.Generate -= second;
+            generator.Pump();
+            generator.Generate -= first;
+            generator.Pump();
+            generator.Generate += second;
+            generator.Pump();
+
+            Assert.Equal( new[] { "first", "second" }, calls );
+        }
+
+        [Fact]
         public void OneSourceFeedsEveryConnectedSinkUntilDisconnected()
         {
             var generator = Counter( 3 );

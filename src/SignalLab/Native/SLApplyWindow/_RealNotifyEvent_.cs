@@ -36,6 +36,7 @@ namespace Ixvotix.SignalLab.Native.SLApplyWindow
 		
 		public void RemoveReff( int aHandle, string aEventName, Ixvotix.SignalLab.RealNotifyEvent aDelegate )
 		{
+			mCallBack = aDelegate;
 			// The registration is dropped only when no handler remains.
 			if( aDelegate == null )
 				ClearReff( aHandle, aEventName );

@@ -40,6 +40,7 @@ namespace Ixvotix.SignalLab.Native.SLFourier
 		/// </summary>
 		public void RemoveReff( int aHandle, String aEventName, FrequencyEvent aDelegate )
 		{
+			mCallBack = aDelegate;
 			if ( aDelegate == null )
 			{
 				ClearReff( aHandle, aEventName ); 

@@ -40,6 +40,7 @@ namespace Ixvotix.SignalLab.Native.SLGenericComplex
 		/// </summary>
 		public void RemoveReff( int aHandle, String aEventName, ComplexProcessDataEvent aDelegate )
 		{
+			mCallBack = aDelegate;
 			if ( aDelegate == null )
 			{
 				ClearReff( aHandle, aEventName );

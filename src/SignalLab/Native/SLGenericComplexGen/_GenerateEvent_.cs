@@ -40,6 +40,7 @@ namespace Ixvotix.SignalLab.Native.SLGenericComplexGen
 		/// </summary>
 		public void RemoveReff( int aHandle, String aEventName, ComplexGenerateEvent aDelegate )
 		{
+			mCallBack = aDelegate;
 			if ( aDelegate == null )
 			{
 				ClearReff( aHandle, aEventName );

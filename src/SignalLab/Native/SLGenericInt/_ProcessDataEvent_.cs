@@ -40,6 +40,7 @@ namespace Ixvotix.SignalLab.Native.SLGenericInt
 		/// </summary>
 		public void RemoveReff( int aHandle, String aEventName, IntegerProcessDataEvent aDelegate )
 		{
+			mCallBack = aDelegate;
 			if ( aDelegate == null )
 			{
 				ClearReff( aHandle, aEventName );

@@ -40,6 +40,7 @@ namespace Ixvotix.SignalLab.Native.SLGenericIntGen
 		/// </summary>
 		public void RemoveReff( int aHandle, String aEventName, IntegerGenerateEvent aDelegate )
 		{
+			mCallBack = aDelegate;
 			if ( aDelegate == null )
 			{
 				ClearReff( aHandle, aEventName );
