@@ -191,6 +191,8 @@ namespace Vcl
 
         public VclProperty( IVclContainer container, string property_name, VclProperty other ) : this( container, property_name )
         {
+            if( other != null )
+                Ixvotix.SignalLab.Native.TSLObject.Assign( Get_Own_Handle(), other.Get_Own_Handle() );
         }
 
         public VclProperty( IVclContainer container, string property_name ) : this( container )

@@ -171,6 +171,45 @@ namespace Ixvotix.SignalLab.Tests
             Assert.Equal( new[] { 1, 0.5, 0.25, 0.125, 0.0625 }, output );
         }
 
+        [Fact]
+        public void AssignedTapsAndBinMaskAreCopiesOfTheirSource()
+        {
+            Func<CommonRealFilter, double[]> filtered = filter =>
+            {
+                var source = Source( 16, 1000 );
+                source.OutputPin.Connect( filter.InputPin );
+                return Capture( filter.OutputPin, 16, source.Pump );
+            };
+            var fir1 = new Fir();
+            foreach( double tap in new[] { 0.5, -0.25, 0.125, 1 } )
+                fir1.Taps.Add( tap );
+            var fir2 = new Fir();
+            fir2.Taps.Add( 1 );
+            var iir1 = new Iir();
+            iir1.Taps.Add( 0.2, 1 );
+            iir1.Taps.Add( 0.3, -0.5 );
+            iir1.Taps.Add( 0.1, 0.25 );
+            var iir2 = new Iir();
+            var stats1 = new NoiseStats();
+            stats1.BinMask.Enabled = true;
+            stats1.BinMask.Add( 300 );
+            stats1.BinMask.Add( 301 );
+            var stats2 = new NoiseStats();
+
+            fir2.Taps = fir1.Taps;
+            iir2.Taps = iir1.Taps;
+            stats2.BinMask = stats1.BinMask;
+            double[] firOutput = filtered( fir1 );
+            fir1.Taps.Clear();
+
+            Assert.Equal( 4, fir2.Taps.Count );
+            Assert.Equal( firOutput, filtered( fir2 ) );
+            Assert.Equal( filtered( iir1 ), filtered( iir2 ) );
+            Assert.NotEqual( new double[ 16 ], filtered( iir2 ) );
+            Assert.True( stats2.BinMask.Enabled );
+            Assert.Equal( new[] { 300, 301 }, new[] { stats2.BinMask[ 0 ], stats2.BinMask[ 1 ] } );
+        }
+
         class Tolerance : System.Collections.Generic.IEqualityComparer<double>
         {
             public bool Equals( double x, double y ) => Math.Abs( x - y ) < 1e-9;

@@ -203,6 +203,14 @@ namespace Ixvotix.SignalLab.Native
         /// </summary>
         public bool Enabled { get; set; }
 
+        protected override void Assign( TSLObject ASource )
+        {
+            TSLBinMask AMask = (TSLBinMask)ASource;
+            Values.Clear();
+            Values.AddRange( AMask.Values );
+            Enabled = AMask.Enabled;
+        }
+
         public static int GetValue( int AHandle, int AIndex )
         {
             return Get<TSLBinMask>( AHandle ).Values[ AIndex ];

@@ -94,6 +94,25 @@ namespace Ixvotix.SignalLab.Native
             fHandle = 0;
         }
 
+        /// <summary>
+        /// Copies the values of another object of the same class into the one behind AHandle (a
+        /// child property assigned from another component's); either handle may be 0.
+        /// </summary>
+        public static void Assign( int AHandle, int ASourceHandle )
+        {
+            TSLObject AObject = Vcl.Native.Access.Find<TSLObject>( AHandle );
+            TSLObject ASource = Vcl.Native.Access.Find<TSLObject>( ASourceHandle );
+            if( AObject != null && ASource != null && AObject != ASource )
+                AObject.Assign( ASource );
+        }
+
+        /// <summary>
+        /// Objects with values of their own override this to copy them from ASource.
+        /// </summary>
+        protected virtual void Assign( TSLObject ASource )
+        {
+        }
+
         #region Pins
         protected TSLPin AddSource( string AName )
         {

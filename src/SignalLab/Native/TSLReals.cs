@@ -49,6 +49,13 @@ namespace Ixvotix.SignalLab.Native
     {
         public readonly List<double> Values = new List<double>();
 
+        protected override void Assign( TSLObject ASource )
+        {
+            Values.Clear();
+            Values.AddRange( ( (TSLReals)ASource ).Values );
+            Changed();
+        }
+
         public static double GetValue( int AHandle, int AIndex )
         {
             return Get<TSLReals>( AHandle ).Values[ AIndex ];
@@ -89,6 +96,16 @@ namespace Ixvotix.SignalLab.Native
     {
         public readonly List<double> AValues = new List<double>();
         public readonly List<double> BValues = new List<double>();
+
+        protected override void Assign( TSLObject ASource )
+        {
+            TSLDualReals AReals = (TSLDualReals)ASource;
+            AValues.Clear();
+            AValues.AddRange( AReals.AValues );
+            BValues.Clear();
+            BValues.AddRange( AReals.BValues );
+            Changed();
+        }
 
         public static int GetCount( int AHandle )
         {
