@@ -54,7 +54,7 @@ namespace Ixvotix
 				{
 					__T_VCL_TMP_STORAGE__ __Storage = new __T_VCL_TMP_STORAGE__();
 					// Values are read only from a live handle. Without one the new buffer starts
-					// empty, and Order then reads back from it rather than from the default of 10.
+					// empty, and Order reads the default of 10 until it is set.
 					if( Get_Own_Handle() != 0 )
 					{
 						__Storage.Normalization.Set(Normalization);
@@ -180,7 +180,7 @@ namespace Ixvotix
 					int __Result;
 					// The buffer takes precedence over the handle. With neither a buffer nor a
 					// handle, the result is 10, which matches DefaultValue.
-					if( __VCL_TMP_Storage__ != null )
+					if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Order.IsAssigned() )
 					{
 						__Result = __VCL_TMP_Storage__.Order.Get();
 					}					

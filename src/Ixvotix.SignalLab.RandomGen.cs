@@ -123,7 +123,7 @@ namespace Ixvotix
 				}
 			}
 			
-			[System.ComponentModel.DefaultValue(31192)]
+			[System.ComponentModel.DefaultValue(typeof(uint), "31192")]
 			[System.ComponentModel.Editor(typeof(Ixvotix.Design.SignalLab.LocalPropertyEditor),typeof(System.Drawing.Design.UITypeEditor))]
 			[System.ComponentModel.Description("Initial seed value for the pseudo-random number generation.")]
 			[System.ComponentModel.Browsable(true)]
@@ -132,7 +132,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					if( __VCL_TMP_Storage__ != null )
+					if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Seed.IsAssigned() )
 						return __VCL_TMP_Storage__.Seed.Get();
 					
 					// This is the same value as the DefaultValue attribute, so a generator without

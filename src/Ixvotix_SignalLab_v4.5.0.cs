@@ -452,14 +452,14 @@ namespace SignalLab {
             Vcl.Native.Access.VCL_SetDoubleProperty(Get_VCL_Handle(), "StdDev", value);
         }
     }
-    [System.ComponentModel.DefaultValue(31192)]
+    [System.ComponentModel.DefaultValue(typeof(uint), "31192")]
     [System.ComponentModel.Editor(typeof(Ixvotix.Design.SignalLab.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
     [System.ComponentModel.Browsable(true)]
     [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
     [System.ComponentModel.Description("Initial seed value for the pseudo-random number generation.")]
     public uint Seed {
         get {
-          if( __VCL_TMP_Storage__ != null )
+          if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Seed.IsAssigned() )
             return __VCL_TMP_Storage__.Seed.Get();
           if( Get_Own_Handle() != 0 )
             return Vcl.Native.Access.VCL_GetCardinalProperty(Get_VCL_Handle(), "Seed");

@@ -89,9 +89,9 @@ namespace Ixvotix
 			{
 				get
 				{
-					// While a buffer exists it wins over the native object, even when a handle is
+					// A value set in the buffer wins over the native object, even when a handle is
 					// present, so reads match what was last set.
-					if( __VCL_TMP_Storage__ != null )
+					if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.NumTaps.IsAssigned() )
 						return __VCL_TMP_Storage__.NumTaps.Get();
 					if( Get_Own_Handle() != 0 )
 					{
@@ -124,7 +124,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					if( __VCL_TMP_Storage__ != null )
+					if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.WindowType.IsAssigned() )
 						return __VCL_TMP_Storage__.WindowType.Get();
 					if( Get_Own_Handle() != 0 )
 						return (WindowType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "WindowType" );

@@ -139,7 +139,7 @@ namespace Ixvotix
         {
           // Pending storage takes priority over the native value. With neither storage nor a
           // handle, this returns true, which matches the DefaultValue.
-          if ( __VCL_TMP_Storage__ != null )
+          if ( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned() )
             return __VCL_TMP_Storage__.Enabled.Get();
           if ( Get_Own_Handle() != 0 )
             return ( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" ) != 0 );

@@ -168,7 +168,7 @@ namespace Ixvotix.SignalLab
 			get
             {
 				 ComplexApplyOperation _temp_var_;
-                if ( __VCL_TMP_Storage__ != null )
+                if ( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.ApplyOperation.IsAssigned() )
 							_temp_var_ = __VCL_TMP_Storage__.ApplyOperation.Get();
 				else
                 if ( Get_Own_Handle() != 0 )

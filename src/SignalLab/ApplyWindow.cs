@@ -112,7 +112,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.WindowType.IsAssigned() )
 				{
 					return	__VCL_TMP_Storage__.WindowType.Get();
 				}

@@ -128,7 +128,7 @@ namespace Ixvotix.SignalLab
             }
         }
         /// <summary>Specifies the delay in samples.</summary>
-        [global::System.ComponentModel.DefaultValue(1000)]
+        [global::System.ComponentModel.DefaultValue(typeof(uint), "1000")]
         [global::System.ComponentModel.Browsable(true)]
         [global::System.ComponentModel.Editor(typeof(global::Ixvotix.Design.SignalLab.LocalPropertyEditor), typeof(global::System.Drawing.Design.UITypeEditor))]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Visible)]
@@ -139,7 +139,7 @@ namespace Ixvotix.SignalLab
             // does not serialize an unchanged delay.
             get
             {
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))) && __VCL_TMP_Storage__.Delay.IsAssigned())
                     return __VCL_TMP_Storage__.Delay.Get();
                 if (((((int)(this.Get_Own_Handle())) != 0)))
                     return ((uint)(global::Vcl.Native.Access.VCL_GetCardinalProperty(this.Get_VCL_Handle(), ("Delay"))));

@@ -294,7 +294,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		get
 			{
 			int VCL_TMP_Result;
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Order.IsAssigned() )
 				VCL_TMP_Result = __VCL_TMP_Storage__.Order.Get();
 			else
 			if( Get_Own_Handle() != 0 )
@@ -391,7 +391,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		get
 			{
 			bool VCL_TMP_Result;
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Synchronize.IsAssigned() )
 				VCL_TMP_Result = __VCL_TMP_Storage__.Synchronize.Get();
 			else
 			if( Get_Own_Handle() != 0 )

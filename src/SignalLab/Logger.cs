@@ -226,7 +226,7 @@ public class Logger : Vcl.VclComponent
 		{
 			// Stashed values win over the native handle, so a read returns what was last set even
 			// before the handle exists.
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.FileName.IsAssigned() )
 				return __VCL_TMP_Storage__.FileName.Get();
 
 			if( Get_Own_Handle() != 0 )
@@ -262,7 +262,7 @@ public class Logger : Vcl.VclComponent
 		[return: MarshalAs( UnmanagedType.U1 )]
 		get
 		{
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned() )
 				return __VCL_TMP_Storage__.Enabled.Get();
 
 			if( Get_Own_Handle() != 0 )

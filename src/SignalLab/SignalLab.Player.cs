@@ -58,6 +58,8 @@ namespace Ixvotix.SignalLab
                         Mode = storage.Mode.Get();
                     if (storage.FileName.IsAssigned())
                         FileName = storage.FileName.Get();
+                    if (storage.CurrentSample.IsAssigned())
+                        CurrentSample = storage.CurrentSample.Get();
                     IDisposable disposable = storage as IDisposable;
                     if (disposable != null)
                         disposable.Dispose();
@@ -186,7 +188,7 @@ namespace Ixvotix.SignalLab
             {
                 // The buffered value takes precedence over the native one. With neither a buffer
                 // nor a handle, the result is the empty string.
-                if (__VCL_TMP_Storage__ != null)
+                if (__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.FileName.IsAssigned())
                     return __VCL_TMP_Storage__.FileName.Get();
                 if (this.Get_Own_Handle() != 0)
                     return Vcl.Native.Access.VCL_GetStringProperty(this.Get_VCL_Handle(), "FileName");

@@ -218,7 +218,7 @@ public override void MakeVCLInstance(bool FromAddRange)
 // Nothing is rebuilt while a constructor or batch update holds m_InUpdate above zero.
 if ( m_InUpdate == 0 )
 	{
-	_VCL_InitializeDefaults(false, FromAddRange);
+	_VCL_InitializeDefaults(false, false);
 	// Storage is kept when called from an add-range so its values can still be restored
 	// afterwards.
 	if ( ! FromAddRange )
@@ -501,7 +501,7 @@ public override void MakeVCLInstance(bool FromAddRange)
 {
 if ( m_InUpdate == 0 )
 	{
-	// Unlike Snapshot, this always reopens the native block, even when called from an add-range.
+	// Like Snapshot, this always reopens the native block, even when called from an add-range.
 	_VCL_InitializeDefaults(false, false);
 	if ( ! FromAddRange )
 		VCL_DestroyIntStorge();

@@ -188,6 +188,15 @@ namespace Ixvotix.SignalLab.Tests
             snapshot.TakeSnapshot();
 
             Assert.Equal( 1, taken );
+
+            // Rebuilt through an add-range after its native object was released.
+            snapshot.VCL_PopulateStorage( true );
+            snapshot.MakeVCLInstance( true );
+            generator.OutputPin.Connect( snapshot.InputPin );
+            generator.Pump();
+            snapshot.TakeSnapshot();
+
+            Assert.Equal( 2, taken );
         }
 
         [Fact]

@@ -123,6 +123,12 @@ namespace Ixvotix.SignalLab.Tests
             Assert.Equal( logged, played );
             Assert.Equal( logged.Skip( 500 ).Take( 256 ), seeked );
             Assert.Equal( 756, player.CurrentSample );
+
+            player.VCL_PopulateStorage( true );
+            player.CurrentSample = 300;
+            player.MakeVCLInstance( false );
+
+            Assert.Equal( logged.Skip( 300 ).Take( 256 ), GeneratorTests.Capture( player.OutputPin, 256, player.Pump ) );
         }
 
         // The file holds 1 + 0.2 n for n = 0..9; playing starts at sample 8, four samples a pump,

@@ -70,5 +70,23 @@ namespace Ixvotix.SignalLab.Tests
             Assert.Equal( 3, component.Value );
             Assert.Equal( RealApplyOperation.Multiply, component.ApplyOperation );
         }
+
+        [Fact]
+        public void ASettingWaitingInStorageLeavesTheOthersAtTheirDefaults()
+        {
+            foreach( var type in Components )
+            {
+                var withoutNative = type.GetConstructor( new[] { typeof( IComponent ), typeof( bool ), typeof( bool ) } );
+                if( withoutNative != null )
+                    foreach( var setting in Settings( type ) )
+                    {
+                        var component = withoutNative.Invoke( new object[] { null, false, false } );
+                        setting.SetValue( component, setting.GetValue( component ) );
+                        foreach( PropertyDescriptor other in TypeDescriptor.GetProperties( component ) )
+                            if( other.Attributes[ typeof( DefaultValueAttribute ) ] != null )
+                                Assert.False( other.ShouldSerializeValue( component ), type.Name + "." + other.Name + " after " + setting.Name );
+                    }
+            }
+        }
     }
 }
