@@ -19,7 +19,7 @@ namespace Ixvotix
 		[ToolboxBitmap(typeof(Ixvotix.SignalLab.InverseFourier))]
 		[ToolboxItem(true)]
 		[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-		[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+		[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 		[Description("Performs Real Inverse Fast Fourier Transformation (Inverse FFT).")]
 		public class InverseFourier : Ixvotix.SignalLab.FourierComponent
 		{
@@ -239,7 +239,7 @@ namespace Ixvotix
 				base._VCL_UnRegisterPins();
 			}
 
-				public override void VCL_DestroyIntStorge()
+				public override void VCL_DestroyIntStorage()
 				{
 					if( __VCL_TMP_Storage__ != null )
 					{
@@ -253,7 +253,7 @@ namespace Ixvotix
 						}
 					}
 					
-					base.VCL_DestroyIntStorge();
+					base.VCL_DestroyIntStorage();
 				}
 									
 				public override void MakeVCLInstance( bool FromAddRange )
@@ -264,7 +264,7 @@ namespace Ixvotix
 					{
 						_VCL_InitializeDefaults( false, false );
 						if( ! FromAddRange )
-							VCL_DestroyIntStorge();
+							VCL_DestroyIntStorage();
 					}
 				}
 				
@@ -272,7 +272,7 @@ namespace Ixvotix
 				
 			    protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 				{
-					TSLInverseFourier._LoagVCLLibrary_();
+					TSLInverseFourier._LoadVCLLibrary_();
 
 					if( !Opened )
 						OpenVcl( "TSLInverseFourier", FormInitSection, m_FromDesignMode || m_InUpdate == 0 );

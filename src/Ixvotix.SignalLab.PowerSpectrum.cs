@@ -4,7 +4,7 @@ namespace Ixvotix
 	{
 		[System.ComponentModel.Description("Computes the Power Spectrum or the Magnitude of a Real Buffer.")]
 		[System.Drawing.ToolboxBitmap(typeof(Ixvotix.SignalLab.PowerSpectrum))]
-		[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+		[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
 		[System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 		[System.ComponentModel.ToolboxItem(true)]
 		public class PowerSpectrum : Vcl.VclComponent
@@ -188,7 +188,7 @@ namespace Ixvotix
 				base._VCL_UnRegisterPins();
 			}
 			
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
 				if( __VCL_TMP_Storage__ != null )
 				{
@@ -199,7 +199,7 @@ namespace Ixvotix
 					__VCL_TMP_Storage__ = null;
 				}
 				
-				base.VCL_DestroyIntStorge();
+				base.VCL_DestroyIntStorage();
 			}
 			
 			public override void MakeVCLInstance([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool FromAddRange)
@@ -212,7 +212,7 @@ namespace Ixvotix
 					// Unless the call comes from an add-range path, locally held settings are
 					// discarded here instead of being applied.
 					if( !FromAddRange )
-						VCL_DestroyIntStorge();
+						VCL_DestroyIntStorage();
 				}
 				
 			}
@@ -221,7 +221,7 @@ namespace Ixvotix
 			{
 				// The native library has to be loaded before OpenVcl can create the
 				// TSLPowerSpectrum instance.
-				Ixvotix.SignalLab.Native.TSLPowerSpectrum._LoagVCLLibrary_();
+				Ixvotix.SignalLab.Native.TSLPowerSpectrum._LoadVCLLibrary_();
 				if( ! Opened )
 				{
 					// The last argument is false only outside design mode while an update is in

@@ -4,7 +4,7 @@ namespace Ixvotix
 	{
 		[System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 		[System.Drawing.ToolboxBitmap(typeof(Ixvotix.SignalLab.RandomGen))]
-		[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+		[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
 		[System.ComponentModel.Description("Generates pseudo-random Real(double) data samples.")]
 		[System.ComponentModel.ToolboxItem(true)]
 		public class RandomGen : Ixvotix.SignalLab.CommonRealGen
@@ -157,7 +157,7 @@ namespace Ixvotix
 				}
 			}
 			
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
 				if( __VCL_TMP_Storage__ != null )
 				{
@@ -168,7 +168,7 @@ namespace Ixvotix
 					__VCL_TMP_Storage__ = null;
 				}
 				
-				base.VCL_DestroyIntStorge();
+				base.VCL_DestroyIntStorage();
 			}
 			
 			public override void MakeVCLInstance([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool FromAddRange)
@@ -181,7 +181,7 @@ namespace Ixvotix
 					// Outside an add-range path, locally held settings are dropped here, not
 					// applied.
 					if( !FromAddRange )
-						VCL_DestroyIntStorge();
+						VCL_DestroyIntStorage();
 				}
 				
 			}
@@ -189,7 +189,7 @@ namespace Ixvotix
 			protected void _VCL_InitializeDefaults ( [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool FormInitSection, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool Opened )
 			{
 				// The library is loaded before OpenVcl creates the TSLRandomGen instance.
-				Ixvotix.SignalLab.Native.TSLRandomGen._LoagVCLLibrary_();
+				Ixvotix.SignalLab.Native.TSLRandomGen._LoadVCLLibrary_();
 				if( ! Opened )
 				{
 					// The last argument is false only outside design mode during an update.

@@ -6,7 +6,7 @@ namespace SignalLab {
   [System.Drawing.ToolboxBitmapAttribute(typeof(Ixvotix.SignalLab.DivideComplex))]
   [System.ComponentModel.ToolboxItem(true)]
   [System.ComponentModel.Description("Combines two input complex signals by performing Divide operation.")]
-  [System.ComponentModel.TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+  [System.ComponentModel.TypeConverter(typeof(Vcl.VCLComponentConverter))]
   public class DivideComplex : Ixvotix.SignalLab.ComplexMultiInput {
     public override void _VCL_RegisterPins() {
       OpenWire.Proxy.Pin.OWPinRegister(this.DivisibleInputPin);
@@ -44,8 +44,8 @@ namespace SignalLab {
         OpenWire.Proxy.Pin.OWPinRegister(DividerInputPin);
       }
     }
-    public override void VCL_DestroyIntStorge() {
-      base.VCL_DestroyIntStorge();
+    public override void VCL_DestroyIntStorage() {
+      base.VCL_DestroyIntStorage();
     }
     public override void MakeVCLInstance(bool FromAddRange) {
       // While a constructor holds m_InUpdate above zero this does nothing, so defaults are not
@@ -54,7 +54,7 @@ namespace SignalLab {
         _VCL_InitializeDefaults(false, false);
         // Outside an AddRange batch, the held settings are dropped once the instance is made.
         if( !FromAddRange )
-          VCL_DestroyIntStorge();
+          VCL_DestroyIntStorage();
       }
     }
     /// <summary>
@@ -62,7 +62,7 @@ namespace SignalLab {
     /// true when the caller has already opened the instance.
     /// </summary>
     protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened) {
-      Ixvotix.SignalLab.Native.TSLDivideComplex._LoagVCLLibrary_();
+      Ixvotix.SignalLab.Native.TSLDivideComplex._LoadVCLLibrary_();
       if( !Opened )
         OpenVcl("TSLDivideComplex", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
       // Both pins are recreated and registered on every call, replacing any pins set earlier.
@@ -196,7 +196,7 @@ namespace SignalLab {
 #region -------ixvotix_OBJ_PROP_DESC_Fir
   [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
   [System.Drawing.ToolboxBitmapAttribute(typeof(Ixvotix.SignalLab.Fir))]
-  [System.ComponentModel.TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+  [System.ComponentModel.TypeConverter(typeof(Vcl.VCLComponentConverter))]
   [System.ComponentModel.Description("Performs a FIR filter over the input signal.")]
   [System.ComponentModel.ToolboxItem(true)]
   public class Fir : Ixvotix.SignalLab.CommonTapsFilter {
@@ -229,20 +229,20 @@ namespace SignalLab {
       }
     }
     #endregion
-    public override void VCL_DestroyIntStorge() {
+    public override void VCL_DestroyIntStorage() {
       // The Taps collection drops its held settings before the base drops its own.
-      __m_VCL_Taps.VCL_DestroyIntStorge();
-      base.VCL_DestroyIntStorge();
+      __m_VCL_Taps.VCL_DestroyIntStorage();
+      base.VCL_DestroyIntStorage();
     }
     public override void MakeVCLInstance(bool FromAddRange) {
       if( m_InUpdate == 0 ) {
         _VCL_InitializeDefaults(false, false);
         if( !FromAddRange )
-          VCL_DestroyIntStorge();
+          VCL_DestroyIntStorage();
       }
     }
     protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened) {
-      Ixvotix.SignalLab.Native.TSLFir._LoagVCLLibrary_();
+      Ixvotix.SignalLab.Native.TSLFir._LoadVCLLibrary_();
       if( !Opened )
         OpenVcl("TSLFir", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
       // Any Taps collection from an earlier call is removed before a fresh, empty one is created.
@@ -357,7 +357,7 @@ namespace SignalLab {
   [System.ComponentModel.ToolboxItem(true)]
   [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
   [System.ComponentModel.Description("Generates Gaussian distribution pseudo-random samples.")]
-  [System.ComponentModel.TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+  [System.ComponentModel.TypeConverter(typeof(Vcl.VCLComponentConverter))]
   public class GaussGen : Ixvotix.SignalLab.CommonRealGen {
     #region -------ixvotix_DISCARD_CODE
     public override bool Get_Has_Storage() { return __VCL_TMP_Storage__ != null; }
@@ -477,24 +477,24 @@ namespace SignalLab {
             Vcl.Native.Access.VCL_SetCardinalProperty(Get_VCL_Handle(), "Seed", value);
         }
     }
-    public override void VCL_DestroyIntStorge() {
+    public override void VCL_DestroyIntStorage() {
       // The storage is disposed and cleared, so later reads go to the native component or fall
       // back to defaults.
       if( __VCL_TMP_Storage__ != null ) {
         (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
         __VCL_TMP_Storage__ = null;
       }
-      base.VCL_DestroyIntStorge();
+      base.VCL_DestroyIntStorage();
     }
     public override void MakeVCLInstance(bool FromAddRange) {
       if( m_InUpdate == 0 ) {
         _VCL_InitializeDefaults(false, false);
         if( !FromAddRange )
-          VCL_DestroyIntStorge();
+          VCL_DestroyIntStorage();
       }
     }
     protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened) {
-      Ixvotix.SignalLab.Native.TSLGaussGen._LoagVCLLibrary_();
+      Ixvotix.SignalLab.Native.TSLGaussGen._LoadVCLLibrary_();
       if( !Opened )
         OpenVcl("TSLGaussGen", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
       base._VCL_InitializeDefaults(FormInitSection, true);

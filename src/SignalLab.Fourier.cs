@@ -19,7 +19,7 @@ namespace Ixvotix
 		[ToolboxBitmap(typeof(Ixvotix.SignalLab.Fourier))]
 		[ToolboxItem(true)]
 		[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-		[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+		[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 		[Description("Performs Fast Fourier Transformation (FFT).")]
 		public class Fourier : Ixvotix.SignalLab.FourierBase
 		{
@@ -121,7 +121,7 @@ namespace Ixvotix
 				} }
 				
 
-				public override void VCL_DestroyIntStorge()
+				public override void VCL_DestroyIntStorage()
 				{
 					if( __VCL_TMP_Storage__ != null )
 					{
@@ -135,7 +135,7 @@ namespace Ixvotix
 						}
 					}
 					
-					base.VCL_DestroyIntStorge();
+					base.VCL_DestroyIntStorage();
 				}
 									
 				public override void MakeVCLInstance( bool FromAddRange )
@@ -146,7 +146,7 @@ namespace Ixvotix
 					{
 						_VCL_InitializeDefaults( false, false );
 						if( ! FromAddRange )
-							VCL_DestroyIntStorge();
+							VCL_DestroyIntStorage();
 					}
 				}
 				
@@ -158,7 +158,7 @@ namespace Ixvotix
 			    /// </summary>
 			    protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 				{
-					TSLFourier._LoagVCLLibrary_();
+					TSLFourier._LoadVCLLibrary_();
 
 					if( !Opened )
 						OpenVcl( "TSLFourier", FormInitSection, m_FromDesignMode || m_InUpdate == 0 );

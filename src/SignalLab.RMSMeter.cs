@@ -3,7 +3,7 @@ namespace Ixvotix
 namespace SignalLab
 {
 [System.Drawing.ToolboxBitmap(typeof(Ixvotix.SignalLab.RMSMeter))]
-[System.ComponentModel.TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+[System.ComponentModel.TypeConverter(typeof(Vcl.VCLComponentConverter))]
 [System.ComponentModel.ToolboxItem(true)]
 [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 [System.ComponentModel.Description( "RMS (Root Mean Square) Meter." )]
@@ -170,14 +170,14 @@ public class RMSMeter : Vcl.VclComponent
 		OpenWire.Proxy.Pin.OWPinDeleted( OutputPin );
 		base._VCL_UnRegisterPins();
 	}
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
 			if( ((object)( __VCL_TMP_Storage__ ) as System.IDisposable) != null ) ((object)( __VCL_TMP_Storage__ ) as System.IDisposable).Dispose();
 			__VCL_TMP_Storage__ = null;
 		}
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 	public override void MakeVCLInstance( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]  bool FromAddRange )
 	{
@@ -188,14 +188,14 @@ public class RMSMeter : Vcl.VclComponent
 			_VCL_InitializeDefaults( false, false );
 			if( !FromAddRange )
 			{
-				VCL_DestroyIntStorge();		
+				VCL_DestroyIntStorage();		
 			}
 		}
 	}
 	protected void _VCL_InitializeDefaults( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]  bool FormInitSection, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]  bool Opened )
 	{
 		// The native library must be loaded before OpenVcl creates the native object.
-		Ixvotix.SignalLab.Native.TSLRMSMeter._LoagVCLLibrary_();
+		Ixvotix.SignalLab.Native.TSLRMSMeter._LoadVCLLibrary_();
 		if( !Opened )
 		{
 			OpenVcl( "TSLRMSMeter", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );

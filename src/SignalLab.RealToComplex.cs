@@ -9,7 +9,7 @@ namespace SignalLab
 /// pin; the pins are created only inside _VCL_InitializeDefaults, so every constructor has to run
 /// it.
 /// </summary>
-[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
 [System.Drawing.ToolboxBitmapAttribute(typeof(RealToComplex))]
 [System.ComponentModel.DesignerAttribute(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 [System.ComponentModel.DescriptionAttribute(@"Converts Real and Imaginary buffers to a Complex buffer.")]
@@ -95,9 +95,9 @@ public class RealToComplex : Ixvotix.SignalLab.MultiInput
 		base._VCL_UnRegisterPins();
 	}
 	
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 	
 	/// <summary>
@@ -110,7 +110,7 @@ public class RealToComplex : Ixvotix.SignalLab.MultiInput
 		{
 			_VCL_InitializeDefaults(false, false);
 			if ( ! FromAddRange )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}
 	}
 	
@@ -118,7 +118,7 @@ public class RealToComplex : Ixvotix.SignalLab.MultiInput
 	{
 		// The native library is loaded before OpenVcl because OpenVcl creates the native object by
 		// its class name.
-		Ixvotix.SignalLab.Native.TSLRealToComplex._LoagVCLLibrary_();
+		Ixvotix.SignalLab.Native.TSLRealToComplex._LoadVCLLibrary_();
 	
 		// The last argument is false only outside design mode while m_InUpdate is above zero,
 		// which is the case inside the counted constructors.

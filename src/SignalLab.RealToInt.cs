@@ -8,7 +8,7 @@ namespace SignalLab
 /// Wraps the native TSLRealToInt object with one double input pin, one integer output pin and a
 /// Round flag that can be stored while no handle exists.
 /// </summary>
-[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
 [System.Drawing.ToolboxBitmapAttribute(typeof(RealToInt))]
 [System.ComponentModel.DesignerAttribute(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 [System.ComponentModel.DescriptionAttribute(@"Converts Real data to Integer.")]
@@ -160,7 +160,7 @@ public class RealToInt : Vcl.VclComponent
 		base._VCL_UnRegisterPins();
 	}
 	
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
@@ -169,7 +169,7 @@ public class RealToInt : Vcl.VclComponent
 			__VCL_TMP_Storage__ = null;
 		}
 		
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 	
 	/// <summary>
@@ -182,14 +182,14 @@ public class RealToInt : Vcl.VclComponent
 		{
 			_VCL_InitializeDefaults(false, false);
 			if ( ! FromAddRange )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}
 	}
 	
 	protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 	{
 		// The library is loaded first because OpenVcl creates the native object by class name.
-		Ixvotix.SignalLab.Native.TSLRealToInt._LoagVCLLibrary_();
+		Ixvotix.SignalLab.Native.TSLRealToInt._LoadVCLLibrary_();
 	
 		if ( ! Opened )
 			OpenVcl(@"TSLRealToInt", FormInitSection, !( ( m_FromDesignMode == false ) && ( m_InUpdate > 0 ) ));

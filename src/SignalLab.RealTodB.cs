@@ -4,7 +4,7 @@ namespace Ixvotix
 {
 namespace SignalLab
 {
-[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
 [System.ComponentModel.DescriptionAttribute(@"Converts real data to dB format.")]
 [System.ComponentModel.ToolboxItem(true)]
 [System.Drawing.ToolboxBitmapAttribute(typeof(RealTodB))]
@@ -102,7 +102,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 	/// <summary>
 	/// Discards values held in storage without applying them.
 	/// </summary>
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
@@ -111,7 +111,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 			__VCL_TMP_Storage__ = null;
 		}
 		
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 	
 	/// <summary>
@@ -124,13 +124,13 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 		{
 			_VCL_InitializeDefaults(false, false);
 			if ( ! FromAddRange )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}
 	}
 	
 	protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 	{
-		Ixvotix.SignalLab.Native.TSLRealTodB._LoagVCLLibrary_();
+		Ixvotix.SignalLab.Native.TSLRealTodB._LoadVCLLibrary_();
 	
 		if ( ! Opened )
 			OpenVcl(@"TSLRealTodB", FormInitSection, !( ( m_FromDesignMode == false ) && ( m_InUpdate > 0 ) ));

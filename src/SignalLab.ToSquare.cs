@@ -5,7 +5,7 @@ namespace SignalLab
 [System.ComponentModel.Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) )]
 [System.ComponentModel.Description( "Converts the input signal to a square signal." )]
 [System.Drawing.ToolboxBitmap( typeof( ToSquare ) )]
-[System.ComponentModel.TypeConverter( typeof( Vcl.VCLCopmonentConverter ) )]
+[System.ComponentModel.TypeConverter( typeof( Vcl.VCLComponentConverter ) )]
 [System.ComponentModel.ToolboxItem( true )]
 public class ToSquare : CommonRealFilter
 {
@@ -173,7 +173,7 @@ public class ToSquare : CommonRealFilter
     /// <summary>
     /// Discards cached values without applying them to the native engine.
     /// </summary>
-    public override void VCL_DestroyIntStorge()
+    public override void VCL_DestroyIntStorage()
     {
         if( __VCL_TMP_Storage__ != null )
         {
@@ -184,7 +184,7 @@ public class ToSquare : CommonRealFilter
             __VCL_TMP_Storage__ = null;
         }
 
-        base.VCL_DestroyIntStorge();
+        base.VCL_DestroyIntStorage();
     }
 
     /// <summary>
@@ -197,14 +197,14 @@ public class ToSquare : CommonRealFilter
         {
             _VCL_InitializeDefaults( false, false );
             if( ! FromAddRange )
-                VCL_DestroyIntStorge();
+                VCL_DestroyIntStorage();
         }
     }
 
     protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
     {
         // Loads the native library before the engine is opened.
-        Ixvotix.SignalLab.Native.TSLToSquare._LoagVCLLibrary_();
+        Ixvotix.SignalLab.Native.TSLToSquare._LoadVCLLibrary_();
         if( ! Opened )
         {
             // A handle is created in design mode or outside an update. Otherwise opening is

@@ -334,7 +334,7 @@ namespace Ixvotix
 				TSLDualReals.EndUpdate(Get_Own_Handle());
 			}
 
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
 				if (__VCL_TMP_Storage__ != null)
 				{
@@ -344,7 +344,7 @@ namespace Ixvotix
 					}
 					__VCL_TMP_Storage__ = null;
 				}
-				base.VCL_DestroyIntStorge();
+				base.VCL_DestroyIntStorage();
 			}
 
 			#endregion "Methods"
@@ -557,7 +557,7 @@ namespace Ixvotix
 		}
 
 		[System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-		[System.ComponentModel.TypeConverter(typeof(VCLCopmonentConverter))]
+		[System.ComponentModel.TypeConverter(typeof(VCLComponentConverter))]
 		[System.ComponentModel.Description("Performs an Arbitrary IIR filter over the input signal.")]
 		[System.ComponentModel.ToolboxItem(true)]
 		[System.Drawing.ToolboxBitmap(typeof(Iir))]
@@ -590,12 +590,12 @@ namespace Ixvotix
 			#endregion "Properties"
 
 			#region Methods
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
 				// Taps is created in _VCL_InitializeDefaults, so this assumes defaults have
 				// already run; a null Taps would throw here.
-				__m_VCL_Taps.VCL_DestroyIntStorge();
-				base.VCL_DestroyIntStorge();
+				__m_VCL_Taps.VCL_DestroyIntStorage();
+				base.VCL_DestroyIntStorage();
 			}
 
 			public override void MakeVCLInstance([MarshalAs(UnmanagedType.U1)] bool FromAddRange)
@@ -611,14 +611,14 @@ namespace Ixvotix
 				// native instance exists.
 				if (!FromAddRange)
 				{
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 				}
 			}
 
 			protected void _VCL_InitializeDefaults([MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened)
 			{
 				// The native library has to be loaded before OpenVcl can create the native object.
-				TSLIir._LoagVCLLibrary_();
+				TSLIir._LoadVCLLibrary_();
 				if (!Opened)
 				{
 					// The last argument is false only for a runtime object created while
@@ -807,7 +807,7 @@ namespace Ixvotix
 		}
 		
 		[System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-		[System.ComponentModel.TypeConverter(typeof(VCLCopmonentConverter))]
+		[System.ComponentModel.TypeConverter(typeof(VCLComponentConverter))]
 		[System.ComponentModel.Description("Converts Integer data to Real.")]
 		[System.ComponentModel.ToolboxItem(true)]
 		[System.Drawing.ToolboxBitmap(typeof(IntToReal))]
@@ -873,9 +873,9 @@ namespace Ixvotix
 				base._VCL_UnRegisterPins();
 			}
 
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
-				base.VCL_DestroyIntStorge();
+				base.VCL_DestroyIntStorage();
 			}
 
 			public override void MakeVCLInstance([MarshalAs(UnmanagedType.U1)] bool FromAddRange)
@@ -887,13 +887,13 @@ namespace Ixvotix
 				_VCL_InitializeDefaults(false, false);
 				if (!FromAddRange)
 				{
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 				}
 			}
 
 			protected void _VCL_InitializeDefaults([MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened)
 			{
-				TSLIntToReal._LoagVCLLibrary_();
+				TSLIntToReal._LoadVCLLibrary_();
 				if (!Opened)
 				{
 					OpenVcl("TSLIntToReal", FormInitSection, !m_FromDesignMode && m_InUpdate != 0 ? false : true);

@@ -209,7 +209,7 @@ namespace Ixvotix
 				}
 			}
 
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
 				// The buffer is discarded without being replayed, so any values still held in it
 				// are dropped.
@@ -219,7 +219,7 @@ namespace Ixvotix
 						(__VCL_TMP_Storage__ as IDisposable).Dispose();
 					__VCL_TMP_Storage__ = null;
 				}
-				base.VCL_DestroyIntStorge();
+				base.VCL_DestroyIntStorage();
 			}
 
 
@@ -379,7 +379,7 @@ namespace Ixvotix
 					return;
 
 				// The buffer is disposed but the field is not cleared, unlike
-				// VCL_DestroyIntStorge.
+				// VCL_DestroyIntStorage.
 				DisposeStaticStorage();
 			}
 
@@ -528,7 +528,7 @@ namespace Ixvotix
 				}
 			}
 
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
 				if( __VCL_TMP_Storage__ != null )
 				{
@@ -536,7 +536,7 @@ namespace Ixvotix
 						(__VCL_TMP_Storage__ as IDisposable).Dispose();
 					__VCL_TMP_Storage__ = null;
 				}
-				base.VCL_DestroyIntStorge();
+				base.VCL_DestroyIntStorage();
 			}
 
 			protected void _VCL_InitializeDefaults([MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened)
@@ -714,7 +714,7 @@ namespace Ixvotix
 	{
 		[Description("Performs a BandPass filter over the input signal.")]
 		[ToolboxBitmap( typeof( Ixvotix.SignalLab.BandPass ) )]
-		[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+		[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 		[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
         [ToolboxItem( true )]
 		public class BandPass : BandFilter
@@ -731,19 +731,19 @@ namespace Ixvotix
 				// After an AddRange call the buffer is kept so it can be replayed later; otherwise
 				// it is dropped once the instance is created.
 				if( !FromAddRange )
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 			}
 
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
-				base.VCL_DestroyIntStorge();
+				base.VCL_DestroyIntStorage();
 			}
 
 			protected void _VCL_InitializeDefaults([MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened)
 			{
 				// The native library is loaded before OpenVcl so the class name passed to it can
 				// be resolved.
-				TSLBandPass._LoagVCLLibrary_();
+				TSLBandPass._LoadVCLLibrary_();
 				if( !Opened )
 					OpenVcl( "TSLBandPass", FormInitSection, !( !m_FromDesignMode && m_InUpdate != 0 ) );
 				// Passes true so the base classes do not open another native instance over this
@@ -889,7 +889,7 @@ namespace Ixvotix
 		[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 		[Description("Performs a BandStop filter over the input signal.")]
 		[ToolboxBitmap( typeof( Ixvotix.SignalLab.BandStop ) )]
-		[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+		[TypeConverter(typeof(Vcl.VCLComponentConverter))]
         [ToolboxItem( true )]
 		public class BandStop : BandFilter
 		{
@@ -903,19 +903,19 @@ namespace Ixvotix
 				// nonzero at construction.
 				_VCL_InitializeDefaults( false, false );
 				if( !FromAddRange )
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 			}
 
-			public override void VCL_DestroyIntStorge()
+			public override void VCL_DestroyIntStorage()
 			{
-				base.VCL_DestroyIntStorge();
+				base.VCL_DestroyIntStorage();
 			}
 
             
 			protected void _VCL_InitializeDefaults([MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened)
 			{
 				// Same load-then-open order as BandPass, with the TSLBandStop class name.
-				TSLBandStop._LoagVCLLibrary_();
+				TSLBandStop._LoadVCLLibrary_();
 				if( !Opened )
 					OpenVcl( "TSLBandStop", FormInitSection, !( !m_FromDesignMode && m_InUpdate != 0 ) );
 				base._VCL_InitializeDefaults( FormInitSection, true );

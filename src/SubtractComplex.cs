@@ -10,7 +10,7 @@ namespace Ixvotix
     [System.ComponentModel.ToolboxItem(true)]
     [System.Drawing.ToolboxBitmap(typeof(SubtractComplex))]
     [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-    [System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
     public class SubtractComplex : Ixvotix.SignalLab.ComplexMultiInput
     {
 
@@ -69,9 +69,9 @@ namespace Ixvotix
 			base._VCL_UnRegisterPins();
 		}
 
-    public override void VCL_DestroyIntStorge()
+    public override void VCL_DestroyIntStorage()
     {
-      base.VCL_DestroyIntStorge();
+      base.VCL_DestroyIntStorage();
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ namespace Ixvotix
 			{
 			  _VCL_InitializeDefaults( false, false );
    			if( ! FromAddRange )
-  				VCL_DestroyIntStorge();
+  				VCL_DestroyIntStorage();
       }
 }
 
@@ -94,7 +94,7 @@ namespace Ixvotix
 		/// </summary>
 		protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 		{
-			Ixvotix.SignalLab.Native.TSLSubtractComplex._LoagVCLLibrary_();
+			Ixvotix.SignalLab.Native.TSLSubtractComplex._LoadVCLLibrary_();
 			if( ! Opened )
 				OpenVcl( "TSLSubtractComplex", FormInitSection, ! ( ! m_FromDesignMode && ( m_InUpdate != 0 ) ) );
 			

@@ -10,7 +10,7 @@ namespace Ixvotix
     [System.ComponentModel.ToolboxItem(true)]
     [System.Drawing.ToolboxBitmap(typeof(Switch))]
     [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-    [System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
     public class Switch : Vcl.VclComponent
     {
 
@@ -210,7 +210,7 @@ namespace Ixvotix
     /// <summary>
     /// Any values still pending in storage are discarded, not applied.
     /// </summary>
-    public override void VCL_DestroyIntStorge()
+    public override void VCL_DestroyIntStorage()
     {
       if( __VCL_TMP_Storage__ != null )
       {
@@ -218,7 +218,7 @@ namespace Ixvotix
           ( (System.IDisposable) __VCL_TMP_Storage__ ).Dispose();
         __VCL_TMP_Storage__ = null;
       }
-      base.VCL_DestroyIntStorge();
+      base.VCL_DestroyIntStorage();
     }
 
     /// <summary>
@@ -231,7 +231,7 @@ namespace Ixvotix
 			{
 			  _VCL_InitializeDefaults( false, false );
    			if( ! FromAddRange )
-  				VCL_DestroyIntStorge();
+  				VCL_DestroyIntStorage();
       }
 }
 
@@ -241,7 +241,7 @@ namespace Ixvotix
 		/// </summary>
 		protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 		{
-			Ixvotix.SignalLab.Native.TSLSwitch._LoagVCLLibrary_();
+			Ixvotix.SignalLab.Native.TSLSwitch._LoadVCLLibrary_();
 			if( ! Opened )
 				OpenVcl( "TSLSwitch", FormInitSection, ! ( ! m_FromDesignMode && ( m_InUpdate != 0 ) ) );
 			

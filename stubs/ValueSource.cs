@@ -10,7 +10,7 @@ namespace Stubs
     {
         public ValueSource() : base( 100 )
         {
-            TSLValueSource._LoagVCLLibrary_();
+            TSLValueSource._LoadVCLLibrary_();
             OpenVcl( "TSLValueSource", false, true );
             OutputPin = new OpenWire.Proxy.SourcePin( this, "OutputPin" );
         }
@@ -28,7 +28,7 @@ namespace Stubs
 
     public class TSLValueSource : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLValueSource>( "TSLValueSource" );
         }

@@ -7,7 +7,7 @@ namespace Ixvotix.SignalLab
     /// </summary>
     [System.ComponentModel.Description("Converts the values of the buffers to absolute values.")]
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLComponentConverter))]
     [System.ComponentModel.Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) )]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.Abs ) )]
     public class Abs : Ixvotix.SignalLab.CommonRealFilter
@@ -16,9 +16,9 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// Only forwards to the base. It stays as the override point for the wrapper.
         /// </summary>
-        public override void VCL_DestroyIntStorge()
+        public override void VCL_DestroyIntStorage()
         {
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
         /// <summary>
         /// Builds the native object only outside an update. Internal storage is dropped unless the
@@ -30,7 +30,7 @@ namespace Ixvotix.SignalLab
             {
                 _VCL_InitializeDefaults( false, false );
                 if( !FromAddRange )
-                    VCL_DestroyIntStorge();
+                    VCL_DestroyIntStorage();
             }
         }
         /// <summary>
@@ -39,7 +39,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
         {
-            Ixvotix.SignalLab.Native.TSLAbs._LoagVCLLibrary_() ;
+            Ixvotix.SignalLab.Native.TSLAbs._LoadVCLLibrary_() ;
             if( !Opened )
                 base.OpenVcl( "TSLAbs", FormInitSection, m_FromDesignMode || m_InUpdate == 0 ); 
             base._VCL_InitializeDefaults( FormInitSection, true );

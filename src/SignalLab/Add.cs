@@ -12,7 +12,7 @@ namespace Ixvotix.SignalLab
     /// </summary>
     [System.ComponentModel.Description("Combines multiple input signals by performing Add operation over real data.")]
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLComponentConverter))]
     [System.ComponentModel.Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) )]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.Add ) )]
     public class Add : Ixvotix.SignalLab.RealMultiInput
@@ -63,9 +63,9 @@ namespace Ixvotix.SignalLab
             OpenWire.Proxy.Pin.OWPinDeleted( InputPins );
             base._VCL_UnRegisterPins();
         }
-        public override void VCL_DestroyIntStorge()
+        public override void VCL_DestroyIntStorage()
         {
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
         /// <summary>
         /// Creates the native instance only outside an update. Internal storage is destroyed unless
@@ -77,7 +77,7 @@ namespace Ixvotix.SignalLab
             {
                 _VCL_InitializeDefaults( false, false );
                 if( !FromAddRange )
-                    VCL_DestroyIntStorge();
+                    VCL_DestroyIntStorage();
             }
         }
         /// <summary>
@@ -86,7 +86,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
         {
-            Ixvotix.SignalLab.Native.TSLAdd._LoagVCLLibrary_() ;
+            Ixvotix.SignalLab.Native.TSLAdd._LoadVCLLibrary_() ;
             if( !Opened )
                 base.OpenVcl( "TSLAdd", FormInitSection, m_FromDesignMode || m_InUpdate == 0 ); 
             // Each initialization replaces any earlier pin list with a fresh one named

@@ -15,7 +15,7 @@ namespace Ixvotix.SignalLab
     [ToolboxItem(true)]
 	[Description("Combines multiple input signals by performing Add operation over complex data.")]
 	[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-	[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+	[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 	public class AddComplex : ComplexMultiInput
 	{
 		/// <summary>
@@ -67,10 +67,10 @@ namespace Ixvotix.SignalLab
          }
 
 #region _VCL_INIT
-         public override void VCL_DestroyIntStorge()
+         public override void VCL_DestroyIntStorage()
 		{
 
-         	base.VCL_DestroyIntStorge();
+         	base.VCL_DestroyIntStorage();
 		}
 
 		public override void MakeVCLInstance( bool FromAddRange)
@@ -83,7 +83,7 @@ namespace Ixvotix.SignalLab
          	_VCL_InitializeDefaults( false, false);
 			// When called from an add-range operation, the locally held settings are kept.
 			if( ! FromAddRange )
-	         	VCL_DestroyIntStorge();
+	         	VCL_DestroyIntStorage();
         }
 #endregion // _VCL_INIT
 
@@ -94,7 +94,7 @@ namespace Ixvotix.SignalLab
         protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
         {
 					// The native library must be loaded before OpenVcl can create "TSLAddComplex".
-					TSLAddComplex._LoagVCLLibrary_();
+					TSLAddComplex._LoadVCLLibrary_();
 
             if( !Opened )
                 OpenVcl( "TSLAddComplex", FormInitSection, ! ( ! m_FromDesignMode && m_InUpdate != 0));

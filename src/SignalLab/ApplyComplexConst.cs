@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab
     [ToolboxItem(true)]
 	[Description("Applies a Complex constant to each sample.")]
 	[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-	[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+	[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 	public partial class ApplyComplexConst : CommonComplexFilter
 	{
 		/// <summary>
@@ -204,7 +204,7 @@ namespace Ixvotix.SignalLab
          /// <summary>
          /// Discards any held settings without applying them to the native object.
          /// </summary>
-         public override void VCL_DestroyIntStorge()
+         public override void VCL_DestroyIntStorage()
 		{
 			if ( __VCL_TMP_Storage__ != null )
 			{
@@ -214,7 +214,7 @@ namespace Ixvotix.SignalLab
 				__VCL_TMP_Storage__ = null;
 			}
 
-         	base.VCL_DestroyIntStorge();
+         	base.VCL_DestroyIntStorage();
 		}
 
 		/// <summary>
@@ -227,7 +227,7 @@ namespace Ixvotix.SignalLab
 
          	_VCL_InitializeDefaults( false, false);
 			if( ! FromAddRange )
-	         	VCL_DestroyIntStorge();
+	         	VCL_DestroyIntStorage();
         }
 #endregion // _VCL_INIT
 
@@ -235,7 +235,7 @@ namespace Ixvotix.SignalLab
         protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
         {
 					// The library must be loaded before "TSLApplyComplexConst" can be opened.
-					TSLApplyComplexConst._LoagVCLLibrary_();
+					TSLApplyComplexConst._LoadVCLLibrary_();
 
             if( !Opened )
                 OpenVcl( "TSLApplyComplexConst", FormInitSection, ! ( ! m_FromDesignMode && m_InUpdate != 0));

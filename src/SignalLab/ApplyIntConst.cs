@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab
     [ToolboxItem(true)]
 	[Description("Applies a Integer constant to each sample.")]
 	[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-	[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+	[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 	public partial class ApplyIntConst : CommonIntegerFilter
 	{
 		/// <summary>
@@ -162,7 +162,7 @@ namespace Ixvotix.SignalLab
          /// <summary>
          /// Drops any held settings without applying them.
          /// </summary>
-         public override void VCL_DestroyIntStorge()
+         public override void VCL_DestroyIntStorage()
 		{
 			if ( __VCL_TMP_Storage__ != null )
 			{
@@ -172,7 +172,7 @@ namespace Ixvotix.SignalLab
 				__VCL_TMP_Storage__ = null;
 			}
 
-         	base.VCL_DestroyIntStorge();
+         	base.VCL_DestroyIntStorage();
 		}
 
 		/// <summary>
@@ -186,7 +186,7 @@ namespace Ixvotix.SignalLab
 
          	_VCL_InitializeDefaults( false, false);
 			if( ! FromAddRange )
-	         	VCL_DestroyIntStorge();
+	         	VCL_DestroyIntStorage();
         }
 #endregion // _VCL_INIT
 
@@ -194,7 +194,7 @@ namespace Ixvotix.SignalLab
         protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
         {
 					// The library must be loaded before "TSLApplyIntConst" can be opened.
-					TSLApplyIntConst._LoagVCLLibrary_();
+					TSLApplyIntConst._LoadVCLLibrary_();
 
             if( !Opened )
                 OpenVcl( "TSLApplyIntConst", FormInitSection, ! ( ! m_FromDesignMode && m_InUpdate != 0));

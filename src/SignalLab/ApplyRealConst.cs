@@ -17,7 +17,7 @@ namespace Ixvotix.SignalLab
 	[Description("Applies a Real constant to each sample.")]
 	[ToolboxBitmap(typeof(Ixvotix.SignalLab.ApplyRealConst))]
 	[ToolboxItem(true)]
-	[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+	[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 	[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 	public class ApplyRealConst : CommonRealFilter
 	{
@@ -166,14 +166,14 @@ namespace Ixvotix.SignalLab
 			}
 		}
 		
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
 				(__VCL_TMP_Storage__ as IDisposable)?.Dispose();
 				__VCL_TMP_Storage__ = null;
 			}
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 		
 		public override void MakeVCLInstance( [MarshalAsAttribute(UnmanagedType.U1)] bool FromAddRange )
@@ -185,7 +185,7 @@ namespace Ixvotix.SignalLab
 				_VCL_InitializeDefaults( false, false );
 				
 				if( ! FromAddRange )
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 			}
 		}
 
@@ -193,7 +193,7 @@ namespace Ixvotix.SignalLab
 		{
 			// The native library is loaded before the object is opened. Opened set to true skips
 			// OpenVcl, and base always receives true.
-			Ixvotix.SignalLab.Native.TSLApplyRealConst._LoagVCLLibrary_();
+			Ixvotix.SignalLab.Native.TSLApplyRealConst._LoadVCLLibrary_();
 		
 			if( ! Opened )
 				OpenVcl( "TSLApplyRealConst", FormInitSection, ! ( ! m_FromDesignMode && m_InUpdate != 0 ) );

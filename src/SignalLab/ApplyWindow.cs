@@ -16,7 +16,7 @@ namespace Ixvotix.SignalLab
 	/// </summary>
 	[Description("Applies a window function over the input signal.")]
 	[ToolboxBitmap(typeof(Ixvotix.SignalLab.ApplyWindow))]
-	[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+	[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 	[Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 	[ToolboxItem(true)]
 	public class ApplyWindow : CommonRealFilter
@@ -186,14 +186,14 @@ namespace Ixvotix.SignalLab
 			}
 		}
 				
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
 				(__VCL_TMP_Storage__ as IDisposable)?.Dispose();
 				__VCL_TMP_Storage__ = null;
 			}
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 		
 		public override void MakeVCLInstance( [MarshalAsAttribute(UnmanagedType.U1)] bool FromAddRange )
@@ -205,14 +205,14 @@ namespace Ixvotix.SignalLab
 				_VCL_InitializeDefaults( false, false );
 				
 				if( ! FromAddRange )
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 			}
 		}
 
 		protected void _VCL_InitializeDefaults( [MarshalAsAttribute(UnmanagedType.U1)] bool FormInitSection, [MarshalAsAttribute(UnmanagedType.U1)] bool Opened )
 		{
 			// The native library is loaded before OpenVcl. Opened set to true skips the open.
-			Ixvotix.SignalLab.Native.TSLApplyWindow._LoagVCLLibrary_();
+			Ixvotix.SignalLab.Native.TSLApplyWindow._LoadVCLLibrary_();
 		
 			if( ! Opened )
 				OpenVcl( "TSLApplyWindow", FormInitSection, ! ( ! m_FromDesignMode && m_InUpdate != 0 ) );

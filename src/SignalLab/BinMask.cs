@@ -164,7 +164,7 @@ namespace Ixvotix.SignalLab
 			TSLBinMask.EndUpdate( Get_Own_Handle() );
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 			if(__VCL_TMP_Storage__ != null)
 			{
@@ -174,7 +174,7 @@ namespace Ixvotix.SignalLab
 				__VCL_TMP_Storage__ = null;
 			}
 
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		public BinMask( int handle ) : base(handle)

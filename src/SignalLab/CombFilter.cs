@@ -4,7 +4,7 @@ namespace Ixvotix.SignalLab
     [global::System.ComponentModel.Designer(typeof(global::Ixvotix.Design.SignalLab.LocalComponentDesigner))]
     [global::System.Drawing.ToolboxBitmap(typeof(global::Ixvotix.SignalLab.CombFilter))]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLCopmonentConverter))]
+    [global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLComponentConverter))]
     [global::System.ComponentModel.Description("Performs a Comb filter over the input signal.")]
     public class CombFilter : global::Ixvotix.SignalLab.CommonRealFilter
     {
@@ -224,7 +224,7 @@ namespace Ixvotix.SignalLab
         /// Discards buffered values without applying them, then lets the base class release its own
         /// storage.
         /// </summary>
-        public override void VCL_DestroyIntStorge ()
+        public override void VCL_DestroyIntStorage ()
         {
             if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
             {
@@ -233,7 +233,7 @@ namespace Ixvotix.SignalLab
                     disposable.Dispose();
                 __VCL_TMP_Storage__ = null;
             }
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
         
         /// <summary>
@@ -249,7 +249,7 @@ namespace Ixvotix.SignalLab
                 {
                     // After a standalone instantiation the buffered values are dropped; when
                     // called from AddRange they are kept for a later populate.
-                    VCL_DestroyIntStorge();
+                    VCL_DestroyIntStorage();
                 }
             }
         }
@@ -291,7 +291,7 @@ namespace Ixvotix.SignalLab
         {
             // The native library is loaded before OpenVcl, because opening needs the TSLCombFilter
             // class to be registered.
-            global::Ixvotix.SignalLab.Native.TSLCombFilter._LoagVCLLibrary_();
+            global::Ixvotix.SignalLab.Native.TSLCombFilter._LoadVCLLibrary_();
             if (!(Opened))
             {
                 // The last argument is false only for a runtime (non-design) instance that is

@@ -4,7 +4,7 @@ namespace Ixvotix.SignalLab
     [global::System.Drawing.ToolboxBitmap(typeof(global::Ixvotix.SignalLab.ComplexToReal))]
     [global::System.ComponentModel.ToolboxItem(true)]
     [global::System.ComponentModel.Designer(typeof(global::Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-    [global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLCopmonentConverter))]
+    [global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLComponentConverter))]
     [global::System.ComponentModel.Description("Converts Complex buffer to Real and Imaginary buffers.")]
     public class ComplexToReal : global::Vcl.VclComponent
     {
@@ -102,9 +102,9 @@ namespace Ixvotix.SignalLab
         /// This component has no buffered properties, so all storage cleanup is left to the base
         /// class.
         /// </summary>
-        public override void VCL_DestroyIntStorge ()
+        public override void VCL_DestroyIntStorage ()
         {
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
         
         public override void MakeVCLInstance ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FromAddRange)
@@ -116,7 +116,7 @@ namespace Ixvotix.SignalLab
                 this._VCL_InitializeDefaults(false, false);
                 if (!(FromAddRange))
                 {
-                    VCL_DestroyIntStorge();
+                    VCL_DestroyIntStorage();
                 }
             }
         }
@@ -165,7 +165,7 @@ namespace Ixvotix.SignalLab
         protected void _VCL_InitializeDefaults ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool Opened)
         {
             // The library must be loaded before OpenVcl can create the TSLComplexToReal instance.
-            global::Ixvotix.SignalLab.Native.TSLComplexToReal._LoagVCLLibrary_();
+            global::Ixvotix.SignalLab.Native.TSLComplexToReal._LoadVCLLibrary_();
             if (!(Opened))
             {
                 this.OpenVcl(("TSLComplexToReal"), FormInitSection, ((!(this.m_FromDesignMode) && ((int)(this.m_InUpdate)) != 0)) ? false : true);

@@ -62,9 +62,9 @@ return  __temp_value;
 			}
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 		}
 
 	/// <summary>
@@ -251,9 +251,9 @@ return  __temp_value;
 			}
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 		}
 
 	public NoiseStatResults( int handle ) : base( handle ) {}

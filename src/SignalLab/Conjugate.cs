@@ -4,7 +4,7 @@ namespace Ixvotix.SignalLab
     [global::System.Drawing.ToolboxBitmap(typeof(global::Ixvotix.SignalLab.Conjugate))]
     [global::System.ComponentModel.Designer(typeof(global::Ixvotix.Design.SignalLab.LocalComponentDesigner))]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLCopmonentConverter))]
+    [global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLComponentConverter))]
     [global::System.ComponentModel.Description("Performs Conjugater conversion.")]
     public class Conjugate : global::Ixvotix.SignalLab.CommonComplexFilter
     {
@@ -112,7 +112,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// Drops buffered Flip without applying it, then lets the base class clean up.
         /// </summary>
-        public override void VCL_DestroyIntStorge ()
+        public override void VCL_DestroyIntStorage ()
         {
             if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
             {
@@ -121,7 +121,7 @@ namespace Ixvotix.SignalLab
                     disposable.Dispose();
                 __VCL_TMP_Storage__ = null;
             }
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
         
         public override void MakeVCLInstance ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FromAddRange)
@@ -133,7 +133,7 @@ namespace Ixvotix.SignalLab
                 if (!(FromAddRange))
                 {
                     // Kept when called from AddRange so that values can be populated later.
-                    VCL_DestroyIntStorge();
+                    VCL_DestroyIntStorage();
                 }
             }
         }
@@ -172,7 +172,7 @@ namespace Ixvotix.SignalLab
         protected void _VCL_InitializeDefaults ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool Opened)
         {
             // The library must be loaded before OpenVcl creates TSLConjugate.
-            global::Ixvotix.SignalLab.Native.TSLConjugate._LoagVCLLibrary_();
+            global::Ixvotix.SignalLab.Native.TSLConjugate._LoadVCLLibrary_();
             if (!(Opened))
             {
                 // The last argument is false only for a runtime (non-design) instance created

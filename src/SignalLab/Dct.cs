@@ -18,7 +18,7 @@ namespace Ixvotix.SignalLab
 /// disposes the half-built component if that throws.
 /// </summary>
 [
-TypeConverterAttribute( typeof( Vcl.VCLCopmonentConverter ) ),
+TypeConverterAttribute( typeof( Vcl.VCLComponentConverter ) ),
 ToolboxItem( true ), Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) ),
 ToolboxBitmap(typeof(Dct)),
 Description("Performs Discrete Cosine Transform (DCT).")
@@ -27,9 +27,9 @@ public class
 Dct :
 	CommonRealFilter
 {
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 
 	/// <summary>
@@ -42,7 +42,7 @@ Dct :
 		{
 			_VCL_InitializeDefaults( false, false );
 			if(  ! FromAddRange )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}        
 	}
 
@@ -52,7 +52,7 @@ Dct :
 	/// </summary>
 	protected void _VCL_InitializeDefaults( [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened )
 	{
-		TSLDct._LoagVCLLibrary_();
+		TSLDct._LoadVCLLibrary_();
 		if(  !Opened  )
 			OpenVcl( "TSLDct", FormInitSection, m_FromDesignMode || m_InUpdate == 0 );
     

@@ -19,7 +19,7 @@ namespace Ixvotix.SignalLab
 /// initialization and released on dispose.
 /// </summary>
 [
-TypeConverterAttribute( typeof( Vcl.VCLCopmonentConverter ) ),
+TypeConverterAttribute( typeof( Vcl.VCLComponentConverter ) ),
 ToolboxItem( true ), Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) ),
 Description("Delays the signal."),
 ToolboxBitmap(typeof(DelayLine))
@@ -144,10 +144,10 @@ DelayLine :
 	/// DelayValue storage is destroyed before the base storage. This relies on __m_VCL_DelayValue
 	/// having been set by _VCL_InitializeDefaults.
 	/// </summary>
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
-		__m_VCL_DelayValue.VCL_DestroyIntStorge();
-		base.VCL_DestroyIntStorge();
+		__m_VCL_DelayValue.VCL_DestroyIntStorage();
+		base.VCL_DestroyIntStorage();
 	}
 
 	public override void MakeVCLInstance( [MarshalAs( UnmanagedType.U1 )]bool FromAddRange )
@@ -156,13 +156,13 @@ DelayLine :
 		{
 			_VCL_InitializeDefaults( false, false );
 			if(  ! FromAddRange )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}        
 	}
 
 	protected void _VCL_InitializeDefaults( [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened )
 	{
-		TSLDelayLine._LoagVCLLibrary_();
+		TSLDelayLine._LoadVCLLibrary_();
 		if(  !Opened  )
 			OpenVcl( "TSLDelayLine", FormInitSection, m_FromDesignMode || m_InUpdate == 0 );
 		// New pins are created and registered on every call, so MakeVCLInstance also replaces

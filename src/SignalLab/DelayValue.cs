@@ -83,10 +83,10 @@ namespace Ixvotix.SignalLab
 			base.VCL_PopulateFromStorage();
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 			__VCL_TMP_Storage__ = null;
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		[DefaultValue(typeof(uint), "0")]

@@ -14,7 +14,7 @@ namespace Ixvotix.SignalLab
 [Description(@"Combines two input real signals by performing Divide operation.")]
 [ToolboxItem(true)]
 [ToolboxBitmap(typeof(Divide))]
-[TypeConverter(typeof(VCLCopmonentConverter))]
+[TypeConverter(typeof(VCLComponentConverter))]
 public class Divide : RealMultiInput
 {
 	[Browsable(true)]
@@ -73,9 +73,9 @@ public class Divide : RealMultiInput
 		base._VCL_UnRegisterPins();
 	}
 
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 
 	public override void MakeVCLInstance( bool FromAddRange )
@@ -87,7 +87,7 @@ public class Divide : RealMultiInput
 			_VCL_InitializeDefaults( false, false );
 			// Internal storage is torn down only when the call does not come from AddRange.
 			if( FromAddRange == false )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}
 	}
 
@@ -98,7 +98,7 @@ public class Divide : RealMultiInput
 	/// </summary>
 	protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 	{
-		Native.TSLDivide._LoagVCLLibrary_();
+		Native.TSLDivide._LoadVCLLibrary_();
 		// The final OpenVcl argument is false only outside design mode while m_InUpdate is
 		// nonzero.
 		if( Opened == false )

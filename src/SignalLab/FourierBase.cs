@@ -440,14 +440,14 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 	/// <summary>
 	/// Drops the buffered values without applying them.
 	/// </summary>
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 		{
 		if( __VCL_TMP_Storage__ != null )
 			{
 			(__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
 			__VCL_TMP_Storage__ = (__T_VCL_TMP_STORAGE__)null;
 			}
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 		}
 
 	/// <summary>

@@ -20,9 +20,9 @@ FourierComponent :
 	VclComponent
 {
 
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 
 	/// <summary>

@@ -10,7 +10,7 @@ namespace Ixvotix.SignalLab
     /// </p>
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLComponentConverter))]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.GenericComplex ) )]
     [System.ComponentModel.Description("User defined filter for Binary data.")]
     public class GenericComplex : Ixvotix.SignalLab.BasicStartGenericComplex
@@ -23,7 +23,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection )
         {
-            Ixvotix.SignalLab.Native.TSLGenericComplex._LoagVCLLibrary_() ;
+            Ixvotix.SignalLab.Native.TSLGenericComplex._LoadVCLLibrary_() ;
             // The last argument is true only when no update is in progress. The container
             // constructor raises m_InUpdate around this call, so it passes false there.
             base.OpenVcl( "TSLGenericVCComplex", FormInitSection, m_InUpdate == 0 ); 

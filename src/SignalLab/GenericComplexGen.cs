@@ -10,7 +10,7 @@ namespace Ixvotix.SignalLab
     /// </p>
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLComponentConverter))]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.GenericComplexGen ) )]
     [System.ComponentModel.Description("User defined generator for Complex data.")]
     public class GenericComplexGen : Ixvotix.SignalLab.CommonComplexGen
@@ -22,7 +22,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection )
         {
-            Ixvotix.SignalLab.Native.TSLGenericComplexGen._LoagVCLLibrary_() ;
+            Ixvotix.SignalLab.Native.TSLGenericComplexGen._LoadVCLLibrary_() ;
             // The last argument is true only outside an update, so it is false when the container
             // constructor calls this.
             base.OpenVcl( "TSLGenericVCComplexGen", FormInitSection, m_InUpdate == 0 ); 

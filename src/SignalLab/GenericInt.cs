@@ -10,7 +10,7 @@ namespace Ixvotix.SignalLab
     /// </p>
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLComponentConverter))]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.GenericInt ) )]
     [System.ComponentModel.Description("User defined filter for Binary data.")]
     public class GenericInt : Ixvotix.SignalLab.BasicStartGenericInt
@@ -22,7 +22,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection )
         {
-            Ixvotix.SignalLab.Native.TSLGenericInt._LoagVCLLibrary_() ;
+            Ixvotix.SignalLab.Native.TSLGenericInt._LoadVCLLibrary_() ;
             // Opens the native integer filter. The last argument is false while m_InUpdate is
             // above zero.
             base.OpenVcl( "TSLGenericVCInteger", FormInitSection, m_InUpdate == 0 ); 

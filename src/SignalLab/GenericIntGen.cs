@@ -10,7 +10,7 @@ namespace Ixvotix.SignalLab
     /// </p>
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
-    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute( typeof(Vcl.VCLComponentConverter))]
     [System.Drawing.ToolboxBitmap( typeof( Ixvotix.SignalLab.GenericIntGen ) )]
     [System.ComponentModel.Description("User defined generator for Integer data.")]
     public class GenericIntGen : Ixvotix.SignalLab.CommonIntGen
@@ -22,7 +22,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection )
         {
-            Ixvotix.SignalLab.Native.TSLGenericIntGen._LoagVCLLibrary_() ;
+            Ixvotix.SignalLab.Native.TSLGenericIntGen._LoadVCLLibrary_() ;
             // Passes whether no update is running. It is false inside the container constructor's
             // bracket.
             base.OpenVcl( "TSLGenericVCIntegerGen", FormInitSection, m_InUpdate == 0 ); 

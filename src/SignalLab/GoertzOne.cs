@@ -5,7 +5,7 @@ using System.Drawing.Design;
 using Vcl.Native;
 namespace Ixvotix.SignalLab
 {
-    [System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
     [System.ComponentModel.ToolboxItem(true)]
     [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
     [Description("Computes the Discrete Fourier Transform ( Goertzel DFT ) for a given frequency.")]
@@ -200,7 +200,7 @@ namespace Ixvotix.SignalLab
             OpenWire.Proxy.Pin.OWPinDeleted( this.SpectrumOutputPin );
             base._VCL_UnRegisterPins();
         }
-        public override void VCL_DestroyIntStorge()
+        public override void VCL_DestroyIntStorage()
         {
             if (__VCL_TMP_Storage__ != null)
             {
@@ -210,7 +210,7 @@ namespace Ixvotix.SignalLab
                 }
                 __VCL_TMP_Storage__ = null;
             }
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
         /// <summary>
         /// Skipped while m_InUpdate is non-zero, since the constructors already initialize during
@@ -225,7 +225,7 @@ namespace Ixvotix.SignalLab
                 // survive only on that path.
                 if (FromAddRange == false)
                 {
-                    this.VCL_DestroyIntStorge();
+                    this.VCL_DestroyIntStorage();
                 }
             }
         }
@@ -235,7 +235,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
         {
-            Ixvotix.SignalLab.Native.TSLGoertzOne._LoagVCLLibrary_();
+            Ixvotix.SignalLab.Native.TSLGoertzOne._LoadVCLLibrary_();
             // The last argument is false only for a non-design-mode instance inside an update.
             if (Opened == false)
                 base.OpenVcl("TSLGoertzOne", FormInitSection, !((m_FromDesignMode == false) && (m_InUpdate != 0)));

@@ -5,7 +5,7 @@ using System.Drawing.Design;
 using Vcl.Native;
 namespace Ixvotix.SignalLab
 {
-    [System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+    [System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
     [System.ComponentModel.ToolboxItem(true)]
     [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
     [Description("Performs Forward single-level discrete wavelet Haar transformation.")]
@@ -86,9 +86,9 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// Nothing is buffered locally, so this only forwards to the base.
         /// </summary>
-        public override void VCL_DestroyIntStorge()
+        public override void VCL_DestroyIntStorage()
         {
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
         /// <summary>
         /// Initializes only outside an update; constructors raise m_InUpdate to stop double
@@ -101,7 +101,7 @@ namespace Ixvotix.SignalLab
                 this._VCL_InitializeDefaults(false, false);
                 if (FromAddRange == false)
                 {
-                    this.VCL_DestroyIntStorge();
+                    this.VCL_DestroyIntStorage();
                 }
             }
         }
@@ -111,7 +111,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
         {
-            Ixvotix.SignalLab.Native.TSLHaar._LoagVCLLibrary_();
+            Ixvotix.SignalLab.Native.TSLHaar._LoadVCLLibrary_();
             if (Opened == false)
                 base.OpenVcl("TSLHaar", FormInitSection, !((m_FromDesignMode == false) && (m_InUpdate != 0)));
             this.__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin" );

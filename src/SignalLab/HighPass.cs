@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab
 	[ Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) ) ]
 	[ Description( @"Performs a HighPass filter over the input signal." ) ]
 	[ System.Drawing.ToolboxBitmap(typeof(HighPass))]
-	[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+	[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 	public class HighPass : Ixvotix.SignalLab.SimpleFilter
 	{
 		#region Workarounds
@@ -99,7 +99,7 @@ namespace Ixvotix.SignalLab
 		}
 		#endregion
 		#region VCL Management
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 		    if(__VCL_TMP_Storage__ != null)
 		    {
@@ -108,7 +108,7 @@ namespace Ixvotix.SignalLab
 		        __VCL_TMP_Storage__ = null;
 		    }
 
-		    base.VCL_DestroyIntStorge();
+		    base.VCL_DestroyIntStorage();
 		}
 		
 		/// <summary>
@@ -122,11 +122,11 @@ namespace Ixvotix.SignalLab
 		
 		    _VCL_InitializeDefaults(false, false);
 		    if(FromAddRange == false)
-		      VCL_DestroyIntStorge();
+		      VCL_DestroyIntStorage();
 		}
 		protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 		{
-		    Ixvotix.SignalLab.Native.TSLHighPass._LoagVCLLibrary_();
+		    Ixvotix.SignalLab.Native.TSLHighPass._LoadVCLLibrary_();
 		    if(Opened == false)
 		        OpenVcl("TSLHighPass", FormInitSection, m_FromDesignMode || (m_InUpdate == 0));
 

@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab
 	[ Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) ) ]
 	[ Description( @"Performs a Hilbert transform." ) ]
 	[ System.Drawing.ToolboxBitmap(typeof(Hilbert))]
-	[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+	[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 	public class Hilbert : Vcl.VclComponent
 	{
 		#region Workarounds
@@ -174,7 +174,7 @@ namespace Ixvotix.SignalLab
 		#endregion
 
 		#region VCL Management
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 		    if(__VCL_TMP_Storage__ != null)
 		    {
@@ -183,7 +183,7 @@ namespace Ixvotix.SignalLab
 		        __VCL_TMP_Storage__ = null;
 		    }
 
-		    base.VCL_DestroyIntStorge();
+		    base.VCL_DestroyIntStorage();
 		}
 		
 		public override void MakeVCLInstance(bool FromAddRange)
@@ -195,7 +195,7 @@ namespace Ixvotix.SignalLab
 		
 		    _VCL_InitializeDefaults(false, false);
 		    if(FromAddRange == false)
-		      VCL_DestroyIntStorge();
+		      VCL_DestroyIntStorage();
 		}
 		/// <summary>
 		/// The library is loaded before OpenVcl, and the pins are created after it, so they bind to
@@ -203,7 +203,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 		{
-		    Ixvotix.SignalLab.Native.TSLHilbert._LoagVCLLibrary_();
+		    Ixvotix.SignalLab.Native.TSLHilbert._LoadVCLLibrary_();
 		    if(Opened == false)
 		        OpenVcl("TSLHilbert", FormInitSection, m_FromDesignMode || (m_InUpdate == 0));
 			// Pins are created new on each call, so every initialization replaces the proxies that

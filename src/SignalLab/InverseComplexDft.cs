@@ -12,7 +12,7 @@ namespace Ixvotix.SignalLab
 {
 [Description(@"Performs Complex Inverse Discrete Fourier Transformation (Inverse DFT).")]
 [ToolboxItem(true)]
-[TypeConverter(typeof(VCLCopmonentConverter))]
+[TypeConverter(typeof(VCLComponentConverter))]
 [Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 [ToolboxBitmap(typeof(InverseComplexDft))]
 public class InverseComplexDft : FourierComponent
@@ -73,9 +73,9 @@ public class InverseComplexDft : FourierComponent
 		base._VCL_UnRegisterPins();
 	}
 
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 
 	public override void MakeVCLInstance( bool FromAddRange )
@@ -87,7 +87,7 @@ public class InverseComplexDft : FourierComponent
 			_VCL_InitializeDefaults( false, false );
 			// Internal storage is destroyed only when the call does not come from AddRange.
 			if( FromAddRange == false )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}
 	}
 
@@ -98,7 +98,7 @@ public class InverseComplexDft : FourierComponent
 	/// </summary>
 	protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 	{
-		Native.TSLInverseComplexDft._LoagVCLLibrary_();
+		Native.TSLInverseComplexDft._LoadVCLLibrary_();
 		// The last OpenVcl argument is false only outside design mode during an update.
 		if( Opened == false )
 			OpenVcl( "TSLInverseComplexDft", FormInitSection, ( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) ) == false );

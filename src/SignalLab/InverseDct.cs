@@ -20,16 +20,16 @@ namespace Ixvotix.SignalLab
 [
 Description("Performs Inverse Discrete Cosine Transform (Inverse DCT)."),
 ToolboxBitmap(typeof(InverseDct)),
-TypeConverterAttribute( typeof( Vcl.VCLCopmonentConverter ) ),
+TypeConverterAttribute( typeof( Vcl.VCLComponentConverter ) ),
 ToolboxItem( true ), Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) )
 ]
 public class 
 InverseDct :
 	CommonRealFilter
 {
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 
 	/// <summary>
@@ -42,7 +42,7 @@ InverseDct :
 		{
 			_VCL_InitializeDefaults( false, false );
 			if(  ! FromAddRange )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}        
 	}
 
@@ -52,7 +52,7 @@ InverseDct :
 	/// </summary>
 	protected void _VCL_InitializeDefaults( [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened )
 	{
-		TSLInverseDct._LoagVCLLibrary_();
+		TSLInverseDct._LoadVCLLibrary_();
 		if(  !Opened  )
 			OpenVcl( "TSLInverseDct", FormInitSection, m_FromDesignMode || m_InUpdate == 0 );
     

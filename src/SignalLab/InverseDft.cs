@@ -12,7 +12,7 @@ namespace Ixvotix.SignalLab
 {
 [Description(@"Performs Real Inverse Discrete Fourier Transformation (Inverse DFT).")]
 [ToolboxItem(true)]
-[TypeConverter(typeof(VCLCopmonentConverter))]
+[TypeConverter(typeof(VCLComponentConverter))]
 [Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 [ToolboxBitmap(typeof(InverseDft))]
 public class InverseDft : FourierComponent
@@ -73,9 +73,9 @@ public class InverseDft : FourierComponent
 		base._VCL_UnRegisterPins();
 	}
 
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 
 	public override void MakeVCLInstance( bool FromAddRange )
@@ -87,7 +87,7 @@ public class InverseDft : FourierComponent
 			_VCL_InitializeDefaults( false, false );
 			// Internal storage is torn down only when the call does not come from AddRange.
 			if( FromAddRange == false )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 		}
 	}
 
@@ -98,7 +98,7 @@ public class InverseDft : FourierComponent
 	/// </summary>
 	protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 	{
-		Native.TSLInverseDft._LoagVCLLibrary_();
+		Native.TSLInverseDft._LoadVCLLibrary_();
 		// The last OpenVcl argument is false only outside design mode while an update is in
 		// progress.
 		if( Opened == false )

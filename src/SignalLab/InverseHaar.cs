@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab
 	[ Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) ) ]
 	[ Description( @"Performs Inverse single-level discrete wavelet Haar transformation." ) ]
 	[ System.Drawing.ToolboxBitmap(typeof(InverseHaar))]
-	[TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+	[TypeConverter(typeof(Vcl.VCLComponentConverter))]
 	public class InverseHaar : Ixvotix.SignalLab.RealMultiInput
 	{
 		#region Workarounds
@@ -74,9 +74,9 @@ namespace Ixvotix.SignalLab
 		#endregion
 
 		#region VCL Management
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
-		    base.VCL_DestroyIntStorge();
+		    base.VCL_DestroyIntStorage();
 		}
 		
 		public override void MakeVCLInstance(bool FromAddRange)
@@ -90,13 +90,13 @@ namespace Ixvotix.SignalLab
 		    // Only when not called from an AddRange is the temporary storage dropped after the
 		    // native instance is opened.
 		    if(FromAddRange == false)
-		      VCL_DestroyIntStorge();
+		      VCL_DestroyIntStorage();
 		}
 		protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 		{
 		    // The native library must be loaded before OpenVcl can create the instance by its
 		    // class name.
-		    Ixvotix.SignalLab.Native.TSLInverseHaar._LoagVCLLibrary_();
+		    Ixvotix.SignalLab.Native.TSLInverseHaar._LoadVCLLibrary_();
 		    if(Opened == false)
 		        OpenVcl("TSLInverseHaar", FormInitSection, m_FromDesignMode || (m_InUpdate == 0));
 			// Pins are created after the native instance is opened, because each proxy is bound to

@@ -17,7 +17,7 @@ namespace Ixvotix.SignalLab
 [Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ))]
 [Description("Records the signal to file.")]
 [ToolboxBitmap( typeof( Ixvotix.SignalLab.Logger ) )]
-[TypeConverter(typeof(VCLCopmonentConverter))]
+[TypeConverter(typeof(VCLComponentConverter))]
 public class Logger : Vcl.VclComponent
 {
 
@@ -355,7 +355,7 @@ public class Logger : Vcl.VclComponent
 	}
 
 
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
@@ -363,7 +363,7 @@ public class Logger : Vcl.VclComponent
 			if( __VCL_TMP_Storage__ is IDisposable ) {((IDisposable)__VCL_TMP_Storage__).Dispose();};
 			__VCL_TMP_Storage__ = null;
 		}
-		base.VCL_DestroyIntStorge();
+		base.VCL_DestroyIntStorage();
 	}
 
 	#region Constructor / Destructor
@@ -379,12 +379,12 @@ public class Logger : Vcl.VclComponent
 		// A call from an add-range keeps the storage so it can be applied later. Other calls
 		// discard it.
 		if( !FromAddRange )
-			VCL_DestroyIntStorge();
+			VCL_DestroyIntStorage();
 	}
 	protected void _VCL_InitializeDefaults([MarshalAs( UnmanagedType.U1 )]Boolean FormInitSection, [MarshalAs( UnmanagedType.U1 )]Boolean Opened)
 	{
 		// The native library is loaded before OpenVcl creates the "TSLLogger" instance.
-		Ixvotix.SignalLab.Native.TSLLogger._LoagVCLLibrary_();
+		Ixvotix.SignalLab.Native.TSLLogger._LoadVCLLibrary_();
 		// Opened set to true means the caller already has the native instance, so none is created
 		// here.
 		if( !Opened )

@@ -22,7 +22,7 @@ namespace Ixvotix.SignalLab
 	/// Performs a LowPass filter over the input signal.
 	/// </summary>
 	[ System.ComponentModel.Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) ) ]
-	[ System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter)) ]
+	[ System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter)) ]
 	[ System.ComponentModel.ToolboxItem(true) ]
 	[ System.ComponentModel.Description( "Performs a LowPass filter over the input signal." ) ]
 	[ System.Drawing.ToolboxBitmap( typeof( LowPass ) ) ]
@@ -120,7 +120,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 			if( __VCL_TMP_Storage__ != null)
 			{
@@ -134,7 +134,7 @@ namespace Ixvotix.SignalLab
 				}
 				__VCL_TMP_Storage__ = null;
 			}
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		public override void MakeVCLInstance(bool FromAddRange)
@@ -144,14 +144,14 @@ namespace Ixvotix.SignalLab
 				_VCL_InitializeDefaults(false, false);
 				if( FromAddRange == false )
 				{
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 				}
 			}
 		}
 
 		protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 		{
-			Ixvotix.SignalLab.Native.TSLLowPass._LoagVCLLibrary_();
+			Ixvotix.SignalLab.Native.TSLLowPass._LoadVCLLibrary_();
 			if(Opened == false)
 			{
 				OpenVcl("TSLLowPass", FormInitSection, ((!m_FromDesignMode && m_InUpdate != 0) == false));

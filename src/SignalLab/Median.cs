@@ -22,7 +22,7 @@ namespace Ixvotix.SignalLab
 	/// Performs a Median Filter.
 	/// </summary>
 	[ System.ComponentModel.Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) ) ]
-	[ System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter)) ]
+	[ System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter)) ]
 	[ System.ComponentModel.ToolboxItem(true) ]
 	[ System.ComponentModel.Description( "Performs a Median Filter." ) ]
 	[ System.Drawing.ToolboxBitmap( typeof( Median ) ) ]
@@ -121,7 +121,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 			if( __VCL_TMP_Storage__ != null)
 			{
@@ -135,7 +135,7 @@ namespace Ixvotix.SignalLab
 				}
 				__VCL_TMP_Storage__ = null;
 			}
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		public override void MakeVCLInstance(bool FromAddRange)
@@ -145,14 +145,14 @@ namespace Ixvotix.SignalLab
 				_VCL_InitializeDefaults(false, false);
 				if( FromAddRange == false )
 				{
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 				}
 			}
 		}
 
 		protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 		{
-			Ixvotix.SignalLab.Native.TSLMedian._LoagVCLLibrary_();
+			Ixvotix.SignalLab.Native.TSLMedian._LoadVCLLibrary_();
 			if(Opened == false)
 			{
 				OpenVcl("TSLMedian", FormInitSection, ((!m_FromDesignMode && m_InUpdate != 0) == false));

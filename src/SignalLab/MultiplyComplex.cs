@@ -22,7 +22,7 @@ namespace Ixvotix.SignalLab
 	/// Combines multiple input complex signals by performing Multiply operation.
 	/// </summary>
 	[ System.ComponentModel.Designer( typeof( Ixvotix.Design.SignalLab.LocalComponentDesigner ) ) ]
-	[ System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter)) ]
+	[ System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter)) ]
 	[ System.ComponentModel.ToolboxItem(true) ]
 	[ System.ComponentModel.Description( "Combines multiple input complex signals by performing Multiply operation." ) ]
 	[ System.Drawing.ToolboxBitmap( typeof( MultiplyComplex ) ) ]
@@ -63,9 +63,9 @@ namespace Ixvotix.SignalLab
 			base._VCL_UnRegisterPins();
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		public override void MakeVCLInstance(bool FromAddRange)
@@ -75,14 +75,14 @@ namespace Ixvotix.SignalLab
 				_VCL_InitializeDefaults(false, false);
 				if( FromAddRange == false )
 				{
-					VCL_DestroyIntStorge();
+					VCL_DestroyIntStorage();
 				}
 			}
 		}
 
 		protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 		{
-			Ixvotix.SignalLab.Native.TSLMultiplyComplex._LoagVCLLibrary_();
+			Ixvotix.SignalLab.Native.TSLMultiplyComplex._LoadVCLLibrary_();
 			if(Opened == false)
 			{
 				OpenVcl("TSLMultiplyComplex", FormInitSection, ((!m_FromDesignMode && m_InUpdate != 0) == false));

@@ -3,7 +3,7 @@ namespace Ixvotix
 namespace SignalLab
 {
 [System.Drawing.ToolboxBitmap(typeof(Ixvotix.SignalLab.NoiseStats))]
-[System.ComponentModel.TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+[System.ComponentModel.TypeConverter(typeof(Vcl.VCLComponentConverter))]
 [System.ComponentModel.ToolboxItem(true)]
 [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 [System.ComponentModel.Description( "Noise statistics (SNR, THD, SINAD, ENOB, SFDR) of the signal." )]
@@ -183,15 +183,15 @@ public class NoiseStats : Vcl.VclComponent
 		OpenWire.Proxy.Pin.OWPinDeleted( InputPin );
 		base._VCL_UnRegisterPins();
 	}
-	public override void VCL_DestroyIntStorge()
+	public override void VCL_DestroyIntStorage()
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
 			if( ((object)( __VCL_TMP_Storage__ ) as System.IDisposable) != null ) ((object)( __VCL_TMP_Storage__ ) as System.IDisposable).Dispose();
 			__VCL_TMP_Storage__ = null;
 		}
-		__m_VCL_BinMask.VCL_DestroyIntStorge();
-		base.VCL_DestroyIntStorge();
+		__m_VCL_BinMask.VCL_DestroyIntStorage();
+		base.VCL_DestroyIntStorage();
 	}
 	public override void MakeVCLInstance( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]  bool FromAddRange )
 	{
@@ -200,13 +200,13 @@ public class NoiseStats : Vcl.VclComponent
 			_VCL_InitializeDefaults( false, false );
 			if( !FromAddRange )
 			{
-				VCL_DestroyIntStorge();		
+				VCL_DestroyIntStorage();		
 			}
 		}
 	}
 	protected void _VCL_InitializeDefaults( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]  bool FormInitSection, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]  bool Opened )
 	{
-		Ixvotix.SignalLab.Native.TSLNoiseStats._LoagVCLLibrary_();
+		Ixvotix.SignalLab.Native.TSLNoiseStats._LoadVCLLibrary_();
 		if( !Opened )
 		{
 			OpenVcl( "TSLNoiseStats", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );

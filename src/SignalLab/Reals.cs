@@ -96,9 +96,9 @@ namespace Ixvotix.SignalLab
 			Native.TSLReals.EndUpdate( Get_Own_Handle() );
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		public Reals( int handle ) : base( handle )

@@ -2,7 +2,7 @@ namespace Ixvotix.SignalLab
 {
 
 	[global::System.ComponentModel.Designer(typeof(global::Ixvotix.Design.SignalLab.LocalComponentDesigner))]
-	[global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLCopmonentConverter))]
+	[global::System.ComponentModel.TypeConverter(typeof(global::Vcl.VCLComponentConverter))]
 	[global::System.ComponentModel.Description("Performs Discrete Fourier Transformation (DFT).")]
 	[global::System.Drawing.ToolboxBitmap(typeof(global::Ixvotix.SignalLab.Dft))]
 	[global::System.ComponentModel.ToolboxItem(true)]
@@ -254,14 +254,14 @@ namespace Ixvotix.SignalLab
 			base._VCL_UnRegisterPins();
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 			if ( __VCL_TMP_Storage__ != null )
 			{
 				if(__VCL_TMP_Storage__ is global::System.IDisposable) ((global::System.IDisposable)__VCL_TMP_Storage__).Dispose(); else  __VCL_TMP_Storage__ = null;
 				__VCL_TMP_Storage__ = null;
 			}
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		public override void MakeVCLInstance(bool FromAddRange)
@@ -276,7 +276,7 @@ namespace Ixvotix.SignalLab
 			// Unless called from AddRange, buffered values are discarded rather than replayed.
 			if( !FromAddRange )
 			{
-				this.VCL_DestroyIntStorge();
+				this.VCL_DestroyIntStorage();
 			}
 		}
 
@@ -286,7 +286,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		protected void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 		{
-			global::Ixvotix.SignalLab.Native.TSLDft._LoagVCLLibrary_();
+			global::Ixvotix.SignalLab.Native.TSLDft._LoadVCLLibrary_();
 			if( !Opened )
 			{
 				// The last argument is true in design mode or when no update is in progress.

@@ -8,7 +8,7 @@ namespace Ixvotix.SignalLab
     [Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
     [ToolboxItem(true)]
     [System.Drawing.ToolboxBitmap(typeof(Player))]
-    [TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+    [TypeConverter(typeof(Vcl.VCLComponentConverter))]
     public class Player : CommonBaseRealGen
     {
         private OpenWire.Proxy.SourcePin FOutputPin;
@@ -269,7 +269,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// Drops any buffered values without replaying them.
         /// </summary>
-        public override void VCL_DestroyIntStorge()
+        public override void VCL_DestroyIntStorage()
         {
             if (__VCL_TMP_Storage__ != null)
             {
@@ -278,7 +278,7 @@ namespace Ixvotix.SignalLab
                     disposable.Dispose();
                 __VCL_TMP_Storage__ = null;
             }
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
 
         public override void MakeVCLInstance([MarshalAs(UnmanagedType.U1)] bool FromAddRange)
@@ -292,13 +292,13 @@ namespace Ixvotix.SignalLab
             // Calls coming from AddRange keep the buffered values so they can still be replayed;
             // any other call drops them.
             if (!FromAddRange)
-                VCL_DestroyIntStorge();
+                VCL_DestroyIntStorage();
         }
 
         protected void _VCL_InitializeDefaults([MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened)
         {
             // The native library must be loaded before OpenVcl creates the "TSLPlayer" object.
-            Ixvotix.SignalLab.Native.TSLPlayer._LoagVCLLibrary_();
+            Ixvotix.SignalLab.Native.TSLPlayer._LoadVCLLibrary_();
             // When Opened is true the native object is not opened here, for example in the
             // forceCreate and compatibility constructors.
             if (!Opened)

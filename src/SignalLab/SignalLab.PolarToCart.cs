@@ -8,7 +8,7 @@ namespace Ixvotix.SignalLab
     [Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
     [Description("Converts the polar form magnitude/phase pairs stored in input signals to Cartesian coordinate form.")]
     [ToolboxItem(true)]
-    [TypeConverter(typeof(Vcl.VCLCopmonentConverter))]
+    [TypeConverter(typeof(Vcl.VCLComponentConverter))]
     public class PolarToCart : MultiInput
     {
         private OpenWire.Proxy.SinkPin FMagnInputPin;
@@ -80,9 +80,9 @@ namespace Ixvotix.SignalLab
             base._VCL_UnRegisterPins();
         }
 
-        public override void VCL_DestroyIntStorge()
+        public override void VCL_DestroyIntStorage()
         {
-            base.VCL_DestroyIntStorge();
+            base.VCL_DestroyIntStorage();
         }
 
         public override void MakeVCLInstance([MarshalAs(UnmanagedType.U1)] bool FromAddRange)
@@ -94,14 +94,14 @@ namespace Ixvotix.SignalLab
             _VCL_InitializeDefaults(false, false);
             // Buffered base state survives only for AddRange calls.
             if (!FromAddRange)
-                VCL_DestroyIntStorge();
+                VCL_DestroyIntStorage();
         }
 
         protected void _VCL_InitializeDefaults([MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened)
         {
             // The native library must be loaded before OpenVcl creates the "TSLPolarToCart"
             // object.
-            Ixvotix.SignalLab.Native.TSLPolarToCart._LoagVCLLibrary_();
+            Ixvotix.SignalLab.Native.TSLPolarToCart._LoadVCLLibrary_();
             // With Opened true the native object is not opened here. The last argument is true in
             // design mode or outside a constructor's m_InUpdate bracket.
             if (!Opened)

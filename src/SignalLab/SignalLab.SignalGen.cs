@@ -10,7 +10,7 @@ namespace Ixvotix.SignalLab
 {
 	[Description("Generates Tone(Sine Wave), Triangle, Rectangle, Ramp or DC signal.")]
 	[ToolboxItem(true),ToolboxBitmap(typeof(SignalGen))]
-[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
 [System.ComponentModel.DesignerAttribute(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 public class SignalGen : Ixvotix.SignalLab.CommonRealGen
 {
@@ -322,13 +322,13 @@ public class SignalGen : Ixvotix.SignalLab.CommonRealGen
 		base._VCL_UnRegisterPins();
 	}
 
-  public override void VCL_DestroyIntStorge()
+  public override void VCL_DestroyIntStorage()
   {
     if( __VCL_TMP_Storage__ != null ) {
       __VCL_TMP_Storage__ = null;
     }
 
-    base.VCL_DestroyIntStorge();
+    base.VCL_DestroyIntStorage();
   }
 
   public override void MakeVCLInstance( bool FromAddRange ) {
@@ -337,7 +337,7 @@ public class SignalGen : Ixvotix.SignalLab.CommonRealGen
       _VCL_InitializeDefaults( false, false );  
       // Buffered values are dropped unless the instance is being rebuilt from an add-range call.
       if( !FromAddRange )                       
-        VCL_DestroyIntStorge();
+        VCL_DestroyIntStorage();
     }
   }
 
@@ -346,7 +346,7 @@ public class SignalGen : Ixvotix.SignalLab.CommonRealGen
   /// so registration has an owner handle.
   /// </summary>
   protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened ) {
-    TSLSignalGen._LoagVCLLibrary_();
+    TSLSignalGen._LoadVCLLibrary_();
     if( !Opened )
       OpenVcl( "TSLSignalGen", FormInitSection, !( !m_FromDesignMode && ( m_InUpdate != 0 ) ) );
 

@@ -9,13 +9,13 @@ using Ixvotix.Design.SignalLab;
 
 namespace Ixvotix.SignalLab
 {
-[ToolboxBitmap(typeof(Ixvotix.SignalLab.RemoveDC ))][TypeConverter(typeof(Vcl.VCLCopmonentConverter))][Description("Removes the DC component from the signal.")][ToolboxItem(true)][Designer(typeof(LocalComponentDesigner))]public class RemoveDC:CommonRealFilter{
+[ToolboxBitmap(typeof(Ixvotix.SignalLab.RemoveDC ))][TypeConverter(typeof(Vcl.VCLComponentConverter))][Description("Removes the DC component from the signal.")][ToolboxItem(true)][Designer(typeof(LocalComponentDesigner))]public class RemoveDC:CommonRealFilter{
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 
 
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		public override void MakeVCLInstance( bool FromAddRange )
@@ -25,14 +25,14 @@ namespace Ixvotix.SignalLab
 			{
 				_VCL_InitializeDefaults(false, false);
 				if( !FromAddRange )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 			}
 		}
 
 
 		protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 		{
-			  TSLRemoveDC._LoagVCLLibrary_();
+			  TSLRemoveDC._LoadVCLLibrary_();
 			
 			 if((Opened==false))
 			 OpenVcl("TSLRemoveDC" , FormInitSection , (m_FromDesignMode ) || (m_InUpdate == 0));
@@ -162,7 +162,7 @@ namespace Ixvotix.SignalLab
 		}
 		
 }
-[TypeConverter(typeof(Vcl.VCLCopmonentConverter))][ToolboxItem(true)][Designer(typeof(LocalComponentDesigner))][Description("Rearranges the samples into buffers with a specified size.")][ToolboxBitmap(typeof(Repack ))]public class Repack:CommonFilter{
+[TypeConverter(typeof(Vcl.VCLComponentConverter))][ToolboxItem(true)][Designer(typeof(LocalComponentDesigner))][Description("Rearranges the samples into buffers with a specified size.")][ToolboxBitmap(typeof(Repack ))]public class Repack:CommonFilter{
 
 		SourcePin __m_VCL_OutputPin;
 		SinkPin __m_VCL_InputPin;
@@ -316,7 +316,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_UnRegisterPins();
 		}
 
-		public override void VCL_DestroyIntStorge()
+		public override void VCL_DestroyIntStorage()
 		{
 			
 				if( __VCL_TMP_Storage__ != null )
@@ -326,7 +326,7 @@ namespace Ixvotix.SignalLab
 				}
 			
 			
-			base.VCL_DestroyIntStorge();
+			base.VCL_DestroyIntStorage();
 		}
 
 		public override void MakeVCLInstance( bool FromAddRange )
@@ -340,14 +340,14 @@ namespace Ixvotix.SignalLab
 				// When called from an add-range, pending storage is kept so it can still be
 				// applied afterwards.
 				if( !FromAddRange )
-				VCL_DestroyIntStorge();
+				VCL_DestroyIntStorage();
 			}
 		}
 
 
 		protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 		{
-			  TSLRepack._LoagVCLLibrary_();
+			  TSLRepack._LoadVCLLibrary_();
 			
 			 // Opened true means the native instance is already open, so only the pins and base
 			 // defaults are set up.

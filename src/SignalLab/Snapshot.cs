@@ -4,7 +4,7 @@ namespace Ixvotix.SignalLab
 [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
 [System.ComponentModel.Description(@"Takes a snapshot of the data.")]
 [System.ComponentModel.ToolboxItem(true)]
-[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
 public class Snapshot : Ixvotix.SignalLab.CommonFilter
 {
 private class __T_VCL_TMP_STORAGE__
@@ -204,13 +204,13 @@ public override void _VCL_UnRegisterPins()
    base._VCL_UnRegisterPins();
 }
 
-public override void VCL_DestroyIntStorge()
+public override void VCL_DestroyIntStorage()
 {
 	if ( __VCL_TMP_Storage__ != null )
 		{
 		__VCL_TMP_Storage__ = null;
 		}
-	base.VCL_DestroyIntStorge();
+	base.VCL_DestroyIntStorage();
 }
 
 public override void MakeVCLInstance(bool FromAddRange)
@@ -222,7 +222,7 @@ if ( m_InUpdate == 0 )
 	// Storage is kept when called from an add-range so its values can still be restored
 	// afterwards.
 	if ( ! FromAddRange )
-		VCL_DestroyIntStorge();
+		VCL_DestroyIntStorage();
 	}
 }
 
@@ -233,7 +233,7 @@ if ( m_InUpdate == 0 )
 protected   void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 {
 // The native library must be loaded before OpenVcl can create the TSLSnapshot block.
-Ixvotix.SignalLab.Native.TSLSnapshot._LoagVCLLibrary_();
+Ixvotix.SignalLab.Native.TSLSnapshot._LoadVCLLibrary_();
 if ( !Opened )
 	base.OpenVcl("TSLSnapshot", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
 // The dispatcher is created before any handler can be attached, since the event accessors use it
@@ -427,7 +427,7 @@ base._VCL_InitializeDefaults(FormInitSection, true);
 
 namespace Ixvotix.SignalLab
 {
-[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLComponentConverter))]
 [System.ComponentModel.ToolboxItem(true)]
 [System.Drawing.ToolboxBitmap(typeof(Ixvotix.SignalLab.Subtract))]
 [System.ComponentModel.Designer(typeof(Ixvotix.Design.SignalLab.LocalComponentDesigner))]
@@ -492,9 +492,9 @@ public override void _VCL_UnRegisterPins()
    base._VCL_UnRegisterPins();
 }
 
-public override void VCL_DestroyIntStorge()
+public override void VCL_DestroyIntStorage()
 {
-	base.VCL_DestroyIntStorge();
+	base.VCL_DestroyIntStorage();
 }
 
 public override void MakeVCLInstance(bool FromAddRange)
@@ -504,14 +504,14 @@ if ( m_InUpdate == 0 )
 	// Like Snapshot, this always reopens the native block, even when called from an add-range.
 	_VCL_InitializeDefaults(false, false);
 	if ( ! FromAddRange )
-		VCL_DestroyIntStorge();
+		VCL_DestroyIntStorage();
 	}
 }
 
 protected   void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 {
 // The TSLSubtract library must be loaded before the native block is opened.
-Ixvotix.SignalLab.Native.TSLSubtract._LoagVCLLibrary_();
+Ixvotix.SignalLab.Native.TSLSubtract._LoadVCLLibrary_();
 if ( !Opened )
 	base.OpenVcl("TSLSubtract", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
 __m_VCL_PositiveInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "PositiveInputPin");

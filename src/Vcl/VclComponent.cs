@@ -106,7 +106,7 @@ namespace Vcl
         {
         }
 
-        public virtual void VCL_DestroyIntStorge()
+        public virtual void VCL_DestroyIntStorage()
         {
         }
 
@@ -231,7 +231,7 @@ namespace Vcl
         {
         }
 
-        public virtual void VCL_DestroyIntStorge()
+        public virtual void VCL_DestroyIntStorage()
         {
         }
 
@@ -295,7 +295,7 @@ namespace Vcl
         }
     }
 
-    public class VCLCopmonentConverter : TypeConverter
+    public class VCLComponentConverter : TypeConverter
     {
     }
 }

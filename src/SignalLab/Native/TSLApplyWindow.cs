@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab.Native
         double fAlpha;
         double[] fWindow;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLApplyWindow>( "TSLApplyWindow" );
         }

@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab.Native
         CombFeed fLineFeed;
         int fPosition;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLCombFilter>( "TSLCombFilter" );
         }

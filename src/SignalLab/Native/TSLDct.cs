@@ -8,7 +8,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLDct : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLDct>( "TSLDct" );
         }
@@ -53,7 +53,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLInverseDct : TSLDct
     {
-        public static new void _LoagVCLLibrary_()
+        public static new void _LoadVCLLibrary_()
         {
             RegisterClass<TSLInverseDct>( "TSLInverseDct" );
         }

@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab.Native
     {
         object fLine;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLDelayLine>( "TSLDelayLine" );
         }

@@ -8,7 +8,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLDft : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLDft>( "TSLDft" );
         }
@@ -64,7 +64,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLInverseDft : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLInverseDft>( "TSLInverseDft" );
         }
@@ -92,7 +92,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLInverseComplexDft : TSLInverseDft
     {
-        public static new void _LoagVCLLibrary_()
+        public static new void _LoadVCLLibrary_()
         {
             RegisterClass<TSLInverseComplexDft>( "TSLInverseComplexDft" );
         }

@@ -26,7 +26,7 @@ namespace Ixvotix.SignalLab.Native
             base.Destroy();
         }
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLFir>( "TSLFir" );
         }

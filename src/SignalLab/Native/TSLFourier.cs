@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab.Native
         readonly TSLFrames fFrames = new TSLFrames();
         int fOrder = 10;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLFourier>( "TSLFourier" );
         }
@@ -143,7 +143,7 @@ namespace Ixvotix.SignalLab.Native
         readonly TSLFrames fFrames = new TSLFrames();
         int fOrder = 10;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLInverseFourier>( "TSLInverseFourier" );
         }
@@ -197,7 +197,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLInverseComplexFourier : TSLInverseFourier
     {
-        public static new void _LoagVCLLibrary_()
+        public static new void _LoadVCLLibrary_()
         {
             RegisterClass<TSLInverseComplexFourier>( "TSLInverseComplexFourier" );
         }

@@ -8,7 +8,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLGenericInt : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLGenericInt>( "TSLGenericVCInteger" );
         }
@@ -39,7 +39,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLGenericComplex : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLGenericComplex>( "TSLGenericVCComplex" );
         }
@@ -70,7 +70,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLGenericIntGen : TSLGenerator
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLGenericIntGen>( "TSLGenericVCIntegerGen" );
         }
@@ -98,7 +98,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLGenericComplexGen : TSLGenerator
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLGenericComplexGen>( "TSLGenericVCComplexGen" );
         }

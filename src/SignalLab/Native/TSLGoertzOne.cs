@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLGoertzOne : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLGoertzOne>( "TSLGoertzOne" );
         }

@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab.Native
     {
         double[] fPending = new double[ 0 ];
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLHaar>( "TSLHaar" );
         }
@@ -52,7 +52,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLInverseHaar : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLInverseHaar>( "TSLInverseHaar" );
         }

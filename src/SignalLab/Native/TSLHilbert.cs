@@ -14,7 +14,7 @@ namespace Ixvotix.SignalLab.Native
         readonly TSLFrames fFrames = new TSLFrames();
         int fBufferSize = 1024;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLHilbert>( "TSLHilbert" );
         }

@@ -66,7 +66,7 @@ namespace Ixvotix.SignalLab.Native
             base.Destroy();
         }
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLIir>( "TSLIir" );
         }

@@ -76,7 +76,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLAdd : TSLJoinFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLAdd>( "TSLAdd" );
         }
@@ -96,7 +96,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLMultiply : TSLJoinFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLMultiply>( "TSLMultiply" );
         }
@@ -121,7 +121,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLAddComplex : TSLJoinFilter<Complex, Complex>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLAddComplex>( "TSLAddComplex" );
         }
@@ -141,7 +141,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLMultiplyComplex : TSLJoinFilter<Complex, Complex>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLMultiplyComplex>( "TSLMultiplyComplex" );
         }
@@ -166,7 +166,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLSubtract : TSLJoinFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLSubtract>( "TSLSubtract" );
         }
@@ -186,7 +186,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLSubtractComplex : TSLJoinFilter<Complex, Complex>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLSubtractComplex>( "TSLSubtractComplex" );
         }
@@ -207,7 +207,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLDivide : TSLJoinFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLDivide>( "TSLDivide" );
         }
@@ -233,7 +233,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLDivideComplex : TSLJoinFilter<Complex, Complex>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLDivideComplex>( "TSLDivideComplex" );
         }
@@ -258,7 +258,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLRealToComplex : TSLJoinFilter<double, Complex>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLRealToComplex>( "TSLRealToComplex" );
         }
@@ -278,7 +278,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLPolarToCart : TSLJoinFilter<double, Complex>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLPolarToCart>( "TSLPolarToCart" );
         }

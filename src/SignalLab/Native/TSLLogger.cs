@@ -40,7 +40,7 @@ namespace Ixvotix.SignalLab.Native
         BinaryWriter fWriter;
         int fKind;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLLogger>( "TSLLogger" );
         }

@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab.Native
     {
         double[] fHistory = new double[ 0 ];
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLMedian>( "TSLMedian" );
         }

@@ -21,7 +21,7 @@ namespace Ixvotix.SignalLab.Native
         /// </summary>
         public TSLBinMask BinMask { get; } = new TSLBinMask();
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLNoiseStats>( "TSLNoiseStats" );
         }

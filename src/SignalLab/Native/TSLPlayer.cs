@@ -22,7 +22,7 @@ namespace Ixvotix.SignalLab.Native
         long fCount;
         long fCurrent;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLPlayer>( "TSLPlayer" );
         }

@@ -8,7 +8,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLRMSMeter : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLRMSMeter>( "TSLRMSMeter" );
         }

@@ -58,7 +58,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLRandomGen : TSLRandomBase
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLRandomGen>( "TSLRandomGen" );
         }
@@ -79,7 +79,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLGaussGen : TSLRandomBase
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLGaussGen>( "TSLGaussGen" );
         }

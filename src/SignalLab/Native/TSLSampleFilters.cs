@@ -21,7 +21,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLAbs : TSLSampleFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLAbs>( "TSLAbs" );
         }
@@ -37,7 +37,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLRemoveDC : TSLSampleFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLRemoveDC>( "TSLRemoveDC" );
         }
@@ -54,7 +54,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLApplyRealConst : TSLSampleFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLApplyRealConst>( "TSLApplyRealConst" );
         }
@@ -81,7 +81,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLApplyIntConst : TSLSampleFilter<int, int>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLApplyIntConst>( "TSLApplyIntConst" );
         }
@@ -109,7 +109,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLApplyComplexConst : TSLSampleFilter<Complex, Complex>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLApplyComplexConst>( "TSLApplyComplexConst" );
         }
@@ -139,7 +139,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLConjugate : TSLSampleFilter<Complex, Complex>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLConjugate>( "TSLConjugate" );
         }
@@ -161,7 +161,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLRealTodB : TSLSampleFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLRealTodB>( "TSLRealTodB" );
         }
@@ -181,7 +181,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLToSquare : TSLSampleFilter<double, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLToSquare>( "TSLToSquare" );
         }
@@ -203,7 +203,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLRealToInt : TSLSampleFilter<double, int>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLRealToInt>( "TSLRealToInt" );
         }
@@ -225,7 +225,7 @@ namespace Ixvotix.SignalLab.Native
 
     public class TSLIntToReal : TSLSampleFilter<int, double>
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLIntToReal>( "TSLIntToReal" );
         }
@@ -242,7 +242,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLComplexToReal : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLComplexToReal>( "TSLComplexToReal" );
         }

@@ -12,7 +12,7 @@ namespace Ixvotix.SignalLab.Native
         double fPhase;
         double fRunPhase;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLSignalGen>( "TSLSignalGen" );
         }

@@ -147,7 +147,7 @@ namespace Ixvotix.SignalLab.Native
             return LowPass( AWindow, fFrequency );
         }
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLLowPass>( "TSLLowPass" );
         }
@@ -171,7 +171,7 @@ namespace Ixvotix.SignalLab.Native
             return Invert( AWindow, LowPass( AWindow, fFrequency ) );
         }
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLHighPass>( "TSLHighPass" );
         }
@@ -221,7 +221,7 @@ namespace Ixvotix.SignalLab.Native
             return BandPass( AWindow );
         }
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLBandPass>( "TSLBandPass" );
         }
@@ -234,7 +234,7 @@ namespace Ixvotix.SignalLab.Native
             return Invert( AWindow, BandPass( AWindow ) );
         }
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLBandStop>( "TSLBandStop" );
         }

@@ -12,7 +12,7 @@ namespace Ixvotix.SignalLab.Native
     {
         TSLObject fKept;
 
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLSnapshot>( "TSLSnapshot" );
         }

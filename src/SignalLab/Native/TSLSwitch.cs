@@ -6,7 +6,7 @@ namespace Ixvotix.SignalLab.Native
     /// </summary>
     public class TSLSwitch : TSLObject
     {
-        public static void _LoagVCLLibrary_()
+        public static void _LoadVCLLibrary_()
         {
             RegisterClass<TSLSwitch>( "TSLSwitch" );
         }
