@@ -638,7 +638,7 @@ namespace Ixvotix
 			#endregion "Methods"
 
 			#region Iir
-			public Iir(IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool _unnamed2) : base(root, FormInitSection, false)
+			public Iir(IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
 			{
 				var __ConstructorSuccess = false;
 				try
@@ -910,7 +910,7 @@ namespace Ixvotix
 			#endregion "Methods"
 
 			#region IntToReal
-			public IntToReal(IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool _unnamed2) : base(root, FormInitSection, false)
+			public IntToReal(IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
 			{
 				var __ConstructorSuccess = false;
 				try

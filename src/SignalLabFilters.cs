@@ -230,7 +230,7 @@ namespace Ixvotix
 				base._VCL_InitializeDefaults( FormInitSection, true );
 			}
 
-			public SimpleFilter(System.ComponentModel.IComponent root,[MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool __unnamed002) : base(root, FormInitSection, false)
+			public SimpleFilter(System.ComponentModel.IComponent root,[MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
 			{
 				bool IsCompleted = false;
 
@@ -328,7 +328,7 @@ namespace Ixvotix
 				}
 			}
 
-			public SimpleFilter(int _) : base(100)
+			public SimpleFilter(int Unused) : base(100)
 			{
 				bool IsCompleted = false;
 
@@ -544,7 +544,7 @@ namespace Ixvotix
 				base._VCL_InitializeDefaults( FormInitSection, true );
 			}
 
-			public BandFilter(System.ComponentModel.IComponent root,[MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool __unnamed002) : base(root, FormInitSection, false)
+			public BandFilter(System.ComponentModel.IComponent root,[MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
 			{
 				bool IsCompleted = false;
 
@@ -638,7 +638,7 @@ namespace Ixvotix
 				}
 			}
 
-			public BandFilter(int _) : base(100)
+			public BandFilter(int Unused) : base(100)
 			{
 				bool IsCompleted = false;
 
@@ -751,7 +751,7 @@ namespace Ixvotix
 				base._VCL_InitializeDefaults( FormInitSection, true );
 			}
 
-			public BandPass(System.ComponentModel.IComponent root,[MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool __unnamed002) : base(root, FormInitSection, false)
+			public BandPass(System.ComponentModel.IComponent root,[MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
 			{
 				bool IsCompleted = false;
 
@@ -845,7 +845,7 @@ namespace Ixvotix
 				}
 			}
 
-			public BandPass(int _) : base(100)
+			public BandPass(int Unused) : base(100)
 			{
 				bool IsCompleted = false;
 
@@ -921,7 +921,7 @@ namespace Ixvotix
 				base._VCL_InitializeDefaults( FormInitSection, true );
 			}
 			
-			public BandStop(System.ComponentModel.IComponent root,[MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool __unnamed002) : base(root, FormInitSection, false)
+			public BandStop(System.ComponentModel.IComponent root,[MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
 			{
 				bool IsCompleted = false;
 
@@ -1015,7 +1015,7 @@ namespace Ixvotix
 				}
 			}
 
-			public BandStop(int _) : base(100)
+			public BandStop(int Unused) : base(100)
 			{
 				bool IsCompleted = false;
 

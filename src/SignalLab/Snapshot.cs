@@ -249,7 +249,7 @@ OpenWire.Proxy.Pin.OWPinRegister(InputPin);
 base._VCL_InitializeDefaults(FormInitSection, true);
 }
 
-   public Snapshot(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002) : base(root, FormInitSection, false)
+   public Snapshot(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base(root, FormInitSection, false)
    {
    bool constructing = false;
    try
@@ -341,7 +341,7 @@ base._VCL_InitializeDefaults(FormInitSection, true);
    /// The int argument is only an overload marker; this form assumes the native instance is already
    /// open.
    /// </summary>
-   public Snapshot(int __dummy__) : base(100)
+   public Snapshot(int Unused) : base(100)
    {
    bool constructing = false;
    try
@@ -521,7 +521,7 @@ OpenWire.Proxy.Pin.OWPinRegister(NegativeInputPin);
 base._VCL_InitializeDefaults(FormInitSection, true);
 }
 
-   public Subtract(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002) : base(root, FormInitSection, false)
+   public Subtract(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base(root, FormInitSection, false)
    {
    bool constructing = false;
    try
@@ -605,7 +605,7 @@ base._VCL_InitializeDefaults(FormInitSection, true);
     }
    }
 
-   public Subtract(int __dummy__) : base(100)
+   public Subtract(int Unused) : base(100)
    {
    bool constructing = false;
    try
