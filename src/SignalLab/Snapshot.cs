@@ -251,7 +251,7 @@ base._VCL_InitializeDefaults(FormInitSection, true);
 
    public Snapshot(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base(root, FormInitSection, false)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    m_InUpdate = ( (System.Byte)( m_InUpdate +1 ) );
@@ -260,79 +260,79 @@ base._VCL_InitializeDefaults(FormInitSection, true);
    // half-built component.
    _VCL_InitializeDefaults(root != null , true);
    m_InUpdate = ( (System.Byte)( m_InUpdate -1 ) );
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   // Any exception before constructing is set leaves a partly built object, which is disposed
+   // Any exception before initialized is set leaves a partly built object, which is disposed
    // before the exception propagates.
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Snapshot(System.ComponentModel.IComponent root, bool FormInitSection) : base(root, FormInitSection, false)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    m_InUpdate = ( (System.Byte)( m_InUpdate +1 ) );
    _VCL_InitializeDefaults(root != null , false);
    m_InUpdate = ( (System.Byte)( m_InUpdate -1 ) );
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Snapshot(System.Boolean FormInitSection) : base(FormInitSection)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    _VCL_InitializeDefaults(FormInitSection, false);
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Snapshot(System.ComponentModel.IContainer container) : base(container)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    m_InUpdate = ( (System.Byte)( m_InUpdate +1 ) );
    _VCL_InitializeDefaults(container != null , false);
    m_InUpdate = ( (System.Byte)( m_InUpdate -1 ) );
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Snapshot(System.ComponentModel.IComponent root) : base(root)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    m_InUpdate = ( (System.Byte)( m_InUpdate +1 ) );
    _VCL_InitializeDefaults(root != null , false);
    m_InUpdate = ( (System.Byte)( m_InUpdate -1 ) );
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
@@ -343,30 +343,30 @@ base._VCL_InitializeDefaults(FormInitSection, true);
    /// </summary>
    public Snapshot(int Unused) : base(100)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    _VCL_InitializeDefaults(false, true);
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Snapshot() : base(100)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    _VCL_InitializeDefaults(false, false);
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
@@ -523,114 +523,114 @@ base._VCL_InitializeDefaults(FormInitSection, true);
 
    public Subtract(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base(root, FormInitSection, false)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    m_InUpdate = ( (System.Byte)( m_InUpdate +1 ) );
    // m_InUpdate is raised so MakeVCLInstance stays inert while the pins are set up.
    _VCL_InitializeDefaults(root != null , true);
    m_InUpdate = ( (System.Byte)( m_InUpdate -1 ) );
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Subtract(System.ComponentModel.IComponent root, bool FormInitSection) : base(root, FormInitSection, false)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    m_InUpdate = ( (System.Byte)( m_InUpdate +1 ) );
    _VCL_InitializeDefaults(root != null , false);
    m_InUpdate = ( (System.Byte)( m_InUpdate -1 ) );
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Subtract(System.Boolean FormInitSection) : base(FormInitSection)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    _VCL_InitializeDefaults(FormInitSection, false);
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Subtract(System.ComponentModel.IContainer container) : base(container)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    m_InUpdate = ( (System.Byte)( m_InUpdate +1 ) );
    _VCL_InitializeDefaults(container != null , false);
    m_InUpdate = ( (System.Byte)( m_InUpdate -1 ) );
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Subtract(System.ComponentModel.IComponent root) : base(root)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    m_InUpdate = ( (System.Byte)( m_InUpdate +1 ) );
    _VCL_InitializeDefaults(root != null , false);
    m_InUpdate = ( (System.Byte)( m_InUpdate -1 ) );
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Subtract(int Unused) : base(100)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    _VCL_InitializeDefaults(false, true);
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
 
    public Subtract() : base(100)
    {
-   bool constructing = false;
+   bool initialized = false;
    try
    {
    _VCL_InitializeDefaults(false, false);
-   constructing = true;
+   initialized = true;
    }
    finally	
    {
-   if ( ! constructing )
+   if ( ! initialized )
    	base.Dispose(true);
     }
    }
