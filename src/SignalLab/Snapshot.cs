@@ -28,14 +28,14 @@ public override void VCL_PopulateStorage(bool InvalidateHandle)
 {
 	if ( __VCL_TMP_Storage__ == null )
 		{
-		__T_VCL_TMP_STORAGE__ _ts__ = new __T_VCL_TMP_STORAGE__();
+		__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 		// Only a live handle has a native SnapShotSize to save; without one the storage is created
 		// empty, so a later restore assigns nothing.
 		if ( Get_Own_Handle() != 0 )
 			{
-			_ts__.SnapShotSize.Set(SnapShotSize);
+			storage.SnapShotSize.Set(SnapShotSize);
 			}
-		__VCL_TMP_Storage__ = _ts__;
+		__VCL_TMP_Storage__ = storage;
 		}
 	base.VCL_PopulateStorage(InvalidateHandle);
 }
@@ -46,13 +46,13 @@ public override void VCL_PopulateFromStorage()
 		{
 		if ( __VCL_TMP_Storage__ != null )
 			{
-			__T_VCL_TMP_STORAGE__ _ts__ = __VCL_TMP_Storage__;
+			__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 			// Storage is cleared before the restore so the SnapShotSize setter below writes
 			// straight to the native block instead of back into the storage being drained.
 			__VCL_TMP_Storage__ = null;
 			// An unassigned slot is skipped, leaving the native default in place.
-			if ( _ts__.SnapShotSize.IsAssigned() )
-				SnapShotSize = _ts__.SnapShotSize.Get();
+			if ( storage.SnapShotSize.IsAssigned() )
+				SnapShotSize = storage.SnapShotSize.Get();
 			}
 		// Event handlers attached while no handle existed are re-bound to the native OnSnapshot
 		// event once the handle is live.
