@@ -378,7 +378,7 @@ base._VCL_InitializeDefaults(FormInitSection, true);
     	disposable.Dispose();
     }
 
-    void dtxSnapshot()
+    void DisposeComponents()
     {
     // Guards against a second teardown when Dispose runs more than once.
     if ( m_IsDisposed )
@@ -411,7 +411,7 @@ base._VCL_InitializeDefaults(FormInitSection, true);
    	{
    	try
    	{
-	dtxSnapshot();
+	DisposeComponents();
 	}
 	finally	
 	{
@@ -642,7 +642,7 @@ base._VCL_InitializeDefaults(FormInitSection, true);
     	disposable.Dispose();
     }
 
-    void dtxSubtract()
+    void DisposeComponents()
     {
     if ( m_IsDisposed )
     	return;
@@ -660,7 +660,7 @@ base._VCL_InitializeDefaults(FormInitSection, true);
    	{
    	try
    	{
-	dtxSubtract();
+	DisposeComponents();
 	}
 	finally	
 	{
