@@ -624,7 +624,7 @@ namespace Ixvotix
 					// The last argument is false only for a runtime object created while
 					// m_InUpdate is nonzero; design-mode objects and objects outside construction
 					// always pass true.
-					OpenVcl("TSLIir", FormInitSection, !m_FromDesignMode && m_InUpdate != 0 ? false : true);
+					OpenVcl("TSLIir", FormInitSection, !(!m_FromDesignMode && m_InUpdate != 0));
 				}
 				// Any earlier Taps is detached before a fresh empty one is created, so re-running
 				// defaults never leaves two Taps children.
@@ -647,7 +647,7 @@ namespace Ixvotix
 					// meanwhile return early; it is lowered again only on success, so a throw
 					// leaves it raised on an object that is then disposed.
 					m_InUpdate = m_InUpdate + 1;
-					_VCL_InitializeDefaults(root != null ? true : false, true);
+					_VCL_InitializeDefaults(root != null, true);
 					m_InUpdate = m_InUpdate - 1;
 					__ConstructorSuccess = true;
 				}
@@ -666,7 +666,7 @@ namespace Ixvotix
 				try
 				{
 					m_InUpdate = m_InUpdate + 1;
-					_VCL_InitializeDefaults(root != null ? true : false, false);
+					_VCL_InitializeDefaults(root != null, false);
 					m_InUpdate = m_InUpdate - 1;
 					__ConstructorSuccess = true;
 				}
@@ -702,7 +702,7 @@ namespace Ixvotix
 				try
 				{
 					m_InUpdate = m_InUpdate + 1;
-					_VCL_InitializeDefaults(container != null ? true : false, false);
+					_VCL_InitializeDefaults(container != null, false);
 					m_InUpdate = m_InUpdate - 1;
 					__ConstructorSuccess = true;
 				}
@@ -721,7 +721,7 @@ namespace Ixvotix
 				try
 				{
 					m_InUpdate = m_InUpdate + 1;
-					_VCL_InitializeDefaults(root != null ? true : false, false);
+					_VCL_InitializeDefaults(root != null, false);
 					m_InUpdate = m_InUpdate - 1;
 					__ConstructorSuccess = true;
 				}
@@ -896,7 +896,7 @@ namespace Ixvotix
 				TSLIntToReal._LoadVCLLibrary_();
 				if (!Opened)
 				{
-					OpenVcl("TSLIntToReal", FormInitSection, !m_FromDesignMode && m_InUpdate != 0 ? false : true);
+					OpenVcl("TSLIntToReal", FormInitSection, !(!m_FromDesignMode && m_InUpdate != 0));
 				}
 				// Each pin is registered right after it is created so it is known to OpenWire
 				// before the base initialization runs.
@@ -916,7 +916,7 @@ namespace Ixvotix
 				try
 				{
 					m_InUpdate = m_InUpdate + 1;
-					_VCL_InitializeDefaults(root != null ? true : false, true);
+					_VCL_InitializeDefaults(root != null, true);
 					m_InUpdate = m_InUpdate - 1;
 					__ConstructorSuccess = true;
 				}
@@ -935,7 +935,7 @@ namespace Ixvotix
 				try
 				{
 					m_InUpdate = m_InUpdate + 1;
-					_VCL_InitializeDefaults(root != null ? true : false, false);
+					_VCL_InitializeDefaults(root != null, false);
 					m_InUpdate = m_InUpdate - 1;
 					__ConstructorSuccess = true;
 				}
@@ -971,7 +971,7 @@ namespace Ixvotix
 				try
 				{
 					m_InUpdate = m_InUpdate + 1;
-					_VCL_InitializeDefaults(container != null ? true : false, false);
+					_VCL_InitializeDefaults(container != null, false);
 					m_InUpdate = m_InUpdate - 1;
 					__ConstructorSuccess = true;
 				}
@@ -990,7 +990,7 @@ namespace Ixvotix
 				try
 				{
 					m_InUpdate = m_InUpdate + 1;
-					_VCL_InitializeDefaults(root != null ? true : false, false);
+					_VCL_InitializeDefaults(root != null, false);
 					m_InUpdate = m_InUpdate - 1;
 					__ConstructorSuccess = true;
 				}
