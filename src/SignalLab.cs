@@ -191,7 +191,7 @@ namespace Ixvotix
 					{
 						Count = V.Count.Get();
 					}
-					if (((object)(V)) is IDisposable)
+					if (V is IDisposable)
 					{
 						((IDisposable)(V)).Dispose();
 					}
@@ -338,7 +338,7 @@ namespace Ixvotix
 			{
 				if (__VCL_TMP_Storage__ != null)
 				{
-					if (((object)(__VCL_TMP_Storage__)) is IDisposable)
+					if (__VCL_TMP_Storage__ is IDisposable)
 					{
 						((IDisposable)(__VCL_TMP_Storage__)).Dispose();
 					}
@@ -527,7 +527,7 @@ namespace Ixvotix
 				}
 				if (__VCL_TMP_Storage__ != null)
 				{
-					if (((object)(__VCL_TMP_Storage__)) is IDisposable)
+					if (__VCL_TMP_Storage__ is IDisposable)
 					{
 						((IDisposable)(__VCL_TMP_Storage__)).Dispose();
 					}
