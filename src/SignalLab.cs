@@ -153,8 +153,7 @@ namespace Ixvotix
 			[return: MarshalAs(UnmanagedType.U1)]
 			public override bool Get_Has_Storage()
 			{
-				var tempResult = (__VCL_TMP_Storage__ != null ? true : false);
-				return tempResult;
+				return __VCL_TMP_Storage__ != null;
 			}
 
 			public override void VCL_PopulateStorage([MarshalAs(UnmanagedType.U1)] bool InvalidateHandle)

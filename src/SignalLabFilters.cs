@@ -28,9 +28,7 @@ namespace Ixvotix
 			[return: MarshalAs(UnmanagedType.U1)]
 			public override bool Get_Has_Storage()
 			{
-				bool Result = false;
-				Result |= __VCL_TMP_Storage__ != null;
-				return Result;
+				return __VCL_TMP_Storage__ != null;
 			}
 
 			public override void VCL_PopulateStorage([MarshalAs(UnmanagedType.U1)] bool InvalidateHandle)
@@ -432,9 +430,7 @@ namespace Ixvotix
 			[return: MarshalAs(UnmanagedType.U1)]
 			public override bool Get_Has_Storage()
 			{
-				bool Result = false;
-				Result |= __VCL_TMP_Storage__ != null;
-				return Result;
+				return __VCL_TMP_Storage__ != null;
 			}
 
 			public override void VCL_PopulateStorage([MarshalAs(UnmanagedType.U1)] bool InvalidateHandle)

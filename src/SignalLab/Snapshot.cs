@@ -19,9 +19,7 @@ private SnapshotEvent __m_VCL_SnapshotTaken;
 private Ixvotix.SignalLab.Native.SLSnapshot._SnapshotEvent_ __m_VCL_SnapshotTakenDispatch;
 public override bool Get_Has_Storage()
 {
-	bool result;
-		result = (__VCL_TMP_Storage__ != null);
-	return result;
+	return __VCL_TMP_Storage__ != null;
 }
 
 public override void VCL_PopulateStorage(bool InvalidateHandle)
