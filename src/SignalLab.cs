@@ -262,8 +262,7 @@ namespace Ixvotix
 				// them before a handle exists gets no help from temporary storage.
 				get
 				{
-					double tempResult = TSLDualReals.GetAItem(Get_Own_Handle(), Index);
-					return tempResult;
+					return TSLDualReals.GetAItem(Get_Own_Handle(), Index);
 				}
 				set
 				{
@@ -277,8 +276,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					VclBinaryData tempResult = fBinaryData;
-					return tempResult;
+					return fBinaryData;
 				}
 				set
 				{
@@ -297,8 +295,7 @@ namespace Ixvotix
 			/// </summary>
 			public double get_BValues(int Index)
 			{
-				double tempResult = TSLDualReals.GetBItem(Get_Own_Handle(), Index);
-				return tempResult;
+				return TSLDualReals.GetBItem(Get_Own_Handle(), Index);
 			}
 
 			public void set_BValues(int Index, double value)
@@ -572,8 +569,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					DualReals tempResult = __m_VCL_Taps;
-					return tempResult;
+					return __m_VCL_Taps;
 				}
 				set
 				{
@@ -823,8 +819,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					SinkPin tempResult = __m_VCL_InputPin;
-					return tempResult;
+					return __m_VCL_InputPin;
 				}
 				set
 				{
@@ -843,8 +838,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					SourcePin tempResult = __m_VCL_OutputPin;
-					return tempResult;
+					return __m_VCL_OutputPin;
 				}
 				set
 				{

@@ -90,8 +90,7 @@ public OpenWire.Proxy.SinkPin SnapshotPin
 {
    get
    {
-      OpenWire.Proxy.SinkPin result = __m_VCL_SnapshotPin;
-      return result;
+      return __m_VCL_SnapshotPin;
    }
    set
    {
@@ -113,8 +112,7 @@ public OpenWire.Proxy.SourcePin OutputPin
 {
    get
    {
-      OpenWire.Proxy.SourcePin result = __m_VCL_OutputPin;
-      return result;
+      return __m_VCL_OutputPin;
    }
    set
    {
@@ -134,8 +132,7 @@ public OpenWire.Proxy.SinkPin InputPin
 {
    get
    {
-      OpenWire.Proxy.SinkPin result = __m_VCL_InputPin;
-      return result;
+      return __m_VCL_InputPin;
    }
    set
    {
@@ -445,8 +442,7 @@ public OpenWire.Proxy.SinkPin PositiveInputPin
 {
    get
    {
-      OpenWire.Proxy.SinkPin result = __m_VCL_PositiveInputPin;
-      return result;
+      return __m_VCL_PositiveInputPin;
    }
    set
    {
@@ -466,8 +462,7 @@ public OpenWire.Proxy.SinkPin NegativeInputPin
 {
    get
    {
-      OpenWire.Proxy.SinkPin result = __m_VCL_NegativeInputPin;
-      return result;
+      return __m_VCL_NegativeInputPin;
    }
    set
    {
