@@ -210,7 +210,7 @@ namespace SignalLab {
       {
         // The old Taps collection is removed from the child list before it is replaced, so the
         // component does not keep a stale child.
-        Remove_VCL_Child((Vcl.IVclContainer) __m_VCL_Taps);
+        Remove_VCL_Child(__m_VCL_Taps);
         // The assigned value is wrapped in a new Reals owned by this component under the name
         // Taps.
         __m_VCL_Taps = new Ixvotix.SignalLab.Reals(this, "Taps", value);
@@ -246,7 +246,7 @@ namespace SignalLab {
       if( !Opened )
         OpenVcl("TSLFir", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
       // Any Taps collection from an earlier call is removed before a fresh, empty one is created.
-      Remove_VCL_Child((Vcl.IVclContainer) __m_VCL_Taps);
+      Remove_VCL_Child(__m_VCL_Taps);
       __m_VCL_Taps = new Ixvotix.SignalLab.Reals(this, "Taps");
       base._VCL_InitializeDefaults(FormInitSection, true);
     }

@@ -56,7 +56,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 				// The store is cleared before the properties are assigned. While it is set, every
 				// setter writes to the store, so clearing it later would send these values back
 				// into the store instead of to the native object.
-				__VCL_TMP_Storage__ = (__T_VCL_TMP_STORAGE__)null;
+				__VCL_TMP_Storage__ = null;
 				// Only values that were actually set are written, so native defaults stay in place
 				// for the rest.
 				if( VCL_TMP_Item.WindowType.IsAssigned() )
@@ -280,12 +280,12 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.Alpha.Set( value );
 			else
-				Vcl.Native.Access.VCL_SetDoubleProperty( Get_VCL_Handle(), "Alpha", (double)(value) );
+				Vcl.Native.Access.VCL_SetDoubleProperty( Get_VCL_Handle(), "Alpha", value );
 			}
 		}
 
 	[ System.ComponentModel.Browsable( true )]
-	[ System.ComponentModel.DefaultValue( (int)10 )]
+	[ System.ComponentModel.DefaultValue( 10 )]
 	[ System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
 	[ System.ComponentModel.Description( "The order of the FFT." )]
 	[ System.ComponentModel.Editor( typeof( Ixvotix.Design.SignalLab.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ))]
@@ -298,9 +298,9 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 				VCL_TMP_Result = __VCL_TMP_Storage__.Order.Get();
 			else
 			if( Get_Own_Handle() != 0 )
-				VCL_TMP_Result = (int)(Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Order" ));
+				VCL_TMP_Result = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Order" );
 			else
-				VCL_TMP_Result = (int)10;
+				VCL_TMP_Result = 10;
 			return VCL_TMP_Result;
 			}
 		
@@ -311,12 +311,12 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.Order.Set( value );
 			else
-				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Order", (int)(value) );
+				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Order", value );
 			}
 		}
 
 	[ System.ComponentModel.Browsable( true )]
-	[ System.ComponentModel.DefaultValue( (bool)false )]
+	[ System.ComponentModel.DefaultValue( false )]
 	[ System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
 	[ System.ComponentModel.Description( "Ignores the DC component." )]
 	[ System.ComponentModel.Editor( typeof( Ixvotix.Design.SignalLab.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ))]
@@ -336,7 +336,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 				VCL_TMP_Result = GeneratedResult;
 				}
 			else
-				VCL_TMP_Result = (bool)false;
+				VCL_TMP_Result = false;
 			return VCL_TMP_Result;
 			}
 		
@@ -347,7 +347,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.IgnoreDC.Set( value );
 			else
-				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "IgnoreDC", (int)((value ? 1 : 0)) );
+				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "IgnoreDC", value ? 1 : 0 );
 			}
 		}
 
@@ -364,7 +364,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 				VCL_TMP_Result = __VCL_TMP_Storage__.SamplingWindowStep.Get();
 			else
 			if( Get_Own_Handle() != 0 )
-				VCL_TMP_Result = (uint)(Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "SamplingWindowStep" ));
+				VCL_TMP_Result = Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "SamplingWindowStep" );
 			else
 				VCL_TMP_Result = (uint)0;
 			return VCL_TMP_Result;
@@ -377,12 +377,12 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.SamplingWindowStep.Set( value );
 			else
-				Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "SamplingWindowStep", (uint)(value) );
+				Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "SamplingWindowStep", value );
 			}
 		}
 
 	[ System.ComponentModel.Browsable( true )]
-	[ System.ComponentModel.DefaultValue( (bool)true )]
+	[ System.ComponentModel.DefaultValue( true )]
 	[ System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
 	[ System.ComponentModel.Description( "Specifies if the OnFrequencyResult event will be synchronized with the main thread." )]
 	[ System.ComponentModel.Editor( typeof( Ixvotix.Design.SignalLab.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ))]
@@ -400,7 +400,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 				VCL_TMP_Result = GeneratedResult;
 				}
 			else
-				VCL_TMP_Result = (bool)true;
+				VCL_TMP_Result = true;
 			return VCL_TMP_Result;
 			}
 		
@@ -411,7 +411,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			if( __VCL_TMP_Storage__ != null )
 				__VCL_TMP_Storage__.Synchronize.Set( value );
 			else
-				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Synchronize", (int)((value ? 1 : 0)) );
+				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Synchronize", value ? 1 : 0 );
 			}
 		}
 
@@ -445,7 +445,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		if( __VCL_TMP_Storage__ != null )
 			{
 			(__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
-			__VCL_TMP_Storage__ = (__T_VCL_TMP_STORAGE__)null;
+			__VCL_TMP_Storage__ = null;
 			}
 		base.VCL_DestroyIntStorage();
 		}

@@ -43,7 +43,7 @@ public class Logger : Vcl.VclComponent
 	[return: MarshalAs( UnmanagedType.U1 )]
 	public override Boolean Get_Has_Storage()
 	{
-		return (__VCL_TMP_Storage__ != null ? true : false );
+		return __VCL_TMP_Storage__ != null;
 	}
 
 

@@ -115,7 +115,7 @@ namespace Ixvotix.SignalLab
             {
                 // A new pin is built from the assigned value rather than storing it directly, then
                 // registered so OpenWire knows about it.
-                FOutputPin = new OpenWire.Proxy.SourcePin((Vcl.IVclContainer)this, "OutputPin", value);
+                FOutputPin = new OpenWire.Proxy.SourcePin(this, "OutputPin", value);
                 OpenWire.Proxy.Pin.OWPinRegister(OutputPin);
             }
         }
@@ -129,7 +129,7 @@ namespace Ixvotix.SignalLab
             get { return FFileNamePin; }
             set
             {
-                FFileNamePin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "FileNamePin", value);
+                FFileNamePin = new OpenWire.Proxy.SinkPin(this, "FileNamePin", value);
                 OpenWire.Proxy.Pin.OWPinRegister(FileNamePin);
             }
         }
@@ -143,7 +143,7 @@ namespace Ixvotix.SignalLab
             get { return FProgressPin; }
             set
             {
-                FProgressPin = new OpenWire.Proxy.StatePin((Vcl.IVclContainer)this, "ProgressPin", value);
+                FProgressPin = new OpenWire.Proxy.StatePin(this, "ProgressPin", value);
                 OpenWire.Proxy.Pin.OWPinRegister(ProgressPin);
             }
         }
@@ -306,11 +306,11 @@ namespace Ixvotix.SignalLab
             // The dispatchers are created before any pin, so handlers added later always find one.
             FOnProgressDispatch = new Ixvotix.SignalLab.Native.SLLogger._ProgressEvent_(this);
             FOnErrorDispatch = new Ixvotix.SignalLab.Native.SLLogger._ErrorEvent_(this);
-            FOutputPin = new OpenWire.Proxy.SourcePin((Vcl.IVclContainer)this, "OutputPin");
+            FOutputPin = new OpenWire.Proxy.SourcePin(this, "OutputPin");
             OpenWire.Proxy.Pin.OWPinRegister(OutputPin);
-            FFileNamePin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "FileNamePin");
+            FFileNamePin = new OpenWire.Proxy.SinkPin(this, "FileNamePin");
             OpenWire.Proxy.Pin.OWPinRegister(FileNamePin);
-            FProgressPin = new OpenWire.Proxy.StatePin((Vcl.IVclContainer)this, "ProgressPin");
+            FProgressPin = new OpenWire.Proxy.StatePin(this, "ProgressPin");
             OpenWire.Proxy.Pin.OWPinRegister(ProgressPin);
             // Opened is passed as true because the native object was handled above, so the base
             // does not open it again.

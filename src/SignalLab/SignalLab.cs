@@ -21,7 +21,7 @@ namespace Ixvotix.SignalLab
 		public override void MakeVCLInstance( bool FromAddRange )
 		{
 
-			if( m_InUpdate == (int)0 )
+			if( m_InUpdate == 0 )
 			{
 				_VCL_InitializeDefaults(false, false);
 				if( !FromAddRange )
@@ -334,7 +334,7 @@ namespace Ixvotix.SignalLab
 
 			// Skipped while a constructor holds m_InUpdate above zero; the constructor does the
 			// initialisation itself.
-			if( m_InUpdate == (int)0 )
+			if( m_InUpdate == 0 )
 			{
 				_VCL_InitializeDefaults(false, false);
 				// When called from an add-range, pending storage is kept so it can still be
