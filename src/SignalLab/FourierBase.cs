@@ -13,8 +13,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 	{
 	public override bool Get_Has_Storage()
 		{
-		bool VCL_TMP_Result = (__VCL_TMP_Storage__ != null);
-		return VCL_TMP_Result;
+		return __VCL_TMP_Storage__ != null;
 		}
 	
 	/// <summary>
@@ -133,8 +132,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		{
 		get
 			{
-			OpenWire.Proxy.SinkPin VCL_TMP_Result = __m_VCL_InputPin;
-			return VCL_TMP_Result;
+			return __m_VCL_InputPin;
 			}
 		
 		// The setter does not assign the given pin directly. It builds a new proxy named
@@ -155,8 +153,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		{
 		get
 			{
-			OpenWire.Proxy.SourcePin VCL_TMP_Result = __m_VCL_OutputPin;
-			return VCL_TMP_Result;
+			return __m_VCL_OutputPin;
 			}
 		
 		set
@@ -174,8 +171,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		{
 		get
 			{
-			OpenWire.Proxy.SourcePin VCL_TMP_Result = __m_VCL_SpectrumOutputPin;
-			return VCL_TMP_Result;
+			return __m_VCL_SpectrumOutputPin;
 			}
 		
 		set
@@ -193,8 +189,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 		{
 		get
 			{
-			OpenWire.Proxy.SourcePin VCL_TMP_Result = __m_VCL_FrequencyOutputPin;
-			return VCL_TMP_Result;
+			return __m_VCL_FrequencyOutputPin;
 			}
 		
 		set
@@ -265,8 +260,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			else
 			if( Get_Own_Handle() != 0 )
 				{
-				double GeneratedResult = (double)(Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Alpha" ));
-				VCL_TMP_Result = GeneratedResult;
+				VCL_TMP_Result = Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Alpha" );
 				}
 			else
 				VCL_TMP_Result = (double)0;
@@ -332,8 +326,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 				{
 				// The native side stores booleans as integers, and any nonzero value counts as
 				// true. The setter writes 1 or 0.
-				bool GeneratedResult = (bool)(( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "IgnoreDC" ) != 0 ));
-				VCL_TMP_Result = GeneratedResult;
+				VCL_TMP_Result = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "IgnoreDC" ) != 0;
 				}
 			else
 				VCL_TMP_Result = false;
@@ -396,8 +389,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 			else
 			if( Get_Own_Handle() != 0 )
 				{
-				bool GeneratedResult = (bool)(( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Synchronize" ) != 0 ));
-				VCL_TMP_Result = GeneratedResult;
+				VCL_TMP_Result = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Synchronize" ) != 0;
 				}
 			else
 				VCL_TMP_Result = true;

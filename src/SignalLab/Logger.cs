@@ -329,8 +329,7 @@ public class Logger : Vcl.VclComponent
 		{
 			// Always read from the native component. Storage plays no part, so this value is never
 			// stashed.
-			long ret = TSLLogger.GetVC_Logged( Get_Own_Handle() );
-			return ret;
+			return TSLLogger.GetVC_Logged( Get_Own_Handle() );
 		}
 	}
 

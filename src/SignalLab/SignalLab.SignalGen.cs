@@ -468,8 +468,7 @@ public class SignalGen : Ixvotix.SignalLab.CommonRealGen
 		if( !m_IsDisposed )
 		{
 		  OpenWire.Proxy.Pin.OWPinDeleted( FrequencyPin );
-		  object pin = __m_VCL_FrequencyPin;
-		  IDisposable disposablePin = pin as IDisposable;
+		  IDisposable disposablePin = __m_VCL_FrequencyPin as IDisposable;
 		  if( disposablePin != null )
 		    disposablePin.Dispose();
 		}

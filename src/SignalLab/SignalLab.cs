@@ -178,9 +178,7 @@ namespace Ixvotix.SignalLab
 
 		public override  bool Get_Has_Storage()
 		{
-					bool RetValue;
-			RetValue = (__VCL_TMP_Storage__ != null) ? true : false;
-			return RetValue;
+			return __VCL_TMP_Storage__ != null;
 		}
 		
 		public override void VCL_PopulateStorage( bool InvalidateHandle)
@@ -238,9 +236,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-					  OpenWire.Proxy.SourcePin RetValue;
-					RetValue = __m_VCL_OutputPin;
-					return RetValue;
+					return __m_VCL_OutputPin;
 			}
 			set
 			{
@@ -256,9 +252,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-					  OpenWire.Proxy.SinkPin RetValue;
-					RetValue = __m_VCL_InputPin;
-					return RetValue;
+					return __m_VCL_InputPin;
 			}
 			set
 			{
