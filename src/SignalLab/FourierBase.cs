@@ -465,7 +465,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 	/// Every constructor follows the same rule: if initialization throws, the finally block
 	/// disposes the base class so that a half-built component is not left alive.
 	/// </summary>
-	public FourierBase( System.ComponentModel.IComponent root, bool FormInitSection, bool _Unnamed )
+	public FourierBase( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened )
 		: base( root, FormInitSection, false )
 		{
 		bool VCL_InitCheck = false;
@@ -559,7 +559,7 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 	/// The argument is ignored. Like the parameterless constructor, this passes 100 to the base
 	/// class.
 	/// </summary>
-	public FourierBase( int _Unnamed )
+	public FourierBase( int Unused )
 		: base( 100 )
 		{
 		bool VCL_InitCheck = false;

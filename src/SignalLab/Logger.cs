@@ -406,7 +406,7 @@ public class Logger : Vcl.VclComponent
 		base._VCL_InitializeDefaults( FormInitSection, true );
 	}
 
-	public Logger(IComponent root,[MarshalAs( UnmanagedType.U1 )]Boolean FormInitSection,[MarshalAs( UnmanagedType.U1 )]Boolean __unnamed002) : base(root, FormInitSection, false)
+	public Logger(IComponent root,[MarshalAs( UnmanagedType.U1 )]Boolean FormInitSection,[MarshalAs( UnmanagedType.U1 )]Boolean Opened) : base(root, FormInitSection, false)
 	{
 		try
 		{
@@ -482,7 +482,7 @@ public class Logger : Vcl.VclComponent
 		}
 	}
 
-	public Logger(int __unnamed000) : base(100)
+	public Logger(int Unused) : base(100)
 	{
 		try
 		{

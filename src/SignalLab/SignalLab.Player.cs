@@ -300,7 +300,7 @@ namespace Ixvotix.SignalLab
             // The native library must be loaded before OpenVcl creates the "TSLPlayer" object.
             Ixvotix.SignalLab.Native.TSLPlayer._LoadVCLLibrary_();
             // When Opened is true the native object is not opened here, for example in the
-            // forceCreate and compatibility constructors.
+            // three-argument and compatibility constructors.
             if (!Opened)
                 base.OpenVcl("TSLPlayer", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
             // The dispatchers are created before any pin, so handlers added later always find one.
@@ -317,7 +317,7 @@ namespace Ixvotix.SignalLab
             base._VCL_InitializeDefaults(FormInitSection, true);
         }
 
-        public Player(IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool forceCreate) : base(root, FormInitSection, false)
+        public Player(IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
         {
             // If initialization throws, the finally block disposes the partly built component. In
             // that case the m_InUpdate decrement is skipped.

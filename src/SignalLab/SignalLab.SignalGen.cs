@@ -440,7 +440,7 @@ public class SignalGen : Ixvotix.SignalLab.CommonRealGen
   /// <summary>
   /// The argument is not read; this path skips opening the VCL object.
   /// </summary>
-  public SignalGen( int pCreateSubClass ) : base( 100 )
+  public SignalGen( int Unused ) : base( 100 )
   {
     try {
       _VCL_InitializeDefaults( false, true );  

@@ -493,9 +493,9 @@ namespace Ixvotix.SignalLab
 
 	}
 	
-	protected override void Dispose( bool Body )
+	protected override void Dispose( bool disposing )
 	{
-		if( Body )
+		if( disposing )
 		try
 		{
 				ReleaseResources();
