@@ -104,7 +104,7 @@ public class SignalGen : Ixvotix.SignalLab.CommonRealGen
   {
     get
     {
-      // Reads prefer the buffer, then the native object; with neither, the property reads as zero.
+      // Reads prefer the buffer, then the native object; with neither, the property reads as DC.
       if( __VCL_TMP_Storage__ != null )
         return __VCL_TMP_Storage__.SignalType.Get();
 
@@ -112,7 +112,7 @@ public class SignalGen : Ixvotix.SignalLab.CommonRealGen
         if( Get_Own_Handle() != 0 )
           return (SignalType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "SignalType" );
 
-        return 0;
+        return SignalType.DC;
     }
     set
     {
