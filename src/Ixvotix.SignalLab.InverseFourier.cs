@@ -286,7 +286,7 @@ namespace Ixvotix
 					base._VCL_InitializeDefaults(FormInitSection, true);
 				}
 				
-				public InverseFourier( IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+				public InverseFourier( IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 				{
 					// WasException is set only on success. If initialization throws, the finally
 					// disposes the base. m_InUpdate stays raised during initialization so

@@ -241,7 +241,7 @@ namespace Ixvotix
 			/// <summary>
 			/// Opened is passed as true, so OpenVcl is not called for this form of construction.
 			/// </summary>
-			public PowerSpectrum( System.ComponentModel.IComponent root, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool FormInitSection, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool __unnamed002 ) : base(root, FormInitSection, false)
+			public PowerSpectrum( System.ComponentModel.IComponent root, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool FormInitSection, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool Opened ) : base(root, FormInitSection, false)
 			{
 				bool Ok = false;
 				try

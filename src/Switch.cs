@@ -256,7 +256,7 @@ namespace Ixvotix
     /// <summary>
     /// The third flag is ignored. Opened is true, so no native object is opened here.
     /// </summary>
-    public Switch(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002) : base( root, FormInitSection, false )
+    public Switch(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base( root, FormInitSection, false )
 		{
       // If initialization throws, the base part is disposed in the finally block, and the
       // exception still propagates.
@@ -359,7 +359,7 @@ namespace Ixvotix
     /// <summary>
     /// The int argument is ignored. Opened is true, so the native object is not opened.
     /// </summary>
-    public Switch(int __unnamed000) : base( 100 )
+    public Switch(int Unused) : base( 100 )
 		{
       bool __vcl_committed = false;
 			try

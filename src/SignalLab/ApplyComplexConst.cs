@@ -247,7 +247,7 @@ namespace Ixvotix.SignalLab
         /// Opened true skips OpenVcl. If initialisation throws, the component is disposed and
         /// m_InUpdate stays raised.
         /// </summary>
-        public ApplyComplexConst(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002) : base( root, FormInitSection, false)
+        public ApplyComplexConst(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base( root, FormInitSection, false)
         {
             bool notDone = true;
         	m_InUpdate++;
@@ -337,7 +337,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// The int argument is ignored; the native object is not opened here.
         /// </summary>
-        public ApplyComplexConst(int __unnamed000) : base( 100)
+        public ApplyComplexConst(int Unused) : base( 100)
         {
             bool notDone = true;
             try

@@ -224,7 +224,7 @@ namespace Ixvotix.SignalLab
 				
 		}
 		
-		public ApplyWindow( System.ComponentModel.IComponent root, [MarshalAsAttribute(UnmanagedType.U1)] bool FormInitSection, [MarshalAsAttribute(UnmanagedType.U1)] bool __unnamed002 ) :
+		public ApplyWindow( System.ComponentModel.IComponent root, [MarshalAsAttribute(UnmanagedType.U1)] bool FormInitSection, [MarshalAsAttribute(UnmanagedType.U1)] bool Opened ) :
 			base( root, FormInitSection, false )
 		{
 			bool __Flag002 = false;
@@ -329,7 +329,7 @@ namespace Ixvotix.SignalLab
 		/// <summary>
 		/// The argument is not used. Opened is passed as true, so OpenVcl is not called.
 		/// </summary>
-		public ApplyWindow( int __unnamed000 ) :
+		public ApplyWindow( int Unused ) :
 			base( 100 )
 		{
 			bool __Flag005 = false;

@@ -302,7 +302,7 @@ namespace Ixvotix.SignalLab
             base._VCL_InitializeDefaults(FormInitSection, true);
         }
         
-        public CombFilter (global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool __unnamed002) : 
+        public CombFilter (global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool Opened) : 
                 base(root, FormInitSection, false)
         {
             // If initialization throws, the finally block disposes the partly built component and
@@ -413,7 +413,7 @@ namespace Ixvotix.SignalLab
         /// The int argument is ignored; the base always receives 100, and no native instance is
         /// opened.
         /// </summary>
-        public CombFilter (int __unnamed000) : 
+        public CombFilter (int Unused) : 
                 base(((int)(100)))
         {
             bool fail = true;

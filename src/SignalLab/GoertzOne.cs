@@ -253,7 +253,7 @@ namespace Ixvotix.SignalLab
 		/// The third parameter is unused; Opened is true here, so no native object is opened by
 		/// this constructor.
 		/// </summary>
-		public GoertzOne(IComponent root, bool FormInitSection, bool __unnamed002)
+		public GoertzOne(IComponent root, bool FormInitSection, bool Opened)
 			: base(root, FormInitSection, false)
 		{
             bool ok__ = false;

@@ -302,7 +302,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
 
-		public Dft(global::System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002)
+		public Dft(global::System.ComponentModel.IComponent root, bool FormInitSection, bool Opened)
 		: base(root, FormInitSection, false)
 		{
 			bool error = false;
@@ -391,7 +391,7 @@ namespace Ixvotix.SignalLab
 		/// <summary>
 		/// Passes Opened as true, so OpenVcl is not called here.
 		/// </summary>
-		public Dft(int __unnamed000)
+		public Dft(int Unused)
 		: base(100)
 		{
 			bool error = false;
