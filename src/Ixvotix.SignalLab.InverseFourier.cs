@@ -288,10 +288,10 @@ namespace Ixvotix
 				
 				public InverseFourier( IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 				{
-					// WasException is set only on success. If initialization throws, the finally
+					// initialized is set only on success. If initialization throws, the finally
 					// disposes the base. m_InUpdate stays raised during initialization so
 					// MakeVCLInstance does nothing meanwhile.
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
@@ -301,17 +301,17 @@ namespace Ixvotix
 						
 						m_InUpdate --;
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				public InverseFourier( IComponent root, bool FormInitSection ) : base( root, FormInitSection, false )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
@@ -321,35 +321,35 @@ namespace Ixvotix
 						
 						m_InUpdate --;
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				
 				public InverseFourier( bool FormInitSection ) : base( FormInitSection )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
 						_VCL_InitializeDefaults( FormInitSection, false );
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				
 				public InverseFourier( IContainer container ) : base( container )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
@@ -359,17 +359,17 @@ namespace Ixvotix
 						
 						m_InUpdate --;
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				public InverseFourier( IComponent root ) : base( root )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
@@ -379,11 +379,11 @@ namespace Ixvotix
 						
 						m_InUpdate --;
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
@@ -394,34 +394,34 @@ namespace Ixvotix
 				/// </summary>
 				public InverseFourier( int Dummy ) : base( 100 )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
 						_VCL_InitializeDefaults( false, true );
 						
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				
 				public InverseFourier() : base( 100 )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
 						_VCL_InitializeDefaults( false, false );
 						
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}

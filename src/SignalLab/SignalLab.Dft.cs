@@ -305,8 +305,8 @@ namespace Ixvotix.SignalLab
 		public Dft(global::System.ComponentModel.IComponent root, bool FormInitSection, bool Opened)
 		: base(root, FormInitSection, false)
 		{
-			bool error = false;
-			// error becomes true only after initialization returns. If initialization throws, the
+			bool initialized = false;
+			// initialized becomes true only after initialization returns. If initialization throws, the
 			// finally block disposes the base before the exception propagates.
 			try
 			{
@@ -314,77 +314,77 @@ namespace Ixvotix.SignalLab
 				this.m_InUpdate++;
 				this._VCL_InitializeDefaults(((root != null) ? true : false), true);
 				this.m_InUpdate--;
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public Dft(global::System.ComponentModel.IComponent root, bool FormInitSection)
 		: base(root, FormInitSection, false)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this.m_InUpdate++;
 				this._VCL_InitializeDefaults(((root != null) ? true : false), false);
 				this.m_InUpdate--;
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public Dft(bool FormInitSection)
 		: base(FormInitSection)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this._VCL_InitializeDefaults(FormInitSection, false);
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public Dft(global::System.ComponentModel.IContainer container)
 		: base(container)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this.m_InUpdate++;
 				this._VCL_InitializeDefaults(((container != null) ? true : false), false);
 				this.m_InUpdate--;
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public Dft(global::System.ComponentModel.IComponent root)
 		: base(root)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this.m_InUpdate++;
 				this._VCL_InitializeDefaults(((root != null) ? true : false), false);
 				this.m_InUpdate--;
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
@@ -394,30 +394,30 @@ namespace Ixvotix.SignalLab
 		public Dft(int Unused)
 		: base(100)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this._VCL_InitializeDefaults(false, true);
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public Dft()
 		: base(100)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this._VCL_InitializeDefaults(false, false);
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
