@@ -67,8 +67,8 @@ namespace Ixvotix.SignalLab
 				__T_VCL_TMP_STORAGE__ __VCL_TMP__Local = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					__VCL_TMP__Local.WindowType.Set((Ixvotix.SignalLab.ExtendedWindowType)( WindowType ));
-					__VCL_TMP__Local.Alpha.Set((double)( Alpha ));
+					__VCL_TMP__Local.WindowType.Set( WindowType );
+					__VCL_TMP__Local.Alpha.Set( Alpha );
 				}
 				__VCL_TMP_Storage__ = __VCL_TMP__Local;
 			}

@@ -30,7 +30,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public override void VCL_PopulateStorage ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool InvalidateHandle)
         {
-            if (((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))
+            if (__VCL_TMP_Storage__ == null)
             {
                 global::Ixvotix.SignalLab.CombFilter.__T_VCL_TMP_STORAGE__ temp = (new global::Ixvotix.SignalLab.CombFilter.__T_VCL_TMP_STORAGE__());
                 // With no owned handle there is nothing native to read, so the storage stays empty
@@ -56,7 +56,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public override void VCL_PopulateFromStorage ()
         {
-            if ((((((int)(this.Get_Own_Handle())) != 0) && ((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))))
+            if ((this.Get_Own_Handle() != 0) && (__VCL_TMP_Storage__ != null))
             {
                 global::Ixvotix.SignalLab.CombFilter.__T_VCL_TMP_STORAGE__ temp = __VCL_TMP_Storage__;
                 // The field is cleared before the setters run so they write to the native block
@@ -100,7 +100,7 @@ namespace Ixvotix.SignalLab
             // when neither exists.
             get
             {
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                if (__VCL_TMP_Storage__ != null)
                     return __VCL_TMP_Storage__.Coefficient.Get();
                 if (((((int)(this.Get_Own_Handle())) != 0)))
                     return ((double)(global::Vcl.Native.Access.VCL_GetDoubleProperty(this.Get_VCL_Handle(), ("Coefficient"))));
@@ -111,11 +111,11 @@ namespace Ixvotix.SignalLab
             {
                 // Before any handle exists a write creates the storage lazily, so values set
                 // during form loading are kept rather than lost.
-                if ((((((int)(this.Get_Own_Handle())) == 0) && ((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))))
+                if ((this.Get_Own_Handle() == 0) && (__VCL_TMP_Storage__ == null))
                 {
                     __VCL_TMP_Storage__ = new global::Ixvotix.SignalLab.CombFilter.__T_VCL_TMP_STORAGE__();
                 }
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                if (__VCL_TMP_Storage__ != null)
                 {
                     __VCL_TMP_Storage__.Coefficient.Set(value);
                 }
@@ -139,7 +139,7 @@ namespace Ixvotix.SignalLab
             // does not serialize an unchanged delay.
             get
             {
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))) && __VCL_TMP_Storage__.Delay.IsAssigned())
+                if (__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Delay.IsAssigned())
                     return __VCL_TMP_Storage__.Delay.Get();
                 if (((((int)(this.Get_Own_Handle())) != 0)))
                     return ((uint)(global::Vcl.Native.Access.VCL_GetCardinalProperty(this.Get_VCL_Handle(), ("Delay"))));
@@ -148,11 +148,11 @@ namespace Ixvotix.SignalLab
             }
             set
             {
-                if ((((((int)(this.Get_Own_Handle())) == 0) && ((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))))
+                if ((this.Get_Own_Handle() == 0) && (__VCL_TMP_Storage__ == null))
                 {
                     __VCL_TMP_Storage__ = new global::Ixvotix.SignalLab.CombFilter.__T_VCL_TMP_STORAGE__();
                 }
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                if (__VCL_TMP_Storage__ != null)
                 {
                     __VCL_TMP_Storage__.Delay.Set(value);
                 }
@@ -175,7 +175,7 @@ namespace Ixvotix.SignalLab
             // Reads prefer buffered values, then the native block, then the DefaultValue.
             get
             {
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                if (__VCL_TMP_Storage__ != null)
                     return __VCL_TMP_Storage__.Feed.Get();
                 if (((((int)(this.Get_Own_Handle())) != 0)))
                     return ((global::Ixvotix.SignalLab.CombFeed)(global::Vcl.Native.Access.VCL_GetIntegerProperty(this.Get_VCL_Handle(), ("Feed"))));
@@ -184,11 +184,11 @@ namespace Ixvotix.SignalLab
             }
             set
             {
-                if ((((((int)(this.Get_Own_Handle())) == 0) && ((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))))
+                if ((this.Get_Own_Handle() == 0) && (__VCL_TMP_Storage__ == null))
                 {
                     __VCL_TMP_Storage__ = new global::Ixvotix.SignalLab.CombFilter.__T_VCL_TMP_STORAGE__();
                 }
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                if (__VCL_TMP_Storage__ != null)
                 {
                     __VCL_TMP_Storage__.Feed.Set(value);
                 }
@@ -217,7 +217,7 @@ namespace Ixvotix.SignalLab
             {
                 fBinaryData = value;
                 // A null value is stored without any owner being assigned.
-                if (((((object)(this.fBinaryData)) != ((object)(null))))) this.fBinaryData.SetOwner(((global::Vcl.IVclContainer)(this)));
+                if (this.fBinaryData != null) this.fBinaryData.SetOwner(((global::Vcl.IVclContainer)(this)));
             }
         }
         /// <summary>
@@ -226,7 +226,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public override void VCL_DestroyIntStorage ()
         {
-            if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+            if (__VCL_TMP_Storage__ != null)
             {
                 global::System.IDisposable disposable = (__VCL_TMP_Storage__ as global::System.IDisposable);
                 if (((disposable != null)))
@@ -242,7 +242,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public override void MakeVCLInstance ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FromAddRange)
         {
-            if (((((int)(this.m_InUpdate)) == 0)))
+            if (this.m_InUpdate == 0)
             {
                 this._VCL_InitializeDefaults(false, false);
                 if (!(FromAddRange))
@@ -258,7 +258,7 @@ namespace Ixvotix.SignalLab
         {
             // Skipped once the component has been disposed, so calling Dispose twice does not
             // touch the storage again.
-            if (!(this.m_IsDisposed) && ((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+            if (!(this.m_IsDisposed) && (__VCL_TMP_Storage__ != null))
             {
                 global::System.IDisposable disposable = (__VCL_TMP_Storage__ as global::System.IDisposable);
                 if (((disposable != null)))
@@ -296,7 +296,7 @@ namespace Ixvotix.SignalLab
             {
                 // The last argument is false only for a runtime (non-design) instance that is
                 // being created inside an update.
-                this.OpenVcl(("TSLCombFilter"), FormInitSection, ((!(this.m_FromDesignMode) && ((int)(this.m_InUpdate)) != 0)) ? false : true);
+                this.OpenVcl(("TSLCombFilter"), FormInitSection, ((!(this.m_FromDesignMode) && this.m_InUpdate != 0)) ? false : true);
             }
             // Passes true so the base class does not open a second native instance.
             base._VCL_InitializeDefaults(FormInitSection, true);
@@ -414,7 +414,7 @@ namespace Ixvotix.SignalLab
         /// opened.
         /// </summary>
         public CombFilter (int Unused) : 
-                base(((int)(100)))
+                base(100)
         {
             bool fail = true;
             try
@@ -432,7 +432,7 @@ namespace Ixvotix.SignalLab
         }
         
         public CombFilter() : 
-                base(((int)(100)))
+                base(100)
         {
             bool fail = true;
             try

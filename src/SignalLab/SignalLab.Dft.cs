@@ -312,7 +312,7 @@ namespace Ixvotix.SignalLab
 			{
 				// Raising m_InUpdate makes MakeVCLInstance return at once during initialization.
 				this.m_InUpdate++;
-				this._VCL_InitializeDefaults(((root != null) ? true : false), true);
+				this._VCL_InitializeDefaults(root != null, true);
 				this.m_InUpdate--;
 				initialized = true;
 			}
@@ -329,7 +329,7 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				this.m_InUpdate++;
-				this._VCL_InitializeDefaults(((root != null) ? true : false), false);
+				this._VCL_InitializeDefaults(root != null, false);
 				this.m_InUpdate--;
 				initialized = true;
 			}
@@ -361,7 +361,7 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				this.m_InUpdate++;
-				this._VCL_InitializeDefaults(((container != null) ? true : false), false);
+				this._VCL_InitializeDefaults(container != null, false);
 				this.m_InUpdate--;
 				initialized = true;
 			}
@@ -378,7 +378,7 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				this.m_InUpdate++;
-				this._VCL_InitializeDefaults(((root != null) ? true : false), false);
+				this._VCL_InitializeDefaults(root != null, false);
 				this.m_InUpdate--;
 				initialized = true;
 			}
