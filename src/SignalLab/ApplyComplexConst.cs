@@ -31,8 +31,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public override bool Get_Has_Storage()
 		{
-			bool _temp_var_ =  (bool)((__VCL_TMP_Storage__ != null));
-			return _temp_var_;
+			return __VCL_TMP_Storage__ != null;
 		}
 
 
@@ -102,8 +101,7 @@ namespace Ixvotix.SignalLab
 				else
                 if ( Get_Own_Handle() != 0 )
                 {
-								System.Double _z___temp_var_ = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "RealValue");
-								_temp_var_ = _z___temp_var_;
+								_temp_var_ = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "RealValue");
                 } // if
 				else
                     _temp_var_ = 0;
@@ -137,8 +135,7 @@ namespace Ixvotix.SignalLab
 				else
                 if ( Get_Own_Handle() != 0 )
                 {
-								System.Double _z___temp_var_ = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "ImagValue");
-								_temp_var_ = _z___temp_var_;
+								_temp_var_ = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "ImagValue");
                 } // if
 				else
                     _temp_var_ = 0;

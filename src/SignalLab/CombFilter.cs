@@ -19,9 +19,7 @@ namespace Ixvotix.SignalLab
         {
             // True only while the temporary storage exists, so it reports whether reads and writes
             // go to managed memory rather than the native block.
-            int storageFlag = (((__VCL_TMP_Storage__ != null)) ? (((int)(1))) : (((int)(0))));
-            bool result = ((((int)(storageFlag)) != 0));
-            return result;
+            return __VCL_TMP_Storage__ != null;
         }
         
         /// <summary>
@@ -210,8 +208,7 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                global::Vcl.VclBinaryData __temp_data__ = fBinaryData;
-                return __temp_data__;
+                return fBinaryData;
             }
             set
             {
