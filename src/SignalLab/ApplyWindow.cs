@@ -64,13 +64,13 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ __VCL_TMP__Local = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ TempStorage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					__VCL_TMP__Local.WindowType.Set( WindowType );
-					__VCL_TMP__Local.Alpha.Set( Alpha );
+					TempStorage.WindowType.Set( WindowType );
+					TempStorage.Alpha.Set( Alpha );
 				}
-				__VCL_TMP_Storage__ = __VCL_TMP__Local;
+				__VCL_TMP_Storage__ = TempStorage;
 			}
 			base.VCL_PopulateStorage(InvalidateHandle);
 		}
@@ -83,18 +83,18 @@ namespace Ixvotix.SignalLab
 				{
 					// The field is cleared first so that the setters below write to the native
 					// object instead of back into storage.
-					__T_VCL_TMP_STORAGE__ __VCL_TMP__Local = __VCL_TMP_Storage__;
+					__T_VCL_TMP_STORAGE__ TempStorage = __VCL_TMP_Storage__;
 					__VCL_TMP_Storage__ = null;
-					if( __VCL_TMP__Local.WindowType.IsAssigned() )
+					if( TempStorage.WindowType.IsAssigned() )
 					{
-						this.WindowType = __VCL_TMP__Local.WindowType.Get();
+						this.WindowType = TempStorage.WindowType.Get();
 					}
-					if( __VCL_TMP__Local.Alpha.IsAssigned() )
+					if( TempStorage.Alpha.IsAssigned() )
 					{
-						this.Alpha = __VCL_TMP__Local.Alpha.Get();
+						this.Alpha = TempStorage.Alpha.Get();
 					}
 					
-					(__VCL_TMP__Local as IDisposable)?.Dispose();
+					(TempStorage as IDisposable)?.Dispose();
 				}
 				// Runs whenever a handle exists, even with nothing buffered, so handlers added
 				// earlier get bound to the current handle.
