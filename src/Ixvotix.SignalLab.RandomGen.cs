@@ -14,7 +14,7 @@ namespace Ixvotix
 			[return:System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 			public override bool Get_Has_Storage()
 			{
-				return ( __VCL_TMP_Storage__ != null ? true : false );
+				return ( __VCL_TMP_Storage__ != null );
 			}
 			
 			public override void VCL_PopulateStorage([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool InvalidateHandle)
@@ -53,8 +53,8 @@ namespace Ixvotix
 						High = Item.High.Get();
 					if( Item.Seed.IsAssigned() )
 						Seed = Item.Seed.Get();
-					if( ( ( object )( Item ) ) is System.IDisposable )
-						(( System.IDisposable )( ( object )( Item ) )).Dispose();
+					if( Item is System.IDisposable )
+						(( System.IDisposable )Item).Dispose();
 				}
 				
 				base.VCL_PopulateFromStorage();
@@ -161,8 +161,8 @@ namespace Ixvotix
 			{
 				if( __VCL_TMP_Storage__ != null )
 				{
-					if( ( ( object )( __VCL_TMP_Storage__ ) ) is System.IDisposable )
-						( ( System.IDisposable )( ( object )( __VCL_TMP_Storage__ ) ) ).Dispose();
+					if( __VCL_TMP_Storage__ is System.IDisposable )
+						( ( System.IDisposable )__VCL_TMP_Storage__ ).Dispose();
 						
 					
 					__VCL_TMP_Storage__ = null;
@@ -193,7 +193,7 @@ namespace Ixvotix
 				if( ! Opened )
 				{
 					// The last argument is false only outside design mode during an update.
-					OpenVcl( "TSLRandomGen", FormInitSection, ( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) ? false : true ));
+					OpenVcl( "TSLRandomGen", FormInitSection, !( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) ));
 				}
 				
 				
@@ -317,8 +317,8 @@ namespace Ixvotix
 					return;
 				if( __VCL_TMP_Storage__ != null )
 				{
-					if( ( ( object )( __VCL_TMP_Storage__ ) ) is System.IDisposable )
-						( ( System.IDisposable )( ( object )( __VCL_TMP_Storage__ ) ) ).Dispose();
+					if( __VCL_TMP_Storage__ is System.IDisposable )
+						( ( System.IDisposable )__VCL_TMP_Storage__ ).Dispose();
 				}
 			}
 			

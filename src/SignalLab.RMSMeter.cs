@@ -45,7 +45,7 @@ public class RMSMeter : Vcl.VclComponent
 				{
 					SynchronizeType = Temp.SynchronizeType.Get();
 				}
-				if( ((object)( Temp ) as System.IDisposable) != null ) ((object)( Temp ) as System.IDisposable).Dispose();
+				if( ( Temp as System.IDisposable ) != null ) ( Temp as System.IDisposable ).Dispose();
 			}
 			// Re-binds any ValueChange handlers attached before the handle existed to the native
 			// OnValueChange event.
@@ -174,7 +174,7 @@ public class RMSMeter : Vcl.VclComponent
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
-			if( ((object)( __VCL_TMP_Storage__ ) as System.IDisposable) != null ) ((object)( __VCL_TMP_Storage__ ) as System.IDisposable).Dispose();
+			if( ( __VCL_TMP_Storage__ as System.IDisposable ) != null ) ( __VCL_TMP_Storage__ as System.IDisposable ).Dispose();
 			__VCL_TMP_Storage__ = null;
 		}
 		base.VCL_DestroyIntStorage();
@@ -221,9 +221,9 @@ public class RMSMeter : Vcl.VclComponent
 		{
 			// While m_InUpdate is nonzero, MakeVCLInstance does nothing, and OpenVcl is told not
 			// to finish creation unless in design mode.
-			m_InUpdate = (int)m_InUpdate + 1;
+			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, true );
-			m_InUpdate = (int)m_InUpdate - 1;
+			m_InUpdate = m_InUpdate - 1;
 			OwnerUpdateOk = true;
 		}
 		finally
@@ -239,9 +239,9 @@ public class RMSMeter : Vcl.VclComponent
 		bool OwnerUpdateOk = false;
 		try
 		{
-			m_InUpdate = (int)m_InUpdate + 1;
+			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
-			m_InUpdate = (int)m_InUpdate - 1;
+			m_InUpdate = m_InUpdate - 1;
 			OwnerUpdateOk = true;
 		}
 		finally
@@ -273,9 +273,9 @@ public class RMSMeter : Vcl.VclComponent
 		bool OwnerUpdateOk = false;
 		try
 		{
-			m_InUpdate = (int)m_InUpdate + 1;
+			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( container != null, false );
-			m_InUpdate = (int)m_InUpdate - 1;
+			m_InUpdate = m_InUpdate - 1;
 			OwnerUpdateOk = true;
 		}
 		finally
@@ -291,9 +291,9 @@ public class RMSMeter : Vcl.VclComponent
 		bool OwnerUpdateOk = false;
 		try
 		{
-			m_InUpdate = (int)m_InUpdate + 1;
+			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
-			m_InUpdate = (int)m_InUpdate - 1;
+			m_InUpdate = m_InUpdate - 1;
 			OwnerUpdateOk = true;
 		}
 		finally
@@ -339,7 +339,7 @@ public class RMSMeter : Vcl.VclComponent
 	if( m_IsDisposed ) return;
 	if( __VCL_TMP_Storage__ != null )
 		{
-			if( ((object)( __VCL_TMP_Storage__ ) as System.IDisposable) != null ) ((object)( __VCL_TMP_Storage__ ) as System.IDisposable).Dispose();
+			if( ( __VCL_TMP_Storage__ as System.IDisposable ) != null ) ( __VCL_TMP_Storage__ as System.IDisposable ).Dispose();
 		}
 		// Native event references are cleared and the pins are unregistered from OpenWire before
 		// they are disposed.

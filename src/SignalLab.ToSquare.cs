@@ -66,7 +66,7 @@ public class ToSquare : CommonRealFilter
             if( storage.Low.IsAssigned() )
                 Low = storage.Low.Get();
 
-            System.IDisposable disposable = ( (object)storage ) as System.IDisposable;
+            System.IDisposable disposable = storage as System.IDisposable;
             if( disposable != null )
                 disposable.Dispose();
         }
@@ -177,7 +177,7 @@ public class ToSquare : CommonRealFilter
     {
         if( __VCL_TMP_Storage__ != null )
         {
-            System.IDisposable disposable = ( (object)__VCL_TMP_Storage__ ) as System.IDisposable;
+            System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
             if( disposable != null )
                 disposable.Dispose();
 
@@ -344,7 +344,7 @@ public class ToSquare : CommonRealFilter
 
         if( __VCL_TMP_Storage__ != null )
         {
-            System.IDisposable disposable = ( (object)__VCL_TMP_Storage__ ) as System.IDisposable;
+            System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
             if( disposable != null )
                 disposable.Dispose();
         }

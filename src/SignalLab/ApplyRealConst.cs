@@ -51,8 +51,8 @@ namespace Ixvotix.SignalLab
 				__T_VCL_TMP_STORAGE__ __VCL_TMP__Local = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					__VCL_TMP__Local.Value.Set((double)( Value ));
-					__VCL_TMP__Local.ApplyOperation.Set((Ixvotix.SignalLab.RealApplyOperation)( ApplyOperation ));
+					__VCL_TMP__Local.Value.Set( Value );
+					__VCL_TMP__Local.ApplyOperation.Set( ApplyOperation );
 				}
 				__VCL_TMP_Storage__ = __VCL_TMP__Local;
 			}

@@ -15,7 +15,7 @@ namespace Ixvotix.SignalLab
 	{
 		public override bool Get_Has_Storage()
 		{
-			return ( __VCL_TMP_Storage__ != null ) ? true : false;
+			return ( __VCL_TMP_Storage__ != null );
 		}
 
 		/// <summary>
@@ -95,7 +95,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		[global::System.ComponentModel.DefaultValue((int)10)]
+		[global::System.ComponentModel.DefaultValue(10)]
 		[global::System.ComponentModel.Editor(typeof(global::Ixvotix.Design.SignalLab.LocalPropertyEditor), typeof(global::System.Drawing.Design.UITypeEditor))]
 		[global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Visible)]
 		[global::System.ComponentModel.Description("The order of the FFT.")]
@@ -204,7 +204,7 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				this.m_InUpdate++;
-				this._VCL_InitializeDefaults(((root != null) ? true : false), true);
+				this._VCL_InitializeDefaults(root != null, true);
 				this.m_InUpdate--;
 				error = true;
 			}
@@ -221,7 +221,7 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				this.m_InUpdate++;
-				this._VCL_InitializeDefaults(((root != null) ? true : false), false);
+				this._VCL_InitializeDefaults(root != null, false);
 				this.m_InUpdate--;
 				error = true;
 			}
@@ -253,7 +253,7 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				this.m_InUpdate++;
-				this._VCL_InitializeDefaults(((container != null) ? true : false), false);
+				this._VCL_InitializeDefaults(container != null, false);
 				this.m_InUpdate--;
 				error = true;
 			}
@@ -270,7 +270,7 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				this.m_InUpdate++;
-				this._VCL_InitializeDefaults(((root != null) ? true : false), false);
+				this._VCL_InitializeDefaults(root != null, false);
 				this.m_InUpdate--;
 				error = true;
 			}
