@@ -59,8 +59,7 @@ public class RealToInt : Vcl.VclComponent
 	/// </summary>
 	public override bool Get_Has_Storage()
 	{
-		bool result = ( __VCL_TMP_Storage__ != null );
-		return result;
+		return ( __VCL_TMP_Storage__ != null );
 	}
 	
 	/// <summary>

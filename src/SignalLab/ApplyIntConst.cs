@@ -30,8 +30,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public override bool Get_Has_Storage()
 		{
-			bool _temp_var_ =  (bool)((__VCL_TMP_Storage__ != null));
-			return _temp_var_;
+			return __VCL_TMP_Storage__ != null;
 		}
 
 
@@ -96,8 +95,7 @@ namespace Ixvotix.SignalLab
 				else
                 if ( Get_Own_Handle() != 0 )
                 {
-								System.Int32 _z___temp_var_ = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Value");
-								_temp_var_ = _z___temp_var_;
+								_temp_var_ = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Value");
                 } // if
 				else
                     _temp_var_ = 0;

@@ -99,8 +99,7 @@ namespace Ixvotix.SignalLab
 				
 				if( Get_Own_Handle() != 0 )
 				{
-					double RetVal = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Value" );
-					return RetVal;
+					return Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Value" );
 				}
 				
 				return 0.0;
