@@ -119,7 +119,7 @@ public class RMSMeter : Vcl.VclComponent
 	};
 	__T_VCL_TMP_STORAGE__	__VCL_TMP_Storage__ = null;
 	/// <summary>Type of thread buffer synchronization.</summary>
-	[System.ComponentModel.DefaultValue((Ixvotix.SignalLab.SynchronizeType)(0x1)) ]
+	[System.ComponentModel.DefaultValue(Ixvotix.SignalLab.SynchronizeType.Synchronized) ]
 	[System.ComponentModel.Description("Type of thread buffer synchronization.")]
 	[System.ComponentModel.EditorAttribute( typeof( Ixvotix.Design.SignalLab.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 	[System.ComponentModel.Browsable(true)]
@@ -136,7 +136,7 @@ public class RMSMeter : Vcl.VclComponent
 			{
 				return (Ixvotix.SignalLab.SynchronizeType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "SynchronizeType" );
 			}
-			return (Ixvotix.SignalLab.SynchronizeType)(0x1);
+			return Ixvotix.SignalLab.SynchronizeType.Synchronized;
 		}
 		set
 		{ 		
