@@ -200,7 +200,7 @@ namespace Ixvotix
 				base._VCL_InitializeDefaults(FormInitSection, true);
 			}
 			
-			public RandomGen( System.ComponentModel.IComponent root, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool FormInitSection, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool __unnamed002 ) : base(root, FormInitSection, false)
+			public RandomGen( System.ComponentModel.IComponent root, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool FormInitSection, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool Opened ) : base(root, FormInitSection, false)
 			{
 				bool Ok = false;
 				try

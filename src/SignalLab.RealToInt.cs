@@ -203,7 +203,7 @@ public class RealToInt : Vcl.VclComponent
 		base._VCL_InitializeDefaults( FormInitSection, true );
 	}
 	
-	public RealToInt (System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+	public RealToInt (System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 	{
 		bool VCL_Initialized = false;
 		try
@@ -285,7 +285,7 @@ public class RealToInt : Vcl.VclComponent
 	/// <summary>
 	/// The int argument is ignored; Opened is true, so no native object is opened.
 	/// </summary>
-	public RealToInt( int unnamed001 ) : base( 100 )
+	public RealToInt( int Unused ) : base( 100 )
 	{
 		bool VCL_Initialized = false;
 		try

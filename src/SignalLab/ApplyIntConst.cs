@@ -204,7 +204,7 @@ namespace Ixvotix.SignalLab
         /// Opened true skips OpenVcl. If initialisation throws, the component is disposed and
         /// m_InUpdate stays raised.
         /// </summary>
-        public ApplyIntConst(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002) : base( root, FormInitSection, false)
+        public ApplyIntConst(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base( root, FormInitSection, false)
         {
             bool notDone = true;
         	m_InUpdate++;
@@ -297,7 +297,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// The int argument is ignored; the native object is not opened here.
         /// </summary>
-        public ApplyIntConst(int __unnamed000) : base( 100)
+        public ApplyIntConst(int Unused) : base( 100)
         {
             bool notDone = true;
             try

@@ -201,7 +201,7 @@ namespace Ixvotix.SignalLab
 				
 		}
 		
-		public ApplyRealConst( System.ComponentModel.IComponent root, [MarshalAsAttribute(UnmanagedType.U1)] bool FormInitSection, [MarshalAsAttribute(UnmanagedType.U1)] bool __unnamed002 ) :
+		public ApplyRealConst( System.ComponentModel.IComponent root, [MarshalAsAttribute(UnmanagedType.U1)] bool FormInitSection, [MarshalAsAttribute(UnmanagedType.U1)] bool Opened ) :
 			base( root, FormInitSection, false )
 		{
 			bool __Flag002 = false;
@@ -306,7 +306,7 @@ namespace Ixvotix.SignalLab
 		/// <summary>
 		/// The argument is not used. Opened is passed as true, so OpenVcl is not called.
 		/// </summary>
-		public ApplyRealConst( int __unnamed000 ) :
+		public ApplyRealConst( int Unused ) :
 			base( 100 )
 		{
 			bool __Flag005 = false;

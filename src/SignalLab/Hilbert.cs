@@ -219,7 +219,7 @@ namespace Ixvotix.SignalLab
 		#endregion
 
 		#region Constructor Overloads
-		public Hilbert( IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+		public Hilbert( IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 		{
 			try
 			{
@@ -297,7 +297,7 @@ namespace Ixvotix.SignalLab
 		/// <summary>
 		/// The int argument only selects this overload; no native instance is opened.
 		/// </summary>
-		public Hilbert( int SIGNAL_LAB_VCL_CONSTRUCTOR_DUMMY_PARAMETER_TYPE)
+		public Hilbert( int Unused)
 			: base(100)
 		{
 			try

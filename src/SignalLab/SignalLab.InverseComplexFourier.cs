@@ -195,7 +195,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
 
-		public InverseComplexFourier(global::System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002)
+		public InverseComplexFourier(global::System.ComponentModel.IComponent root, bool FormInitSection, bool Opened)
 		: base(root, FormInitSection, false)
 		{
 			bool error = false;
@@ -283,7 +283,7 @@ namespace Ixvotix.SignalLab
 		/// <summary>
 		/// Passes Opened as true, so OpenVcl is not called here.
 		/// </summary>
-		public InverseComplexFourier(int __unnamed000)
+		public InverseComplexFourier(int Unused)
 		: base(100)
 		{
 			bool error = false;
