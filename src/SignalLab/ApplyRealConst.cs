@@ -204,7 +204,7 @@ namespace Ixvotix.SignalLab
 		public ApplyRealConst( System.ComponentModel.IComponent root, [MarshalAsAttribute(UnmanagedType.U1)] bool FormInitSection, [MarshalAsAttribute(UnmanagedType.U1)] bool Opened ) :
 			base( root, FormInitSection, false )
 		{
-			bool __Flag002 = false;
+			bool initialized = false;
 			try
 			{
 					// m_InUpdate stays raised during initialization, so MakeVCLInstance calls made
@@ -212,13 +212,13 @@ namespace Ixvotix.SignalLab
 					++m_InUpdate;
 					_VCL_InitializeDefaults( ( root != null ), true );
 					--m_InUpdate;
-				__Flag002 = true;
+				initialized = true;
 			}
 			finally
 			{
 				// The flag is still false only if initialization threw; the base is then disposed
 				// and the exception propagates.
-				if( ! __Flag002 )
+				if( ! initialized )
 				{
 					base.Dispose( true );
 				}
@@ -228,17 +228,17 @@ namespace Ixvotix.SignalLab
 		public ApplyRealConst( System.ComponentModel.IComponent root, [MarshalAsAttribute(UnmanagedType.U1)] bool FormInitSection ) :
 			base( root, FormInitSection, false )
 		{
-			bool __Flag001 = false;
+			bool initialized = false;
 			try
 			{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( ( root != null ), false );
 					--m_InUpdate;
-				__Flag001 = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( ! __Flag001 )
+				if( ! initialized )
 				{
 					base.Dispose( true );
 				}
@@ -248,15 +248,15 @@ namespace Ixvotix.SignalLab
 		public ApplyRealConst( [MarshalAsAttribute(UnmanagedType.U1)] bool FormInitSection ) :
 			base( FormInitSection )
 		{
-			bool __Flag = false;
+			bool initialized = false;
 			try
 			{
 					_VCL_InitializeDefaults( FormInitSection, false );
-				__Flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( ! __Flag )
+				if( ! initialized )
 				{
 					base.Dispose( true );
 				}
@@ -266,17 +266,17 @@ namespace Ixvotix.SignalLab
 		public ApplyRealConst( System.ComponentModel.IContainer container ) :
 			base( container )
 		{
-			bool __Flag003 = false;
+			bool initialized = false;
 			try
 			{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( ( container != null ), false );
 					--m_InUpdate;
-				__Flag003 = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( ! __Flag003 )
+				if( ! initialized )
 				{
 					base.Dispose( true );
 				}
@@ -286,17 +286,17 @@ namespace Ixvotix.SignalLab
 		public ApplyRealConst( System.ComponentModel.IComponent root ) :
 			base( root )
 		{
-			bool __Flag004 = false;
+			bool initialized = false;
 			try
 			{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( ( root != null ), false );
 					--m_InUpdate;
-				__Flag004 = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( ! __Flag004 )
+				if( ! initialized )
 				{
 					base.Dispose( true );
 				}
@@ -309,15 +309,15 @@ namespace Ixvotix.SignalLab
 		public ApplyRealConst( int Unused ) :
 			base( 100 )
 		{
-			bool __Flag005 = false;
+			bool initialized = false;
 			try
 			{
 					_VCL_InitializeDefaults( false, true );
-				__Flag005 = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( ! __Flag005 )
+				if( ! initialized )
 				{
 					base.Dispose( true );
 				}
@@ -327,15 +327,15 @@ namespace Ixvotix.SignalLab
 		public ApplyRealConst() :
 			base( 100 )
 		{
-			bool __Flag006 = false;
+			bool initialized = false;
 			try
 			{
 					_VCL_InitializeDefaults( false, false );
-				__Flag006 = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( ! __Flag006 )
+				if( ! initialized )
 				{
 					base.Dispose( true );
 				}

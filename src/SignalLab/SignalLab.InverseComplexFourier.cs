@@ -198,85 +198,85 @@ namespace Ixvotix.SignalLab
 		public InverseComplexFourier(global::System.ComponentModel.IComponent root, bool FormInitSection, bool Opened)
 		: base(root, FormInitSection, false)
 		{
-			bool error = false;
-			// error becomes true only after initialization returns. If initialization throws, the
+			bool initialized = false;
+			// initialized becomes true only after initialization returns. If initialization throws, the
 			// finally block disposes the base before the exception propagates.
 			try
 			{
 				this.m_InUpdate++;
 				this._VCL_InitializeDefaults(root != null, true);
 				this.m_InUpdate--;
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public InverseComplexFourier(global::System.ComponentModel.IComponent root, bool FormInitSection)
 		: base(root, FormInitSection, false)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this.m_InUpdate++;
 				this._VCL_InitializeDefaults(root != null, false);
 				this.m_InUpdate--;
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public InverseComplexFourier(bool FormInitSection)
 		: base(FormInitSection)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this._VCL_InitializeDefaults(FormInitSection, false);
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public InverseComplexFourier(global::System.ComponentModel.IContainer container)
 		: base(container)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this.m_InUpdate++;
 				this._VCL_InitializeDefaults(container != null, false);
 				this.m_InUpdate--;
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public InverseComplexFourier(global::System.ComponentModel.IComponent root)
 		: base(root)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this.m_InUpdate++;
 				this._VCL_InitializeDefaults(root != null, false);
 				this.m_InUpdate--;
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
@@ -286,30 +286,30 @@ namespace Ixvotix.SignalLab
 		public InverseComplexFourier(int Unused)
 		: base(100)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this._VCL_InitializeDefaults(false, true);
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
 		public InverseComplexFourier()
 		: base(100)
 		{
-			bool error = false;
+			bool initialized = false;
 			try
 			{
 				this._VCL_InitializeDefaults(false, false);
-				error = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( !error ) base.Dispose( true );
+				if( !initialized ) base.Dispose( true );
 			}
 		}
 
