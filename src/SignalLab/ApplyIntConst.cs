@@ -89,17 +89,17 @@ namespace Ixvotix.SignalLab
 			// Lookup order: storage, then the native "Value" property, then 0 when neither exists.
 			get
             {
-				 System.Int32 _temp_var_;
+				 System.Int32 _Result;
                 if ( __VCL_TMP_Storage__ != null )
-							_temp_var_ = __VCL_TMP_Storage__.Value.Get();
+							_Result = __VCL_TMP_Storage__.Value.Get();
 				else
                 if ( Get_Own_Handle() != 0 )
                 {
-								_temp_var_ = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Value");
+								_Result = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Value");
                 } // if
 				else
-                    _temp_var_ = 0;
-				 return _temp_var_;
+                    _Result = 0;
+				 return _Result;
             }
 			set
             {
@@ -123,15 +123,15 @@ namespace Ixvotix.SignalLab
         {
 			get
             {
-				 IntApplyOperation _temp_var_;
+				 IntApplyOperation _Result;
                 if ( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.ApplyOperation.IsAssigned() )
-							_temp_var_ = __VCL_TMP_Storage__.ApplyOperation.Get();
+							_Result = __VCL_TMP_Storage__.ApplyOperation.Get();
 				else
                 if ( Get_Own_Handle() != 0 )
-								_temp_var_ = (IntApplyOperation)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ApplyOperation");
+								_Result = (IntApplyOperation)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ApplyOperation");
 				else
-                    _temp_var_ = IntApplyOperation.Multiply;
-				 return _temp_var_;
+                    _Result = IntApplyOperation.Multiply;
+				 return _Result;
             }
 			// The enum is sent to the native object as its integer value.
 			set

@@ -48,13 +48,13 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ __VCL_TMP__Local = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ TempStorage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					__VCL_TMP__Local.Value.Set( Value );
-					__VCL_TMP__Local.ApplyOperation.Set( ApplyOperation );
+					TempStorage.Value.Set( Value );
+					TempStorage.ApplyOperation.Set( ApplyOperation );
 				}
-				__VCL_TMP_Storage__ = __VCL_TMP__Local;
+				__VCL_TMP_Storage__ = TempStorage;
 			}
 			base.VCL_PopulateStorage(InvalidateHandle);
 		}
@@ -65,19 +65,19 @@ namespace Ixvotix.SignalLab
 			{
 				// The field is cleared before the assignments below so that the setters take the
 				// native path instead of writing back into storage.
-				__T_VCL_TMP_STORAGE__ __VCL_TMP__Local = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ TempStorage = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
 				// Only slots that were set are pushed; the others keep their native value.
-				if( __VCL_TMP__Local.Value.IsAssigned() )
+				if( TempStorage.Value.IsAssigned() )
 				{
-					this.Value = __VCL_TMP__Local.Value.Get();
+					this.Value = TempStorage.Value.Get();
 				}
-				if( __VCL_TMP__Local.ApplyOperation.IsAssigned() )
+				if( TempStorage.ApplyOperation.IsAssigned() )
 				{
-					this.ApplyOperation = __VCL_TMP__Local.ApplyOperation.Get();
+					this.ApplyOperation = TempStorage.ApplyOperation.Get();
 				}
 				
-				(__VCL_TMP__Local as IDisposable)?.Dispose();
+				(TempStorage as IDisposable)?.Dispose();
 			}
 			base.VCL_PopulateFromStorage();		
 		}

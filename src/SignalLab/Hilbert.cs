@@ -33,15 +33,15 @@ namespace Ixvotix.SignalLab
 		{
 		    if(__VCL_TMP_Storage__ == null)
 		    {
-		        __T_VCL_TMP_STORAGE__ ret;
-		        ret = new __T_VCL_TMP_STORAGE__();
+		        __T_VCL_TMP_STORAGE__ storage;
+		        storage = new __T_VCL_TMP_STORAGE__();
 
 		        // Without a handle, BufferSize stays unassigned, so the getter does not fall back
 		        // to 1024 while this storage lives.
 		        if( Get_Own_Handle() != 0 )
-		            ret.BufferSize.Set(BufferSize);
+		            storage.BufferSize.Set(BufferSize);
 		        
-		        __VCL_TMP_Storage__ = ret;
+		        __VCL_TMP_Storage__ = storage;
 		    }
 
 		    base.VCL_PopulateStorage(InvalidateHandle);
