@@ -35,7 +35,7 @@ public class RMSMeter : Vcl.VclComponent
 			if( __VCL_TMP_Storage__ != null )
 			{
 				// The storage is detached before its values are applied, so that the
-				// SynchronizeType setter at 44 sees no storage and writes to the native object
+				// SynchronizeType setter sees no storage and writes to the native object
 				// instead of caching the value again.
 				__T_VCL_TMP_STORAGE__ Temp = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
@@ -100,7 +100,7 @@ public class RMSMeter : Vcl.VclComponent
 		{
 		 	__m_VCL_OnValueChange = (RealNotifyEvent) System.Delegate.Combine( __m_VCL_OnValueChange, value );
 			// The full combined delegate is passed on each change. After the last handler is
-			// removed, the delegate passed at 101 is null.
+			// removed, the delegate passed is null.
 			__m_VCL_OnValueChangeDispatch.AddReff( Get_Own_Handle(), "OnValueChange", __m_VCL_OnValueChange );
 		}
 		remove
