@@ -111,7 +111,7 @@ namespace Ixvotix.SignalLab
         {
             // Ignored while an update is in progress, so constructor-driven initialization cannot
             // run twice.
-            if (((((int)(this.m_InUpdate)) == 0)))
+            if (this.m_InUpdate == 0)
             {
                 this._VCL_InitializeDefaults(false, false);
                 if (!(FromAddRange))
@@ -168,7 +168,7 @@ namespace Ixvotix.SignalLab
             global::Ixvotix.SignalLab.Native.TSLComplexToReal._LoadVCLLibrary_();
             if (!(Opened))
             {
-                this.OpenVcl(("TSLComplexToReal"), FormInitSection, ((!(this.m_FromDesignMode) && ((int)(this.m_InUpdate)) != 0)) ? false : true);
+                this.OpenVcl(("TSLComplexToReal"), FormInitSection, this.m_FromDesignMode || this.m_InUpdate == 0);
             }
             // Every initialization call creates fresh pins, including a call from MakeVCLInstance,
             // so earlier pin objects are replaced.
@@ -289,7 +289,7 @@ namespace Ixvotix.SignalLab
         /// The int argument is ignored, and no native instance is opened because Opened is true.
         /// </summary>
         public ComplexToReal (int __unnamed000) : 
-                base(((int)(100)))
+                base(100)
         {
             bool fail = true;
             try
@@ -307,7 +307,7 @@ namespace Ixvotix.SignalLab
         }
         
         public ComplexToReal() : 
-                base(((int)(100)))
+                base(100)
         {
             bool fail = true;
             try

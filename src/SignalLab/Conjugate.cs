@@ -27,12 +27,12 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public override void VCL_PopulateStorage ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool InvalidateHandle)
         {
-            if (((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))
+            if (__VCL_TMP_Storage__ == null)
             {
                 global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__ temp = (new global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__());
                 // Without an owned handle the slot stays unassigned, so no value is fabricated for
                 // it.
-                if (((((int)(this.Get_Own_Handle())) != 0)))
+                if (this.Get_Own_Handle() != 0)
                 {
                     temp.Flip.Set(this.Flip);
                 }
@@ -47,7 +47,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public override void VCL_PopulateFromStorage ()
         {
-            if ((((((int)(this.Get_Own_Handle())) != 0) && ((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))))
+            if (this.Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null)
             {
                 global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__ temp = __VCL_TMP_Storage__;
                 // The field is cleared first so that the Flip setter writes to the native block.
@@ -71,7 +71,7 @@ namespace Ixvotix.SignalLab
         /// <summary>Reverse order.</summary>
         [global::System.ComponentModel.Browsable(true)]
         [global::System.ComponentModel.Editor(typeof(global::Ixvotix.Design.SignalLab.LocalPropertyEditor), typeof(global::System.Drawing.Design.UITypeEditor))]
-        [global::System.ComponentModel.DefaultValue(((bool)(false)))]
+        [global::System.ComponentModel.DefaultValue(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Visible)]
         [global::System.ComponentModel.Description("Reverse order.")]
         public bool Flip
@@ -81,30 +81,30 @@ namespace Ixvotix.SignalLab
             {
                 // Reads come from storage, then the native block, then false, which matches the
                 // DefaultValue.
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                if (__VCL_TMP_Storage__ != null)
                     return __VCL_TMP_Storage__.Flip.Get();
-                if (((((int)(this.Get_Own_Handle())) != 0)))
-                    return ((((int)(global::Vcl.Native.Access.VCL_GetIntegerProperty(this.Get_VCL_Handle(), ("Flip")))) != 0));
+                if (this.Get_Own_Handle() != 0)
+                    return global::Vcl.Native.Access.VCL_GetIntegerProperty(this.Get_VCL_Handle(), ("Flip")) != 0;
                 else
-                    return ((bool)(false));
+                    return false;
             }
             [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
                 // A write before any handle exists creates the storage, so the value survives
                 // until the instance is opened.
-                if ((((((int)(this.Get_Own_Handle())) == 0) && ((((object)(__VCL_TMP_Storage__)) == ((object)(null)))))))
+                if (this.Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null)
                 {
                     __VCL_TMP_Storage__ = new global::Ixvotix.SignalLab.Conjugate.__T_VCL_TMP_STORAGE__();
                 }
-                if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+                if (__VCL_TMP_Storage__ != null)
                 {
                     __VCL_TMP_Storage__.Flip.Set(value);
                 }
                 else
                 {
                     // Written to the native block as exactly 1 or 0.
-                    global::Vcl.Native.Access.VCL_SetIntegerProperty(this.Get_VCL_Handle(), ("Flip"), ((int)(((bool)(value)) ? (((int)(1))) : (((int)(0))))));
+                    global::Vcl.Native.Access.VCL_SetIntegerProperty(this.Get_VCL_Handle(), ("Flip"), value ? 1 : 0);
                 }
             }
         }
@@ -114,7 +114,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public override void VCL_DestroyIntStorage ()
         {
-            if (((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+            if (__VCL_TMP_Storage__ != null)
             {
                 global::System.IDisposable disposable = (__VCL_TMP_Storage__ as global::System.IDisposable);
                 if (((disposable != null)))
@@ -127,7 +127,7 @@ namespace Ixvotix.SignalLab
         public override void MakeVCLInstance ([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FromAddRange)
         {
             // No action while an update is in progress.
-            if (((((int)(this.m_InUpdate)) == 0)))
+            if (this.m_InUpdate == 0)
             {
                 this._VCL_InitializeDefaults(false, false);
                 if (!(FromAddRange))
@@ -141,7 +141,7 @@ namespace Ixvotix.SignalLab
         private void _VCL_Dispose ()
         {
             // Guarded by m_IsDisposed, so a repeated Dispose does not touch the storage again.
-            if (!(this.m_IsDisposed) && ((((object)(__VCL_TMP_Storage__)) != ((object)(null)))))
+            if (!(this.m_IsDisposed) && __VCL_TMP_Storage__ != null)
             {
                 global::System.IDisposable disposable = (__VCL_TMP_Storage__ as global::System.IDisposable);
                 if (((disposable != null)))
@@ -177,7 +177,7 @@ namespace Ixvotix.SignalLab
             {
                 // The last argument is false only for a runtime (non-design) instance created
                 // during an update.
-                this.OpenVcl(("TSLConjugate"), FormInitSection, ((!(this.m_FromDesignMode) && ((int)(this.m_InUpdate)) != 0)) ? false : true);
+                this.OpenVcl(("TSLConjugate"), FormInitSection, this.m_FromDesignMode || this.m_InUpdate == 0);
             }
             base._VCL_InitializeDefaults(FormInitSection, true);
         }
@@ -286,7 +286,7 @@ namespace Ixvotix.SignalLab
         /// The int argument is ignored, the base receives 100, and no native instance is opened.
         /// </summary>
         public Conjugate (int __unnamed000) : 
-                base(((int)(100)))
+                base(100)
         {
             bool fail = true;
             try
@@ -304,7 +304,7 @@ namespace Ixvotix.SignalLab
         }
         
         public Conjugate() : 
-                base(((int)(100)))
+                base(100)
         {
             bool fail = true;
             try
