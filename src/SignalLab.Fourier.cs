@@ -36,8 +36,7 @@ namespace Ixvotix
 			
 			public override bool Get_Has_Storage()
 			{
-				bool __Result = __VCL_TMP_Storage__ != null;
-				return __Result;
+				return __VCL_TMP_Storage__ != null;
 			}
 			
 			/// <summary>

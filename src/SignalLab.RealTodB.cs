@@ -16,8 +16,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 	/// </summary>
 	public override bool Get_Has_Storage()
 	{
-		bool result = ( __VCL_TMP_Storage__ != null );
-		return result;
+		return ( __VCL_TMP_Storage__ != null );
 	}
 	
 	/// <summary>

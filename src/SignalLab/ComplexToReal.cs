@@ -24,8 +24,7 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                global::OpenWire.Proxy.SinkPin __temp_data__ = __m_VCL_InputPin;
-                return __temp_data__;
+                return __m_VCL_InputPin;
             }
             set
             {
@@ -45,8 +44,7 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                global::OpenWire.Proxy.SourcePin __temp_data__ = __m_VCL_RealOutputPin;
-                return __temp_data__;
+                return __m_VCL_RealOutputPin;
             }
             set
             {
@@ -64,8 +62,7 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                global::OpenWire.Proxy.SourcePin __temp_data__ = __m_VCL_ImagOutputPin;
-                return __temp_data__;
+                return __m_VCL_ImagOutputPin;
             }
             set
             {

@@ -23,8 +23,7 @@ namespace Ixvotix.SignalLab
 				// Each getter calls into the native engine with the current handle on every read
 				// and caches nothing. A value therefore reflects the engine's state at the moment
 				// of the call.
-				int __temp_value = Native.TSLHarmonicBinResults.GetNumHarmonics(Get_Own_Handle());
-return  __temp_value;
+				return Native.TSLHarmonicBinResults.GetNumHarmonics(Get_Own_Handle());
 			}
 		}
 
@@ -35,8 +34,7 @@ return  __temp_value;
 		{	
 		get
 			{
-				uint __temp_value = Native.TSLHarmonicBinResults.GetHarmonicBin(Get_Own_Handle(), I);
-				return  __temp_value;
+				return Native.TSLHarmonicBinResults.GetHarmonicBin(Get_Own_Handle(), I);
 			}
 		}
 
@@ -46,8 +44,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLHarmonicBinResults.GetVC_FundBinFractional(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLHarmonicBinResults.GetVC_FundBinFractional(Get_Own_Handle());
 			}
 		}
 
@@ -57,8 +54,7 @@ return  __temp_value;
 		{
 			get
 			{
-				uint __temp_value = Native.TSLHarmonicBinResults.GetVC_FundBin(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLHarmonicBinResults.GetVC_FundBin(Get_Own_Handle());
 			}
 		}
 
@@ -121,8 +117,7 @@ return  __temp_value;
 		{	
 		get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetHarmonic(Get_Own_Handle(), I);
-				return  __temp_value;
+				return Native.TSLNoiseStatResults.GetHarmonic(Get_Own_Handle(), I);
 			}
 		}
 
@@ -132,8 +127,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_DataMean(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_DataMean(Get_Own_Handle());
 			}
 		}
 
@@ -143,8 +137,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_DCDataOffset(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_DCDataOffset(Get_Own_Handle());
 			}
 		}
 
@@ -154,8 +147,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_AvgNoise(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_AvgNoise(Get_Own_Handle());
 			}
 		}
 
@@ -169,8 +161,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_IntNoiseFloor(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_IntNoiseFloor(Get_Own_Handle());
 			}
 		}
 
@@ -180,8 +171,7 @@ return  __temp_value;
 		{
 			get
 			{
-				uint __temp_value = Native.TSLNoiseStatResults.GetVC_SFDRBin(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_SFDRBin(Get_Own_Handle());
 			}
 		}
 
@@ -191,8 +181,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_SFDR(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_SFDR(Get_Own_Handle());
 			}
 		}
 
@@ -202,8 +191,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_ENOB(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_ENOB(Get_Own_Handle());
 			}
 		}
 
@@ -213,8 +201,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_SINAD(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_SINAD(Get_Own_Handle());
 			}
 		}
 
@@ -224,8 +211,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_THD(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_THD(Get_Own_Handle());
 			}
 		}
 
@@ -235,8 +221,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_SNR(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_SNR(Get_Own_Handle());
 			}
 		}
 
@@ -246,8 +231,7 @@ return  __temp_value;
 		{
 			get
 			{
-				double __temp_value = Native.TSLNoiseStatResults.GetVC_Fundamental(Get_Own_Handle());
-				return __temp_value;
+				return Native.TSLNoiseStatResults.GetVC_Fundamental(Get_Own_Handle());
 			}
 		}
 

@@ -17,9 +17,7 @@ namespace Ixvotix.SignalLab
         public override bool Get_Has_Storage ()
         {
             // Reports whether Flip currently lives in managed storage instead of the native block.
-            int storageFlag = (((__VCL_TMP_Storage__ != null)) ? (((int)(1))) : (((int)(0))));
-            bool result = ((((int)(storageFlag)) != 0));
-            return result;
+            return __VCL_TMP_Storage__ != null;
         }
         
         /// <summary>

@@ -94,8 +94,7 @@ namespace Ixvotix.SignalLab
 				
 				if( Get_Own_Handle() != 0 )
 				{
-					Double vcl_result__ = Vcl.Native.Access.VCL_GetDoubleProperty(Get_VCL_Handle(), "Frequency" );
-					return vcl_result__;
+					return Vcl.Native.Access.VCL_GetDoubleProperty(Get_VCL_Handle(), "Frequency" );
 				}
 				
 				return 0;

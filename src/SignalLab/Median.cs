@@ -95,8 +95,7 @@ namespace Ixvotix.SignalLab
 				
 				if( Get_Own_Handle() != 0 )
 				{
-					Int32 vcl_result__ = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Mask" );
-					return vcl_result__;
+					return Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Mask" );
 				}
 				
 				return 3;
