@@ -268,7 +268,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public LowPass() :base((0x1 == 0x1 ? 100 : 0))
+		public LowPass() :base(100)
 		{
 			bool vcl_completed__ = false;
 			try

@@ -269,7 +269,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public Median() :base((0x1 == 0x1 ? 100 : 0))
+		public Median() :base(100)
 		{
 			bool vcl_completed__ = false;
 			try
