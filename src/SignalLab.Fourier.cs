@@ -165,7 +165,7 @@ namespace Ixvotix
 					base._VCL_InitializeDefaults(FormInitSection, true);
 				}
 				
-				public Fourier( IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+				public Fourier( IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 				{
 					// WasException is set only after initialization succeeds. If it throws, the
 					// finally disposes the base. m_InUpdate stays raised during initialization so

@@ -141,7 +141,7 @@ public class RealToComplex : Ixvotix.SignalLab.MultiInput
 	/// Passes Opened as true, so no native object is opened here; FormInitSection is replaced by
 	/// whether root is non-null.
 	/// </summary>
-	public RealToComplex (System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+	public RealToComplex (System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 	{
 		bool VCL_Initialized = false;
 		try
@@ -228,7 +228,7 @@ public class RealToComplex : Ixvotix.SignalLab.MultiInput
 	/// The int argument is ignored; this overload passes Opened as true, so no native object is
 	/// opened.
 	/// </summary>
-	public RealToComplex( int unnamed001 ) : base( 100 )
+	public RealToComplex( int Unused ) : base( 100 )
 	{
 		bool VCL_Initialized = false;
 		try

@@ -141,7 +141,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 	/// <summary>
 	/// The int argument in the other overload and the bool here are unused; only Opened differs.
 	/// </summary>
-	public RealTodB (System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+	public RealTodB (System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 	{
 		bool VCL_Initialized = false;
 		try
@@ -220,7 +220,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 		}
 	}
 
-	public RealTodB( int unnamed001 ) : base( 100 )
+	public RealTodB( int Unused ) : base( 100 )
 	{
 		bool VCL_Initialized = false;
 		try

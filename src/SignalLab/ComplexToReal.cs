@@ -180,7 +180,7 @@ namespace Ixvotix.SignalLab
             base._VCL_InitializeDefaults(FormInitSection, true);
         }
         
-        public ComplexToReal (global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool __unnamed002) : 
+        public ComplexToReal (global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool Opened) : 
                 base(root, FormInitSection, false)
         {
             // A failure disposes the component, including any pins created up to that point, and
@@ -285,7 +285,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// The int argument is ignored, and no native instance is opened because Opened is true.
         /// </summary>
-        public ComplexToReal (int __unnamed000) : 
+        public ComplexToReal (int Unused) : 
                 base(100)
         {
             bool fail = true;

@@ -180,7 +180,7 @@ namespace Ixvotix.SignalLab
             base._VCL_InitializeDefaults(FormInitSection, true);
         }
         
-        public Conjugate (global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool __unnamed002) : 
+        public Conjugate (global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool Opened) : 
                 base(root, FormInitSection, false)
         {
             // A failure disposes the partial component and rethrows the exception.
@@ -283,7 +283,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// The int argument is ignored, the base receives 100, and no native instance is opened.
         /// </summary>
-        public Conjugate (int __unnamed000) : 
+        public Conjugate (int Unused) : 
                 base(100)
         {
             bool fail = true;

@@ -179,7 +179,7 @@ DelayLine :
    	}
 
 	public
-	DelayLine( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool __unnamed002 ) : base( root, FormInitSection, false )
+	DelayLine( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base( root, FormInitSection, false )
 	{
 		bool bm = false;
 		try

@@ -127,7 +127,7 @@ namespace Ixvotix.SignalLab
 		/// The third parameter is unused; Opened is true, so no native object is opened by this
 		/// constructor.
 		/// </summary>
-		public Haar(IComponent root, bool FormInitSection, bool __unnamed002)
+		public Haar(IComponent root, bool FormInitSection, bool Opened)
 			: base(root, FormInitSection, false)
 		{
             bool ok__ = false;
