@@ -167,10 +167,10 @@ namespace Ixvotix
 				
 				public Fourier( IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 				{
-					// WasException is set only after initialization succeeds. If it throws, the
+					// initialized is set only after initialization succeeds. If it throws, the
 					// finally disposes the base. m_InUpdate stays raised during initialization so
 					// MakeVCLInstance does nothing meanwhile.
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
@@ -180,17 +180,17 @@ namespace Ixvotix
 						
 						m_InUpdate --;
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				public Fourier( IComponent root, bool FormInitSection ) : base( root, FormInitSection, false )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
@@ -200,11 +200,11 @@ namespace Ixvotix
 						
 						m_InUpdate --;
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
@@ -215,24 +215,24 @@ namespace Ixvotix
 				/// </summary>
 				public Fourier( bool FormInitSection ) : base( FormInitSection )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
 						_VCL_InitializeDefaults( FormInitSection, false );
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				
 				public Fourier( IContainer container ) : base( container )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
@@ -242,17 +242,17 @@ namespace Ixvotix
 						
 						m_InUpdate --;
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				public Fourier( IComponent root ) : base( root )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
@@ -262,45 +262,45 @@ namespace Ixvotix
 						
 						m_InUpdate --;
 					
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				
 				public Fourier( int Dummy ) : base( 100 )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
 						_VCL_InitializeDefaults( false, true );
 						
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}
 				
 				public Fourier() : base( 100 )
 				{
-					bool WasException = false;
+					bool initialized = false;
 					
 					try
 					{
 						_VCL_InitializeDefaults( false, false );
 						
-						WasException = true; 
+						initialized = true; 
 					}
 					finally
 					{
-						if( !WasException ) 
+						if( !initialized ) 
 							base.Dispose( true );
 					}
 				}

@@ -181,7 +181,7 @@ DelayLine :
 	public
 	DelayLine( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base( root, FormInitSection, false )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			// Raising m_InUpdate keeps MakeVCLInstance inert while initialization runs.
@@ -189,11 +189,11 @@ DelayLine :
 			_VCL_InitializeDefaults( root != null, true );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -201,18 +201,18 @@ DelayLine :
 	public
 	DelayLine( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection ) : base( root, FormInitSection, false )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -220,15 +220,15 @@ DelayLine :
 	public
 	DelayLine( [MarshalAs( UnmanagedType.U1 )]bool FormInitSection ) : base( FormInitSection )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			_VCL_InitializeDefaults( FormInitSection, false );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -236,18 +236,18 @@ DelayLine :
 	public
 	DelayLine( System.ComponentModel.IContainer container ) : base( container )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( container != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -255,18 +255,18 @@ DelayLine :
 	public
 	DelayLine( IComponent root ) : base( root )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
@@ -274,16 +274,16 @@ DelayLine :
 	public
 	DelayLine( int unused ) : base( 100 )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{
 			// The int is ignored; Opened true skips OpenVcl but still builds pins and DelayValue.
 			_VCL_InitializeDefaults( false, true );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
@@ -291,15 +291,15 @@ DelayLine :
 	public
 	DelayLine() : base( 100 )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{
 			_VCL_InitializeDefaults( false, false );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
