@@ -110,7 +110,7 @@ namespace Ixvotix
     /// The third flag is ignored. Defaults are applied with Opened true, so no native object is
     /// opened by this constructor.
     /// </summary>
-    public SubtractComplex(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002) : base( root, FormInitSection, false )
+    public SubtractComplex(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base( root, FormInitSection, false )
 		{
       // The committed flag stays false if initialization throws. The finally block then disposes
       // the base part. The exception still propagates.
@@ -213,7 +213,7 @@ namespace Ixvotix
     /// <summary>
     /// The int argument is ignored. Opened is true, so the native object is not opened.
     /// </summary>
-    public SubtractComplex(int __unnamed000) : base( 100 )
+    public SubtractComplex(int Unused) : base( 100 )
 		{
       bool __vcl_committed = false;
 			try

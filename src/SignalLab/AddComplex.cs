@@ -111,7 +111,7 @@ namespace Ixvotix.SignalLab
         /// m_InUpdate is raised for the duration of initialisation; if initialisation throws, the
         /// decrement is skipped and the partly built component is disposed.
         /// </summary>
-        public AddComplex(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002) : base( root, FormInitSection, false)
+        public AddComplex(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base( root, FormInitSection, false)
         {
             bool notDone = true;
         	m_InUpdate++;
@@ -205,7 +205,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// The int argument is ignored. Opened is true, so no native object is opened here.
         /// </summary>
-        public AddComplex(int __unnamed000) : base( 100)
+        public AddComplex(int Unused) : base( 100)
         {
             bool notDone = true;
             try

@@ -60,7 +60,7 @@ Dct :
    	}
 
 	public
-	Dct( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool __unnamed002 ) : base( root, FormInitSection, false )
+	Dct( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base( root, FormInitSection, false )
 	{
 		// bm turns true only after initialization succeeds; otherwise finally disposes the
 		// instance.

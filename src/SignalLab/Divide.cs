@@ -110,7 +110,7 @@ public class Divide : RealMultiInput
 		base._VCL_InitializeDefaults( FormInitSection, true );
 	}
 
-	public Divide( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+	public Divide( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 	{
 		bool completed = false;
 		try
@@ -199,7 +199,7 @@ public class Divide : RealMultiInput
 	/// <summary>
 	/// Opened is true here, so no native instance is opened.
 	/// </summary>
-	public Divide( int __unnamed000 ) :
+	public Divide( int Unused ) :
 		base( 100 )
 	{
 		bool completed = false;

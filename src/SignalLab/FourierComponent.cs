@@ -34,7 +34,7 @@ FourierComponent :
    	}
 
 	public
-	FourierComponent( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool __unnamed002 ) : base( root, FormInitSection, false )
+	FourierComponent( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base( root, FormInitSection, false )
 	{
 		// bm becomes true only after initialization succeeds, so a throw disposes the component in
 		// finally.

@@ -136,7 +136,7 @@ namespace Ixvotix.SignalLab
 		#endregion
 
 		#region Constructor Overloads
-		public HighPass( IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+		public HighPass( IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 		{
 			try
 			{
@@ -209,7 +209,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 		
-		public HighPass( int SIGNAL_LAB_VCL_CONSTRUCTOR_DUMMY_PARAMETER_TYPE)
+		public HighPass( int Unused)
 			: base(100)
 		{
 			try

@@ -109,7 +109,7 @@ public class InverseComplexDft : FourierComponent
 		base._VCL_InitializeDefaults( FormInitSection, true );
 	}
 
-	public InverseComplexDft( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+	public InverseComplexDft( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 	{
 		bool completed = false;
 		try
@@ -198,7 +198,7 @@ public class InverseComplexDft : FourierComponent
 	/// <summary>
 	/// Opened is true, so OpenVcl is not called.
 	/// </summary>
-	public InverseComplexDft( int __unnamed000 ) :
+	public InverseComplexDft( int Unused ) :
 		base( 100 )
 	{
 		bool completed = false;

@@ -60,7 +60,7 @@ InverseDct :
    	}
 
 	public
-	InverseDct( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool __unnamed002 ) : base( root, FormInitSection, false )
+	InverseDct( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base( root, FormInitSection, false )
 	{
 		// bm stays false on an exception, so finally disposes the partly built component.
 		bool bm = false;

@@ -110,7 +110,7 @@ public class InverseDft : FourierComponent
 		base._VCL_InitializeDefaults( FormInitSection, true );
 	}
 
-	public InverseDft( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+	public InverseDft( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 	{
 		bool completed = false;
 		try
@@ -199,7 +199,7 @@ public class InverseDft : FourierComponent
 	/// <summary>
 	/// Opened is true here, so no native instance is opened.
 	/// </summary>
-	public InverseDft( int __unnamed000 ) :
+	public InverseDft( int Unused ) :
 		base( 100 )
 	{
 		bool completed = false;

@@ -111,7 +111,7 @@ namespace Ixvotix.SignalLab
 		#endregion
 
 		#region Constructor Overloads
-		public InverseHaar( IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+		public InverseHaar( IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 		{
 			try
 			{
@@ -190,7 +190,7 @@ namespace Ixvotix.SignalLab
 		/// The int argument only selects this overload; it opens no native instance here, since
 		/// Opened is passed as true.
 		/// </summary>
-		public InverseHaar( int SIGNAL_LAB_VCL_CONSTRUCTOR_DUMMY_PARAMETER_TYPE)
+		public InverseHaar( int Unused)
 			: base(100)
 		{
 			try

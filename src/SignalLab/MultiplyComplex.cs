@@ -92,7 +92,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults(FormInitSection, true);
 		}
 
-		public MultiplyComplex(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002) : base(root, FormInitSection, false)
+		public MultiplyComplex(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened) : base(root, FormInitSection, false)
 		{
 			bool vcl_completed__ = false;
 			try
