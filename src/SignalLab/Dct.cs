@@ -62,9 +62,9 @@ Dct :
 	public
 	Dct( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base( root, FormInitSection, false )
 	{
-		// bm turns true only after initialization succeeds; otherwise finally disposes the
+		// initialized turns true only after initialization succeeds; otherwise finally disposes the
 		// instance.
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			// The raised count blocks MakeVCLInstance and changes the last flag OpenVcl gets.
@@ -72,11 +72,11 @@ Dct :
 			_VCL_InitializeDefaults( root != null, true );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -84,18 +84,18 @@ Dct :
 	public
 	Dct( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection ) : base( root, FormInitSection, false )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -103,15 +103,15 @@ Dct :
 	public
 	Dct( [MarshalAs( UnmanagedType.U1 )]bool FormInitSection ) : base( FormInitSection )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			_VCL_InitializeDefaults( FormInitSection, false );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -119,18 +119,18 @@ Dct :
 	public
 	Dct( System.ComponentModel.IContainer container ) : base( container )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( container != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -138,18 +138,18 @@ Dct :
 	public
 	Dct( IComponent root ) : base( root )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
@@ -160,15 +160,15 @@ Dct :
 	public
 	Dct( int unused ) : base( 100 )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{
 			_VCL_InitializeDefaults( false, true );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
@@ -176,15 +176,15 @@ Dct :
 	public
 	Dct() : base( 100 )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{
 			_VCL_InitializeDefaults( false, false );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	

@@ -36,9 +36,9 @@ FourierComponent :
 	public
 	FourierComponent( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base( root, FormInitSection, false )
 	{
-		// bm becomes true only after initialization succeeds, so a throw disposes the component in
+		// initialized becomes true only after initialization succeeds, so a throw disposes the component in
 		// finally.
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			// m_InUpdate is raised only around initialization, which keeps update-sensitive code
@@ -47,11 +47,11 @@ FourierComponent :
 			_VCL_InitializeDefaults( root != null, true );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -59,18 +59,18 @@ FourierComponent :
 	public
 	FourierComponent( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection ) : base( root, FormInitSection, false )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -78,15 +78,15 @@ FourierComponent :
 	public
 	FourierComponent( [MarshalAs( UnmanagedType.U1 )]bool FormInitSection ) : base( FormInitSection )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			_VCL_InitializeDefaults( FormInitSection, false );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -94,18 +94,18 @@ FourierComponent :
 	public
 	FourierComponent( System.ComponentModel.IContainer container ) : base( container )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( container != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -113,18 +113,18 @@ FourierComponent :
 	public
 	FourierComponent( IComponent root ) : base( root )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
@@ -135,15 +135,15 @@ FourierComponent :
 	public
 	FourierComponent( int unused ) : base( 100 )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{
 			_VCL_InitializeDefaults( false, true );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
@@ -151,15 +151,15 @@ FourierComponent :
 	public
 	FourierComponent() : base( 100 )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{
 			_VCL_InitializeDefaults( false, false );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	

@@ -62,8 +62,8 @@ InverseDct :
 	public
 	InverseDct( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base( root, FormInitSection, false )
 	{
-		// bm stays false on an exception, so finally disposes the partly built component.
-		bool bm = false;
+		// initialized stays false on an exception, so finally disposes the partly built component.
+		bool initialized = false;
 		try
 		{	    	
 			// While the count is above zero, MakeVCLInstance is skipped and OpenVcl sees it as
@@ -72,11 +72,11 @@ InverseDct :
 			_VCL_InitializeDefaults( root != null, true );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -84,18 +84,18 @@ InverseDct :
 	public
 	InverseDct( IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection ) : base( root, FormInitSection, false )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -103,15 +103,15 @@ InverseDct :
 	public
 	InverseDct( [MarshalAs( UnmanagedType.U1 )]bool FormInitSection ) : base( FormInitSection )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			_VCL_InitializeDefaults( FormInitSection, false );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -119,18 +119,18 @@ InverseDct :
 	public
 	InverseDct( System.ComponentModel.IContainer container ) : base( container )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( container != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}
@@ -138,18 +138,18 @@ InverseDct :
 	public
 	InverseDct( IComponent root ) : base( root )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{	    	
 			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
 			m_InUpdate = m_InUpdate - 1;
 
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
@@ -160,15 +160,15 @@ InverseDct :
 	public
 	InverseDct( int unused ) : base( 100 )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{
 			_VCL_InitializeDefaults( false, true );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
@@ -176,15 +176,15 @@ InverseDct :
 	public
 	InverseDct() : base( 100 )
 	{
-		bool bm = false;
+		bool initialized = false;
 		try
 		{
 			_VCL_InitializeDefaults( false, false );
-			bm = true;
+			initialized = true;
 		}
 		finally
 		{
-			if( !bm )
+			if( !initialized )
 				Dispose( true );
 		}
 	}	
