@@ -45,7 +45,7 @@ public class NoiseStats : Vcl.VclComponent
 				{
 					NumHarmonics = Temp.NumHarmonics.Get();
 				}
-				if( ((object)( Temp ) as System.IDisposable) != null ) ((object)( Temp ) as System.IDisposable).Dispose();
+				if( ( Temp as System.IDisposable ) != null ) ( Temp as System.IDisposable ).Dispose();
 			}
 			__m_VCL_BinMask.VCL_PopulateFromStorage();
 			// Re-binds handlers attached before the handle existed to the native events.
@@ -187,7 +187,7 @@ public class NoiseStats : Vcl.VclComponent
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
-			if( ((object)( __VCL_TMP_Storage__ ) as System.IDisposable) != null ) ((object)( __VCL_TMP_Storage__ ) as System.IDisposable).Dispose();
+			if( ( __VCL_TMP_Storage__ as System.IDisposable ) != null ) ( __VCL_TMP_Storage__ as System.IDisposable ).Dispose();
 			__VCL_TMP_Storage__ = null;
 		}
 		__m_VCL_BinMask.VCL_DestroyIntStorage();
@@ -231,9 +231,9 @@ public class NoiseStats : Vcl.VclComponent
 		bool OwnerUpdateOk = false;
 		try
 		{
-			m_InUpdate = (int)m_InUpdate + 1;
+			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, true );
-			m_InUpdate = (int)m_InUpdate - 1;
+			m_InUpdate = m_InUpdate - 1;
 			OwnerUpdateOk = true;
 		}
 		finally
@@ -249,9 +249,9 @@ public class NoiseStats : Vcl.VclComponent
 		bool OwnerUpdateOk = false;
 		try
 		{
-			m_InUpdate = (int)m_InUpdate + 1;
+			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
-			m_InUpdate = (int)m_InUpdate - 1;
+			m_InUpdate = m_InUpdate - 1;
 			OwnerUpdateOk = true;
 		}
 		finally
@@ -283,9 +283,9 @@ public class NoiseStats : Vcl.VclComponent
 		bool OwnerUpdateOk = false;
 		try
 		{
-			m_InUpdate = (int)m_InUpdate + 1;
+			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( container != null, false );
-			m_InUpdate = (int)m_InUpdate - 1;
+			m_InUpdate = m_InUpdate - 1;
 			OwnerUpdateOk = true;
 		}
 		finally
@@ -301,9 +301,9 @@ public class NoiseStats : Vcl.VclComponent
 		bool OwnerUpdateOk = false;
 		try
 		{
-			m_InUpdate = (int)m_InUpdate + 1;
+			m_InUpdate = m_InUpdate + 1;
 			_VCL_InitializeDefaults( root != null, false );
-			m_InUpdate = (int)m_InUpdate - 1;
+			m_InUpdate = m_InUpdate - 1;
 			OwnerUpdateOk = true;
 		}
 		finally
@@ -349,7 +349,7 @@ public class NoiseStats : Vcl.VclComponent
 	if( m_IsDisposed ) return;
 	if( __VCL_TMP_Storage__ != null )
 		{
-			if( ((object)( __VCL_TMP_Storage__ ) as System.IDisposable) != null ) ((object)( __VCL_TMP_Storage__ ) as System.IDisposable).Dispose();
+			if( ( __VCL_TMP_Storage__ as System.IDisposable ) != null ) ( __VCL_TMP_Storage__ as System.IDisposable ).Dispose();
 		}
 		// Native event references are cleared and the pin is unregistered from OpenWire before
 		// it is disposed.
