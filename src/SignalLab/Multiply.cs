@@ -202,7 +202,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public Multiply() :base((0x1 == 0x1 ? 100 : 0))
+		public Multiply() : base(100)
 		{
 			bool vcl_completed__ = false;
 			try

@@ -202,7 +202,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public MultiplyComplex() :base((0x1 == 0x1 ? 100 : 0))
+		public MultiplyComplex() : base(100)
 		{
 			bool vcl_completed__ = false;
 			try
