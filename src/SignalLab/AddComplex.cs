@@ -32,8 +32,7 @@ namespace Ixvotix.SignalLab
         {
 			get
             {
-				OpenWire.Proxy.PinListOwner _temp_var_ =  this.__m_VCL_InputPins;
-				return _temp_var_;
+				return this.__m_VCL_InputPins;
             }
 			set
             {

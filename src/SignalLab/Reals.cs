@@ -32,8 +32,7 @@ namespace Ixvotix.SignalLab
 	    {
 	        get
 	        {
-		            double Value = Native.TSLReals.GetValue( Get_Own_Handle(), Index );
-	              return Value;
+		            return Native.TSLReals.GetValue( Get_Own_Handle(), Index );
 	        }
 	        set
 	        {
@@ -51,8 +50,7 @@ namespace Ixvotix.SignalLab
 			
 			get
 			{
-				int Value = Native.TSLReals.GetCount( Get_Own_Handle() );
-				return Value;
+				return Native.TSLReals.GetCount( Get_Own_Handle() );
 			}
 		}
 		/// <summary>
@@ -67,8 +65,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				Vcl.VclBinaryData Value = fBinaryData;
-				return Value;
+				return fBinaryData;
 			}
 			set
 			{
