@@ -61,8 +61,8 @@ namespace Ixvotix.SignalLab.Native.SLGoertzOne
         /// </summary>
         public override void Delegate(int P1, double P2, double P3, double P4)
         {
-            Ixvotix.SignalLab.ComplexNotifyEventArgs _local = new Ixvotix.SignalLab.ComplexNotifyEventArgs(P2, P3, P4);
-            mCallBack(mOwner, _local);
+            Ixvotix.SignalLab.ComplexNotifyEventArgs aArgs = new Ixvotix.SignalLab.ComplexNotifyEventArgs(P2, P3, P4);
+            mCallBack(mOwner, aArgs);
         }
 
         /// <summary>

@@ -20,8 +20,8 @@ namespace Ixvotix.SignalLab.Native.SLApplyWindow
 		/// </summary>
 		public override void	Delegate( int P1, double P2 )
 		{
-			Ixvotix.SignalLab.RealNotifyEventArgs	__unnamed002 = new Ixvotix.SignalLab.RealNotifyEventArgs( P2 );
-			mCallBack( mOwner, __unnamed002 );
+			Ixvotix.SignalLab.RealNotifyEventArgs	aArgs = new Ixvotix.SignalLab.RealNotifyEventArgs( P2 );
+			mCallBack( mOwner, aArgs );
 		}
 		
 		/// <summary>
