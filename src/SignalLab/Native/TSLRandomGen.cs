@@ -90,9 +90,9 @@ namespace Ixvotix.SignalLab.Native
 
         protected override double NextSample()
         {
-            double AU1 = 1 - NextUniform();
-            double AU2 = NextUniform();
-            return Mean + StdDev * Math.Sqrt( -2 * Math.Log( AU1 ) ) * Math.Cos( 2 * Math.PI * AU2 );
+            double ARadiusUniform = 1 - NextUniform();
+            double AAngleUniform = NextUniform();
+            return Mean + StdDev * Math.Sqrt( -2 * Math.Log( ARadiusUniform ) ) * Math.Cos( 2 * Math.PI * AAngleUniform );
         }
     }
 }
