@@ -18,10 +18,10 @@ namespace Ixvotix.SignalLab.Native
             AddSource( "OutputPin" );
             AddSink<TSLBuffer<int>>( "InputPin", ABuffer =>
             {
-                SLGenericInt._ProcessDataEvent_ D = GetEvent<SLGenericInt._ProcessDataEvent_>( "OnProcessData" );
-                if( D != null )
+                SLGenericInt._ProcessDataEvent_ AEvent = GetEvent<SLGenericInt._ProcessDataEvent_>( "OnProcessData" );
+                if( AEvent != null )
                 {
-                    D.Delegate( Handle, ABuffer.Handle );
+                    AEvent.Delegate( Handle, ABuffer.Handle );
                     ABuffer.Destroy();
                 }
             } );
@@ -49,10 +49,10 @@ namespace Ixvotix.SignalLab.Native
             AddSource( "OutputPin" );
             AddSink<TSLBuffer<Complex>>( "InputPin", ABuffer =>
             {
-                SLGenericComplex._ProcessDataEvent_ D = GetEvent<SLGenericComplex._ProcessDataEvent_>( "OnProcessData" );
-                if( D != null )
+                SLGenericComplex._ProcessDataEvent_ AEvent = GetEvent<SLGenericComplex._ProcessDataEvent_>( "OnProcessData" );
+                if( AEvent != null )
                 {
-                    D.Delegate( Handle, ABuffer.Handle );
+                    AEvent.Delegate( Handle, ABuffer.Handle );
                     ABuffer.Destroy();
                 }
             } );
@@ -81,12 +81,12 @@ namespace Ixvotix.SignalLab.Native
         /// </summary>
         protected override object Generate()
         {
-            SLGenericIntGen._GenerateEvent_ D = GetEvent<SLGenericIntGen._GenerateEvent_>( "OnGenerate" );
-            if( D == null )
+            SLGenericIntGen._GenerateEvent_ AEvent = GetEvent<SLGenericIntGen._GenerateEvent_>( "OnGenerate" );
+            if( AEvent == null )
                 return null;
 
             TSLBuffer<int> ABuffer = new TSLBuffer<int>( new int[ BufferSize ], SampleRate );
-            D.Delegate( Handle, ABuffer.Handle );
+            AEvent.Delegate( Handle, ABuffer.Handle );
             ABuffer.Destroy();
             return ABuffer;
         }
@@ -109,12 +109,12 @@ namespace Ixvotix.SignalLab.Native
         /// </summary>
         protected override object Generate()
         {
-            SLGenericComplexGen._GenerateEvent_ D = GetEvent<SLGenericComplexGen._GenerateEvent_>( "OnGenerate" );
-            if( D == null )
+            SLGenericComplexGen._GenerateEvent_ AEvent = GetEvent<SLGenericComplexGen._GenerateEvent_>( "OnGenerate" );
+            if( AEvent == null )
                 return null;
 
             TSLBuffer<Complex> ABuffer = new TSLBuffer<Complex>( new Complex[ BufferSize ], SampleRate );
-            D.Delegate( Handle, ABuffer.Handle );
+            AEvent.Delegate( Handle, ABuffer.Handle );
             ABuffer.Destroy();
             return ABuffer;
         }

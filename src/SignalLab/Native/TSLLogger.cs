@@ -151,9 +151,9 @@ namespace Ixvotix.SignalLab.Native
             }
 
             Send( "ProgressPin", (double)Logged );
-            var D = GetEvent<_ProgressEventBase_>( "OnProgress" );
-            if( D != null )
-                D.Delegate( Handle, Logged, Ceiling );
+            var AEvent = GetEvent<_ProgressEventBase_>( "OnProgress" );
+            if( AEvent != null )
+                AEvent.Delegate( Handle, Logged, Ceiling );
 
             if( Ceiling > 0 && Logged >= Ceiling )
             {
@@ -180,18 +180,18 @@ namespace Ixvotix.SignalLab.Native
             fWriter.Dispose();
             fWriter = null;
 
-            var D = GetEvent<_EventHandlerBase_>( "OnFileClose" );
-            if( D != null )
-                D.Delegate( Handle );
+            var AEvent = GetEvent<_EventHandlerBase_>( "OnFileClose" );
+            if( AEvent != null )
+                AEvent.Delegate( Handle );
         }
 
         void Fail( string AMessage, int ACode )
         {
             fStopped = true;
             bool AHandled = false;
-            var D = GetEvent<_ErrorEventBase_>( "OnError" );
-            if( D != null )
-                D.Delegate( Handle, AMessage, ACode, ref AHandled );
+            var AEvent = GetEvent<_ErrorEventBase_>( "OnError" );
+            if( AEvent != null )
+                AEvent.Delegate( Handle, AMessage, ACode, ref AHandled );
 
             if( !AHandled )
                 System.Diagnostics.Trace.TraceError( "Logger: " + AMessage );

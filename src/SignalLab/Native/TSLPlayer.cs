@@ -118,9 +118,9 @@ namespace Ixvotix.SignalLab.Native
         bool Fail( string AMessage, int ACode )
         {
             bool AHandled = false;
-            var D = GetEvent<_ErrorEventBase_>( "OnError" );
-            if( D != null )
-                D.Delegate( Handle, AMessage, ACode, ref AHandled );
+            var AEvent = GetEvent<_ErrorEventBase_>( "OnError" );
+            if( AEvent != null )
+                AEvent.Delegate( Handle, AMessage, ACode, ref AHandled );
 
             if( !AHandled )
                 System.Diagnostics.Trace.TraceError( "Player: " + AMessage );
@@ -158,9 +158,9 @@ namespace Ixvotix.SignalLab.Native
             }
 
             Send( "ProgressPin", (double)fCurrent );
-            var D = GetEvent<_ProgressEventBase_>( "OnProgress" );
-            if( D != null )
-                D.Delegate( Handle, fCurrent, fCount );
+            var AEvent = GetEvent<_ProgressEventBase_>( "OnProgress" );
+            if( AEvent != null )
+                AEvent.Delegate( Handle, fCurrent, fCount );
 
             return new TSLBuffer<double>( AData, SampleRate );
         }

@@ -35,9 +35,9 @@ namespace Ixvotix.SignalLab.Native
 
             double ARms = Math.Sqrt( ASum / ABuffer.Data.Length );
             Send( "OutputPin", ARms );
-            var D = GetEvent<_RealNotifyEventBase_>( "OnValueChange" );
-            if( D != null )
-                D.Delegate( Handle, ARms );
+            var AEvent = GetEvent<_RealNotifyEventBase_>( "OnValueChange" );
+            if( AEvent != null )
+                AEvent.Delegate( Handle, ARms );
         }
     }
 }

@@ -74,8 +74,8 @@ namespace Ixvotix.SignalLab.Native
 
         void TakeSnapshot()
         {
-            _SnapshotEventBase_ D = GetEvent<_SnapshotEventBase_>( "OnSnapshot" );
-            if( D == null || fKept == null )
+            _SnapshotEventBase_ AEvent = GetEvent<_SnapshotEventBase_>( "OnSnapshot" );
+            if( AEvent == null || fKept == null )
                 return;
 
             TSLObject ABuffer;
@@ -88,7 +88,7 @@ namespace Ixvotix.SignalLab.Native
             else
                 ABuffer = Copy( (TSLBuffer<int>)fKept );
 
-            D.Delegate( Handle, ABuffer.Handle );
+            AEvent.Delegate( Handle, ABuffer.Handle );
             ABuffer.Destroy();
         }
     }
