@@ -84,7 +84,7 @@ namespace Ixvotix.SignalLab.Native
             try
             {
                 fReader = new BinaryReader( new FileStream( fFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ) );
-                byte[] AMagic = fReader.ReadBytes( 4 );
+                byte[] AMagic = fReader.ReadBytes( TSLLogger.Magic.Length );
                 if( fReader.BaseStream.Length < TSLLogger.HeaderSize || AMagic[ 0 ] != TSLLogger.Magic[ 0 ] || AMagic[ 1 ] != TSLLogger.Magic[ 1 ]
                     || AMagic[ 2 ] != TSLLogger.Magic[ 2 ] || AMagic[ 3 ] != TSLLogger.Magic[ 3 ] || fReader.ReadInt32() != TSLLogger.KindReal )
                 {
