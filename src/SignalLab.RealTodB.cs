@@ -139,7 +139,7 @@ public partial class RealTodB : Ixvotix.SignalLab.CommonRealFilter
 	}
 	
 	/// <summary>
-	/// The int argument in the other overload and the bool here are unused; only Opened differs.
+	/// The int argument in the other overload and the bool here are unused; only the Opened passed to initialization differs.
 	/// </summary>
 	public RealTodB (System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 	{

@@ -250,8 +250,8 @@ namespace Ixvotix.SignalLab
         }
 
 		/// <summary>
-		/// The third parameter is unused; Opened is true here, so no native object is opened by
-		/// this constructor.
+		/// The third parameter is unused; initialization is given Opened = true, so no native
+		/// object is opened by this constructor.
 		/// </summary>
 		public GoertzOne(IComponent root, bool FormInitSection, bool Opened)
 			: base(root, FormInitSection, false)

@@ -117,7 +117,7 @@ namespace Ixvotix.SignalLab
             base._VCL_InitializeDefaults(FormInitSection, true);
         }
 
-        public PolarToCart(IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool forceCreate) : base(root, FormInitSection, false)
+        public PolarToCart(IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
         {
             // If initialization throws, the partly built component is disposed. The m_InUpdate
             // decrement is skipped on that path.
