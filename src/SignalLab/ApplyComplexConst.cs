@@ -95,17 +95,17 @@ namespace Ixvotix.SignalLab
 			// exists.
 			get
             {
-				 System.Double _temp_var_;
+				 System.Double _Result;
                 if ( __VCL_TMP_Storage__ != null )
-							_temp_var_ = __VCL_TMP_Storage__.RealValue.Get();
+							_Result = __VCL_TMP_Storage__.RealValue.Get();
 				else
                 if ( Get_Own_Handle() != 0 )
                 {
-								_temp_var_ = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "RealValue");
+								_Result = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "RealValue");
                 } // if
 				else
-                    _temp_var_ = 0;
-				 return _temp_var_;
+                    _Result = 0;
+				 return _Result;
             }
 			set
             {
@@ -129,17 +129,17 @@ namespace Ixvotix.SignalLab
 			// Same lookup order as RealValue: storage, then native object, then 0.
 			get
             {
-				 System.Double _temp_var_;
+				 System.Double _Result;
                 if ( __VCL_TMP_Storage__ != null )
-							_temp_var_ = __VCL_TMP_Storage__.ImagValue.Get();
+							_Result = __VCL_TMP_Storage__.ImagValue.Get();
 				else
                 if ( Get_Own_Handle() != 0 )
                 {
-								_temp_var_ = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "ImagValue");
+								_Result = Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "ImagValue");
                 } // if
 				else
-                    _temp_var_ = 0;
-				 return _temp_var_;
+                    _Result = 0;
+				 return _Result;
             }
 			set
             {
@@ -164,15 +164,15 @@ namespace Ixvotix.SignalLab
         {
 			get
             {
-				 ComplexApplyOperation _temp_var_;
+				 ComplexApplyOperation _Result;
                 if ( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.ApplyOperation.IsAssigned() )
-							_temp_var_ = __VCL_TMP_Storage__.ApplyOperation.Get();
+							_Result = __VCL_TMP_Storage__.ApplyOperation.Get();
 				else
                 if ( Get_Own_Handle() != 0 )
-								_temp_var_ = (ComplexApplyOperation)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ApplyOperation");
+								_Result = (ComplexApplyOperation)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ApplyOperation");
 				else
-                    _temp_var_ = ComplexApplyOperation.Multiply;
-				 return _temp_var_;
+                    _Result = ComplexApplyOperation.Multiply;
+				 return _Result;
             }
 			// The enum is sent to the native object as its integer value.
 			set
