@@ -17,7 +17,7 @@ namespace Ixvotix
 			public override bool Get_Has_Storage()
 			{
 				// True while settings are held locally rather than on the native component.
-				return ( __VCL_TMP_Storage__ != null ? true : false );
+				return __VCL_TMP_Storage__ != null;
 			}
 			
 			public override void VCL_PopulateStorage([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool InvalidateHandle)
@@ -56,8 +56,8 @@ namespace Ixvotix
 						ProcessHalf = Item.ProcessHalf.Get();
 					if( Item.Magnitude.IsAssigned() )
 						Magnitude = Item.Magnitude.Get();
-					if( ( ( object )( Item ) ) is System.IDisposable )
-						(( System.IDisposable )( ( object )( Item ) )).Dispose();
+					if( Item is System.IDisposable )
+						(( System.IDisposable )Item).Dispose();
 				}
 				
 				base.VCL_PopulateFromStorage();
@@ -121,7 +121,7 @@ namespace Ixvotix
 					
 					// The native side keeps the flag as an integer; any nonzero value reads as
 					// true.
-					return ( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ProcessHalf" ) != 0 ? true : false );
+					return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ProcessHalf" ) != 0;
 				}
 				[param:System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 				set
@@ -157,7 +157,7 @@ namespace Ixvotix
 					if( Get_Own_Handle() == 0 )
 						return false;
 					
-					return ( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Magnitude" ) != 0 ? true : false );
+					return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Magnitude" ) != 0;
 				}
 				[param:System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 				set
@@ -192,8 +192,8 @@ namespace Ixvotix
 			{
 				if( __VCL_TMP_Storage__ != null )
 				{
-					if( ( ( object )( __VCL_TMP_Storage__ ) ) is System.IDisposable )
-						( ( System.IDisposable )( ( object )( __VCL_TMP_Storage__ ) ) ).Dispose();
+					if( __VCL_TMP_Storage__ is System.IDisposable )
+						( ( System.IDisposable )__VCL_TMP_Storage__ ).Dispose();
 						
 					
 					__VCL_TMP_Storage__ = null;
@@ -226,7 +226,7 @@ namespace Ixvotix
 				{
 					// The last argument is false only outside design mode while an update is in
 					// progress. Opened set to true skips this call entirely.
-					OpenVcl( "TSLPowerSpectrum", FormInitSection, ( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) ? false : true ));
+					OpenVcl( "TSLPowerSpectrum", FormInitSection, m_FromDesignMode || m_InUpdate == 0 );
 				}
 				
 				// Both pins are created and registered again on every call, replacing any earlier
@@ -363,18 +363,18 @@ namespace Ixvotix
 					return;
 				if( __VCL_TMP_Storage__ != null )
 				{
-					if( ( ( object )( __VCL_TMP_Storage__ ) ) is System.IDisposable )
-						( ( System.IDisposable )( ( object )( __VCL_TMP_Storage__ ) ) ).Dispose();
+					if( __VCL_TMP_Storage__ is System.IDisposable )
+						( ( System.IDisposable )__VCL_TMP_Storage__ ).Dispose();
 				}
 				
 				// Pins are removed from OpenWire before their proxies are disposed.
 				OpenWire.Proxy.Pin.OWPinDeleted( OutputPin );
 				OpenWire.Proxy.Pin.OWPinDeleted( InputPin );
 				
-				if( ( ( object )( __m_VCL_OutputPin ) ) is System.IDisposable )
-					( ( System.IDisposable )( ( object )( __m_VCL_OutputPin ) ) ).Dispose();
-				if( ( ( object )( __m_VCL_InputPin ) ) is System.IDisposable )
-					( ( System.IDisposable )( ( object )( __m_VCL_InputPin ) ) ).Dispose();
+				if( __m_VCL_OutputPin is System.IDisposable )
+					( ( System.IDisposable )__m_VCL_OutputPin ).Dispose();
+				if( __m_VCL_InputPin is System.IDisposable )
+					( ( System.IDisposable )__m_VCL_InputPin ).Dispose();
 			}
 			
 			protected override void Dispose([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]bool Disposing)

@@ -29,7 +29,7 @@ namespace Ixvotix
         // new proxy is registered at once so it can be wired.
         set
         {
-          __m_VCL_PositiveInputPin	=	new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "PositiveInputPin", value);
+          __m_VCL_PositiveInputPin	=	new OpenWire.Proxy.SinkPin(this, "PositiveInputPin", value);
           __m_VCL_PositiveInputPin.OWPinRegister();
         }
       }
@@ -46,7 +46,7 @@ namespace Ixvotix
         }
         set
         {
-          __m_VCL_NegativeInputPin	=	new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "NegativeInputPin", value);
+          __m_VCL_NegativeInputPin	=	new OpenWire.Proxy.SinkPin(this, "NegativeInputPin", value);
           __m_VCL_NegativeInputPin.OWPinRegister();
         }
       }

@@ -87,7 +87,7 @@ namespace Ixvotix
         }
         set
         {
-          __m_VCL_OutputPin	=	new OpenWire.Proxy.SourcePin((Vcl.IVclContainer)this, "OutputPin", value);
+          __m_VCL_OutputPin	=	new OpenWire.Proxy.SourcePin(this, "OutputPin", value);
           __m_VCL_OutputPin.OWPinRegister();
         }
       }
@@ -105,7 +105,7 @@ namespace Ixvotix
         }
         set
         {
-          __m_VCL_InputPin	=	new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "InputPin", value);
+          __m_VCL_InputPin	=	new OpenWire.Proxy.SinkPin(this, "InputPin", value);
           __m_VCL_InputPin.OWPinRegister();
         }
       }
@@ -123,7 +123,7 @@ namespace Ixvotix
         }
         set
         {
-          __m_VCL_EnabledPin	=	new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "EnabledPin", value);
+          __m_VCL_EnabledPin	=	new OpenWire.Proxy.SinkPin(this, "EnabledPin", value);
           __m_VCL_EnabledPin.OWPinRegister();
         }
       }

@@ -33,7 +33,7 @@ namespace Ixvotix.SignalLab
                 global::Ixvotix.SignalLab.CombFilter.__T_VCL_TMP_STORAGE__ temp = (new global::Ixvotix.SignalLab.CombFilter.__T_VCL_TMP_STORAGE__());
                 // With no owned handle there is nothing native to read, so the storage stays empty
                 // and each field reports as unassigned.
-                if (((((int)(this.Get_Own_Handle())) != 0)))
+                if (this.Get_Own_Handle() != 0)
                 {
                     // Reading through the properties here hits the native block, because the
                     // storage field is still null until it is assigned below.
@@ -100,8 +100,8 @@ namespace Ixvotix.SignalLab
             {
                 if (__VCL_TMP_Storage__ != null)
                     return __VCL_TMP_Storage__.Coefficient.Get();
-                if (((((int)(this.Get_Own_Handle())) != 0)))
-                    return ((double)(global::Vcl.Native.Access.VCL_GetDoubleProperty(this.Get_VCL_Handle(), ("Coefficient"))));
+                if (this.Get_Own_Handle() != 0)
+                    return global::Vcl.Native.Access.VCL_GetDoubleProperty(this.Get_VCL_Handle(), ("Coefficient"));
                 else
                     return 0.0;
             }
@@ -121,7 +121,7 @@ namespace Ixvotix.SignalLab
                 {
                     // Sent as a double by property name; the name has to match the native
                     // component's property exactly.
-                    global::Vcl.Native.Access.VCL_SetDoubleProperty(this.Get_VCL_Handle(), ("Coefficient"), ((double)(value)));
+                    global::Vcl.Native.Access.VCL_SetDoubleProperty(this.Get_VCL_Handle(), ("Coefficient"), value);
                 }
             }
         }
@@ -139,10 +139,10 @@ namespace Ixvotix.SignalLab
             {
                 if (__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Delay.IsAssigned())
                     return __VCL_TMP_Storage__.Delay.Get();
-                if (((((int)(this.Get_Own_Handle())) != 0)))
-                    return ((uint)(global::Vcl.Native.Access.VCL_GetCardinalProperty(this.Get_VCL_Handle(), ("Delay"))));
+                if (this.Get_Own_Handle() != 0)
+                    return global::Vcl.Native.Access.VCL_GetCardinalProperty(this.Get_VCL_Handle(), ("Delay"));
                 else
-                    return ((uint)(1000));
+                    return 1000;
             }
             set
             {
@@ -158,7 +158,7 @@ namespace Ixvotix.SignalLab
                 {
                     // Delay travels as an unsigned cardinal, so values above int.MaxValue pass
                     // through unchanged.
-                    global::Vcl.Native.Access.VCL_SetCardinalProperty(this.Get_VCL_Handle(), ("Delay"), ((uint)(value)));
+                    global::Vcl.Native.Access.VCL_SetCardinalProperty(this.Get_VCL_Handle(), ("Delay"), value);
                 }
             }
         }
@@ -175,7 +175,7 @@ namespace Ixvotix.SignalLab
             {
                 if (__VCL_TMP_Storage__ != null)
                     return __VCL_TMP_Storage__.Feed.Get();
-                if (((((int)(this.Get_Own_Handle())) != 0)))
+                if (this.Get_Own_Handle() != 0)
                     return ((global::Ixvotix.SignalLab.CombFeed)(global::Vcl.Native.Access.VCL_GetIntegerProperty(this.Get_VCL_Handle(), ("Feed"))));
                 else
                     return global::Ixvotix.SignalLab.CombFeed.Forwards;
@@ -214,7 +214,7 @@ namespace Ixvotix.SignalLab
             {
                 fBinaryData = value;
                 // A null value is stored without any owner being assigned.
-                if (this.fBinaryData != null) this.fBinaryData.SetOwner(((global::Vcl.IVclContainer)(this)));
+                if (this.fBinaryData != null) this.fBinaryData.SetOwner(this);
             }
         }
         /// <summary>
@@ -293,7 +293,7 @@ namespace Ixvotix.SignalLab
             {
                 // The last argument is false only for a runtime (non-design) instance that is
                 // being created inside an update.
-                this.OpenVcl(("TSLCombFilter"), FormInitSection, ((!(this.m_FromDesignMode) && this.m_InUpdate != 0)) ? false : true);
+                this.OpenVcl(("TSLCombFilter"), FormInitSection, this.m_FromDesignMode || this.m_InUpdate == 0);
             }
             // Passes true so the base class does not open a second native instance.
             base._VCL_InitializeDefaults(FormInitSection, true);

@@ -30,7 +30,7 @@ namespace Ixvotix.SignalLab
             {
                 // A set never replaces the existing pin in place; it builds a new pin bound to
                 // this component from the given value and registers that one.
-                __m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin(((global::Vcl.IVclContainer)(this)), ("InputPin"), value);
+                __m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin(this, ("InputPin"), value);
                 global::OpenWire.Proxy.Pin.OWPinRegister(((global::OpenWire.Proxy.Pin)(this.InputPin)));
             }
         }
@@ -48,7 +48,7 @@ namespace Ixvotix.SignalLab
             }
             set
             {
-                __m_VCL_RealOutputPin = new global::OpenWire.Proxy.SourcePin(((global::Vcl.IVclContainer)(this)), ("RealOutputPin"), value);
+                __m_VCL_RealOutputPin = new global::OpenWire.Proxy.SourcePin(this, ("RealOutputPin"), value);
                 global::OpenWire.Proxy.Pin.OWPinRegister(((global::OpenWire.Proxy.Pin)(this.RealOutputPin)));
             }
         }
@@ -66,7 +66,7 @@ namespace Ixvotix.SignalLab
             }
             set
             {
-                __m_VCL_ImagOutputPin = new global::OpenWire.Proxy.SourcePin(((global::Vcl.IVclContainer)(this)), ("ImagOutputPin"), value);
+                __m_VCL_ImagOutputPin = new global::OpenWire.Proxy.SourcePin(this, ("ImagOutputPin"), value);
                 global::OpenWire.Proxy.Pin.OWPinRegister(((global::OpenWire.Proxy.Pin)(this.ImagOutputPin)));
             }
         }
@@ -169,11 +169,11 @@ namespace Ixvotix.SignalLab
             }
             // Every initialization call creates fresh pins, including a call from MakeVCLInstance,
             // so earlier pin objects are replaced.
-            this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin(((global::Vcl.IVclContainer)(this)), ("InputPin"));
+            this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin(this, ("InputPin"));
             global::OpenWire.Proxy.Pin.OWPinRegister(((global::OpenWire.Proxy.Pin)(this.InputPin)));
-            this.__m_VCL_RealOutputPin = new global::OpenWire.Proxy.SourcePin(((global::Vcl.IVclContainer)(this)), ("RealOutputPin"));
+            this.__m_VCL_RealOutputPin = new global::OpenWire.Proxy.SourcePin(this, ("RealOutputPin"));
             global::OpenWire.Proxy.Pin.OWPinRegister(((global::OpenWire.Proxy.Pin)(this.RealOutputPin)));
-            this.__m_VCL_ImagOutputPin = new global::OpenWire.Proxy.SourcePin(((global::Vcl.IVclContainer)(this)), ("ImagOutputPin"));
+            this.__m_VCL_ImagOutputPin = new global::OpenWire.Proxy.SourcePin(this, ("ImagOutputPin"));
             global::OpenWire.Proxy.Pin.OWPinRegister(((global::OpenWire.Proxy.Pin)(this.ImagOutputPin)));
             // Pins exist before the base initialization runs, so any base work that touches pins
             // finds them in place.

@@ -14,7 +14,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public override bool Get_Has_Storage()
 		{
-			return ( __VCL_TMP_Storage__ != null ) ? true : false;
+			return __VCL_TMP_Storage__ != null;
 		}
 
 		/// <summary>
@@ -76,7 +76,7 @@ namespace Ixvotix.SignalLab
 			{
 				// The field is assigned before registering because registration reads the pin back
 				// through the getter.
-				this.__m_VCL_OutputPin = new global::OpenWire.Proxy.SourcePin((global::Vcl.IVclContainer)this, "OutputPin", value);
+				this.__m_VCL_OutputPin = new global::OpenWire.Proxy.SourcePin(this, "OutputPin", value);
 				global::OpenWire.Proxy.Pin.OWPinRegister(this.OutputPin);
 			}
 			get
@@ -95,7 +95,7 @@ namespace Ixvotix.SignalLab
 			// field and registry entry.
 			set
 			{
-				this.__m_VCL_SpectrumOutputPin = new global::OpenWire.Proxy.SourcePin((global::Vcl.IVclContainer)this, "SpectrumOutputPin", value);
+				this.__m_VCL_SpectrumOutputPin = new global::OpenWire.Proxy.SourcePin(this, "SpectrumOutputPin", value);
 				global::OpenWire.Proxy.Pin.OWPinRegister(this.SpectrumOutputPin);
 			}
 			get
@@ -112,7 +112,7 @@ namespace Ixvotix.SignalLab
 		{ 
 			set
 			{
-				this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin((global::Vcl.IVclContainer)this, "InputPin", value);
+				this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin(this, "InputPin", value);
 				global::OpenWire.Proxy.Pin.OWPinRegister(this.InputPin);
 			}
 			get
@@ -292,11 +292,11 @@ namespace Ixvotix.SignalLab
 				// The last argument is true in design mode or when no update is in progress.
 				base.OpenVcl("TSLDft", FormInitSection, ((this.m_FromDesignMode == true) || ( this.m_InUpdate == 0 )));
 			}
-			this.__m_VCL_OutputPin = new global::OpenWire.Proxy.SourcePin((global::Vcl.IVclContainer)this, "OutputPin");
+			this.__m_VCL_OutputPin = new global::OpenWire.Proxy.SourcePin(this, "OutputPin");
 			global::OpenWire.Proxy.Pin.OWPinRegister(this.OutputPin);
-			this.__m_VCL_SpectrumOutputPin = new global::OpenWire.Proxy.SourcePin((global::Vcl.IVclContainer)this, "SpectrumOutputPin");
+			this.__m_VCL_SpectrumOutputPin = new global::OpenWire.Proxy.SourcePin(this, "SpectrumOutputPin");
 			global::OpenWire.Proxy.Pin.OWPinRegister(this.SpectrumOutputPin);
-			this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin((global::Vcl.IVclContainer)this, "InputPin");
+			this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin(this, "InputPin");
 			global::OpenWire.Proxy.Pin.OWPinRegister(this.InputPin);
 
 			base._VCL_InitializeDefaults( FormInitSection, true );

@@ -69,7 +69,7 @@ namespace Ixvotix.SignalLab
 			{
 				// The field is assigned before registering because registration reads the pin back
 				// through the getter.
-				this.__m_VCL_OutputPin = new global::OpenWire.Proxy.SourcePin((global::Vcl.IVclContainer)this, "OutputPin", value);
+				this.__m_VCL_OutputPin = new global::OpenWire.Proxy.SourcePin(this, "OutputPin", value);
 				global::OpenWire.Proxy.Pin.OWPinRegister(this.OutputPin);
 			}
 			get
@@ -86,7 +86,7 @@ namespace Ixvotix.SignalLab
 		{ 
 			set
 			{
-				this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin((global::Vcl.IVclContainer)this, "InputPin", value);
+				this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin(this, "InputPin", value);
 				global::OpenWire.Proxy.Pin.OWPinRegister(this.InputPin);
 			}
 			get
@@ -187,9 +187,9 @@ namespace Ixvotix.SignalLab
 				// The last argument is true in design mode or when no update is in progress.
 				base.OpenVcl("TSLInverseComplexFourier", FormInitSection, ((this.m_FromDesignMode == true) || ( this.m_InUpdate == 0 )));
 			}
-			this.__m_VCL_OutputPin = new global::OpenWire.Proxy.SourcePin((global::Vcl.IVclContainer)this, "OutputPin");
+			this.__m_VCL_OutputPin = new global::OpenWire.Proxy.SourcePin(this, "OutputPin");
 			global::OpenWire.Proxy.Pin.OWPinRegister(this.OutputPin);
-			this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin((global::Vcl.IVclContainer)this, "InputPin");
+			this.__m_VCL_InputPin = new global::OpenWire.Proxy.SinkPin(this, "InputPin");
 			global::OpenWire.Proxy.Pin.OWPinRegister(this.InputPin);
 
 			base._VCL_InitializeDefaults( FormInitSection, true );

@@ -25,7 +25,7 @@ namespace Ixvotix.SignalLab
             set
             {
                 // A new pin is built from the assigned value, then registered with OpenWire.
-                FMagnInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "MagnInputPin", value);
+                FMagnInputPin = new OpenWire.Proxy.SinkPin(this, "MagnInputPin", value);
                 OpenWire.Proxy.Pin.OWPinRegister(MagnInputPin);
             }
         }
@@ -39,7 +39,7 @@ namespace Ixvotix.SignalLab
             get { return FPhaseInputPin; }
             set
             {
-                FPhaseInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "PhaseInputPin", value);
+                FPhaseInputPin = new OpenWire.Proxy.SinkPin(this, "PhaseInputPin", value);
                 OpenWire.Proxy.Pin.OWPinRegister(PhaseInputPin);
             }
         }
@@ -53,7 +53,7 @@ namespace Ixvotix.SignalLab
             get { return FOutputPin; }
             set
             {
-                FOutputPin = new OpenWire.Proxy.SourcePin((Vcl.IVclContainer)this, "OutputPin", value);
+                FOutputPin = new OpenWire.Proxy.SourcePin(this, "OutputPin", value);
                 OpenWire.Proxy.Pin.OWPinRegister(OutputPin);
             }
         }
@@ -108,11 +108,11 @@ namespace Ixvotix.SignalLab
                 base.OpenVcl("TSLPolarToCart", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
             // All three pins are created and registered before base initialization, which is told
             // the object is already open.
-            FMagnInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "MagnInputPin");
+            FMagnInputPin = new OpenWire.Proxy.SinkPin(this, "MagnInputPin");
             OpenWire.Proxy.Pin.OWPinRegister(MagnInputPin);
-            FPhaseInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "PhaseInputPin");
+            FPhaseInputPin = new OpenWire.Proxy.SinkPin(this, "PhaseInputPin");
             OpenWire.Proxy.Pin.OWPinRegister(PhaseInputPin);
-            FOutputPin = new OpenWire.Proxy.SourcePin((Vcl.IVclContainer)this, "OutputPin");
+            FOutputPin = new OpenWire.Proxy.SourcePin(this, "OutputPin");
             OpenWire.Proxy.Pin.OWPinRegister(OutputPin);
             base._VCL_InitializeDefaults(FormInitSection, true);
         }

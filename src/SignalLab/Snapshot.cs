@@ -96,7 +96,7 @@ public OpenWire.Proxy.SinkPin SnapshotPin
    {
       // Assigning a pin replaces it with a new proxy built from the given value and re-registers
       // it; the previous proxy is not unregistered here.
-      __m_VCL_SnapshotPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "SnapshotPin", value);
+      __m_VCL_SnapshotPin = new OpenWire.Proxy.SinkPin(this, "SnapshotPin", value);
       OpenWire.Proxy.Pin.OWPinRegister(__m_VCL_SnapshotPin);
    }
 }
@@ -116,7 +116,7 @@ public OpenWire.Proxy.SourcePin OutputPin
    }
    set
    {
-      __m_VCL_OutputPin = new OpenWire.Proxy.SourcePin((Vcl.IVclContainer)this, "OutputPin", value);
+      __m_VCL_OutputPin = new OpenWire.Proxy.SourcePin(this, "OutputPin", value);
       OpenWire.Proxy.Pin.OWPinRegister(__m_VCL_OutputPin);
    }
 }
@@ -136,7 +136,7 @@ public OpenWire.Proxy.SinkPin InputPin
    }
    set
    {
-      __m_VCL_InputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "InputPin", value);
+      __m_VCL_InputPin = new OpenWire.Proxy.SinkPin(this, "InputPin", value);
       OpenWire.Proxy.Pin.OWPinRegister(__m_VCL_InputPin);
    }
 }
@@ -234,11 +234,11 @@ if ( !Opened )
 // The dispatcher is created before any handler can be attached, since the event accessors use it
 // unconditionally.
 __m_VCL_SnapshotTakenDispatch = new Ixvotix.SignalLab.Native.SLSnapshot._SnapshotEvent_(this);
-__m_VCL_SnapshotPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "SnapshotPin");
+__m_VCL_SnapshotPin = new OpenWire.Proxy.SinkPin(this, "SnapshotPin");
 OpenWire.Proxy.Pin.OWPinRegister(SnapshotPin);
-__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin((Vcl.IVclContainer)this, "OutputPin");
+__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin(this, "OutputPin");
 OpenWire.Proxy.Pin.OWPinRegister(OutputPin);
-__m_VCL_InputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "InputPin");
+__m_VCL_InputPin = new OpenWire.Proxy.SinkPin(this, "InputPin");
 OpenWire.Proxy.Pin.OWPinRegister(InputPin);
 // Passing true tells the base the native instance is open, so it does not open a second one.
 base._VCL_InitializeDefaults(FormInitSection, true);
@@ -446,7 +446,7 @@ public OpenWire.Proxy.SinkPin PositiveInputPin
    }
    set
    {
-      __m_VCL_PositiveInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "PositiveInputPin", value);
+      __m_VCL_PositiveInputPin = new OpenWire.Proxy.SinkPin(this, "PositiveInputPin", value);
       OpenWire.Proxy.Pin.OWPinRegister(__m_VCL_PositiveInputPin);
    }
 }
@@ -466,7 +466,7 @@ public OpenWire.Proxy.SinkPin NegativeInputPin
    }
    set
    {
-      __m_VCL_NegativeInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "NegativeInputPin", value);
+      __m_VCL_NegativeInputPin = new OpenWire.Proxy.SinkPin(this, "NegativeInputPin", value);
       OpenWire.Proxy.Pin.OWPinRegister(__m_VCL_NegativeInputPin);
    }
 }
@@ -507,9 +507,9 @@ protected   void _VCL_InitializeDefaults(bool FormInitSection, bool Opened)
 Ixvotix.SignalLab.Native.TSLSubtract._LoadVCLLibrary_();
 if ( !Opened )
 	base.OpenVcl("TSLSubtract", FormInitSection, m_FromDesignMode || m_InUpdate == 0);
-__m_VCL_PositiveInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "PositiveInputPin");
+__m_VCL_PositiveInputPin = new OpenWire.Proxy.SinkPin(this, "PositiveInputPin");
 OpenWire.Proxy.Pin.OWPinRegister(PositiveInputPin);
-__m_VCL_NegativeInputPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer)this, "NegativeInputPin");
+__m_VCL_NegativeInputPin = new OpenWire.Proxy.SinkPin(this, "NegativeInputPin");
 OpenWire.Proxy.Pin.OWPinRegister(NegativeInputPin);
 base._VCL_InitializeDefaults(FormInitSection, true);
 }
