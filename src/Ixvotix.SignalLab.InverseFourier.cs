@@ -44,8 +44,7 @@ namespace Ixvotix
 			
 			public override bool Get_Has_Storage()
 			{
-				bool __Result = __VCL_TMP_Storage__ != null;
-				return __Result;
+				return __VCL_TMP_Storage__ != null;
 			}
 			
 			public override void VCL_PopulateStorage( bool InvalidateHandle)
@@ -102,8 +101,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					OpenWire.Proxy.SourcePin __Result = __m_VCL_OutputPin;
-					return __Result;
+					return __m_VCL_OutputPin;
 				}
 				set
 				{
@@ -122,8 +120,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					OpenWire.Proxy.SinkPin __Result = __m_VCL_InputPin;
-					return __Result;
+					return __m_VCL_InputPin;
 				}
 				set
 				{
@@ -188,8 +185,7 @@ namespace Ixvotix
 					{
 						if( Get_Own_Handle() != 0 )
 						{
-							int value = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Order");
-							__Result = value;
+							__Result = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Order");
 						}
 						else
 						{

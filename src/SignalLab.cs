@@ -162,8 +162,7 @@ namespace Ixvotix
 				// instead of overwriting them with the live count.
 				if (__VCL_TMP_Storage__ == null)
 				{
-					__T_VCL_TMP_STORAGE__ V = null;
-					V = new __T_VCL_TMP_STORAGE__();
+					__T_VCL_TMP_STORAGE__ V = new __T_VCL_TMP_STORAGE__();
 					// Only a live handle has a count worth copying; with no handle the storage
 					// starts empty and Count reads from it as unassigned.
 					if (Get_Own_Handle() != 0)

@@ -93,8 +93,7 @@ namespace Ixvotix
 						return __VCL_TMP_Storage__.NumTaps.Get();
 					if( Get_Own_Handle() != 0 )
 					{
-						int Result = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "NumTaps" );
-						return Result;
+						return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "NumTaps" );
 					}
 					// Without storage or handle the getter reports the declared default of 41,
 					// matching DefaultValue so the designer treats it as unchanged.
@@ -151,8 +150,7 @@ namespace Ixvotix
 						return __VCL_TMP_Storage__.Alpha.Get();
 					if( Get_Own_Handle() != 0 )
 					{
-						Double Result = Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Alpha" );
-						return Result;
+						return Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "Alpha" );
 					}
 					// Falls back to 0 when neither storage nor handle exists; no DefaultValue is
 					// declared, so a nonzero value is always serialized.
@@ -180,8 +178,7 @@ namespace Ixvotix
 					// The tap is read straight from the native handle with no storage fallback, so
 					// it is meaningful only after the native instance exists; the index is passed
 					// through unchecked.
-					Double Result = TSLSimpleFilter.GetTap( Get_Own_Handle(), Index );
-					return Result;
+					return TSLSimpleFilter.GetTap( Get_Own_Handle(), Index );
 				}
 			}
 
@@ -193,8 +190,7 @@ namespace Ixvotix
 			{
 				get
 				{
-					VclBinaryData Result = fBinaryData;
-					return Result;
+					return fBinaryData;
 
 				}
 				set
@@ -479,8 +475,7 @@ namespace Ixvotix
 						return __VCL_TMP_Storage__.FreqLow.Get();
 					if( Get_Own_Handle() != 0 )
 					{
-						Double Result = Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "FreqLow" );
-						return Result;
+						return Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "FreqLow" );
 					}
 					// Without storage or handle both cutoffs read as 0.
 					return 0;
@@ -508,8 +503,7 @@ namespace Ixvotix
 						return __VCL_TMP_Storage__.FreqHigh.Get();
 					if( Get_Own_Handle() != 0 )
 					{
-						Double Result = Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "FreqHigh" );
-						return Result;
+						return Vcl.Native.Access.VCL_GetDoubleProperty( Get_VCL_Handle(), "FreqHigh" );
 					}
 					return 0;
 				}

@@ -23,9 +23,7 @@ namespace Ixvotix.SignalLab
         private __T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__;
         public override bool Get_Has_Storage()
         {
-            bool result = this.__VCL_TMP_Storage__ != null;
-
-            return result;
+            return this.__VCL_TMP_Storage__ != null;
         }
         /// <summary>
         /// Snapshots the current Frequency only when a live handle exists; without one the storage
@@ -160,10 +158,7 @@ namespace Ixvotix.SignalLab
                 else
                     if (Get_Own_Handle() != 0)
                     {
-                        double V;
-                        V = Access.VCL_GetDoubleProperty(Get_VCL_Handle(), "Frequency");
-
-                        result = V;
+                        result = Access.VCL_GetDoubleProperty(Get_VCL_Handle(), "Frequency");
                     }
                     else
                     {
