@@ -218,7 +218,7 @@ namespace Ixvotix.SignalLab
         /// Returns early if the object is already disposed, so the pins are not deleted or disposed
         /// twice. The registration is deleted before the pin list is disposed.
         /// </summary>
-        private void __SLExtender_Destroy ( )
+        private void __Destroy ( )
         {
             if( m_IsDisposed )
                 return;
@@ -238,7 +238,7 @@ namespace Ixvotix.SignalLab
             {
                 try
                 {
-                    __SLExtender_Destroy();
+                    __Destroy();
                 }
                 finally
                 {

@@ -616,9 +616,9 @@ public class FourierBase : Ixvotix.SignalLab.FourierComponent
 	/// Resources are released first, and the finally block makes sure the base class is disposed
 	/// even if that release throws.
 	/// </summary>
-	protected override void Dispose( bool Dispose )
+	protected override void Dispose( bool Disposing )
 		{
-		if( Dispose )
+		if( Disposing )
 			{
 			try
 				{

@@ -115,7 +115,7 @@ namespace Ixvotix.SignalLab
         /// Clears the native OnProcessData link before the base dispose, so the native side holds
         /// no handler after teardown.
         /// </summary>
-        private void __SLExtender_FormDestroy ( )
+        private void __Destroy ( )
         {
             __m_VCL_ProcessDataDispatch.ClearReff( this.Get_Own_Handle(), "OnProcessData" );
         }
@@ -173,7 +173,7 @@ namespace Ixvotix.SignalLab
             {
                 try
                 {
-                    __SLExtender_FormDestroy();
+                    __Destroy();
                 }
                 finally
                 {

@@ -112,7 +112,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// Drops the native OnGenerate link during disposal, before the base releases the object.
         /// </summary>
-        private void __SLExtender_FormDestroy ( )
+        private void __Destroy ( )
         {
             __m_VCL_GenerateDispatch.ClearReff( this.Get_Own_Handle(), "OnGenerate" );
         }
@@ -151,7 +151,7 @@ namespace Ixvotix.SignalLab
             {
                 try
                 {
-                    __SLExtender_FormDestroy();
+                    __Destroy();
                 }
                 finally
                 {

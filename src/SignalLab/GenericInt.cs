@@ -112,7 +112,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// Unlinks OnProcessData from the native object, called only from disposing teardown.
         /// </summary>
-        private void __SLExtender_FormDestroy ( )
+        private void __Destroy ( )
         {
             __m_VCL_ProcessDataDispatch.ClearReff( this.Get_Own_Handle(), "OnProcessData" );
         }
@@ -168,7 +168,7 @@ namespace Ixvotix.SignalLab
             {
                 try
                 {
-                    __SLExtender_FormDestroy();
+                    __Destroy();
                 }
                 finally
                 {

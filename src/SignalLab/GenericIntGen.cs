@@ -112,7 +112,7 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// Removes the native OnGenerate link when the component is explicitly disposed.
         /// </summary>
-        private void __SLExtender_FormDestroy ( )
+        private void __Destroy ( )
         {
             __m_VCL_GenerateDispatch.ClearReff( this.Get_Own_Handle(), "OnGenerate" );
         }
@@ -150,7 +150,7 @@ namespace Ixvotix.SignalLab
             {
                 try
                 {
-                    __SLExtender_FormDestroy();
+                    __Destroy();
                 }
                 finally
                 {

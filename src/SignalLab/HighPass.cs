@@ -29,15 +29,15 @@ namespace Ixvotix.SignalLab
 		{
 		    if(__VCL_TMP_Storage__ == null)
 		    {
-		        __T_VCL_TMP_STORAGE__ ret;
-		        ret = new __T_VCL_TMP_STORAGE__();
+		        __T_VCL_TMP_STORAGE__ storage;
+		        storage = new __T_VCL_TMP_STORAGE__();
 
 		        // With no native handle there is nothing to read, so Frequency stays unassigned in
 		        // the new storage.
 		        if( Get_Own_Handle() != 0 )
-		            ret.Frequency.Set(Frequency);
+		            storage.Frequency.Set(Frequency);
 		        
-		        __VCL_TMP_Storage__ = ret;
+		        __VCL_TMP_Storage__ = storage;
 		    }
 
 		    base.VCL_PopulateStorage(InvalidateHandle);
